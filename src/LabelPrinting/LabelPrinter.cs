@@ -1,0 +1,261 @@
+using System;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.IO;
+using System.Windows.Forms;
+using DrawToolLib;
+using System.Drawing.Imaging;
+using System.Text;
+using NorviTra.Hepler;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
+namespace LabelPrinting
+{
+    /// <summary>
+    /// 打印类
+    /// </summary>
+    internal class LabelPrinter
+    {
+        /// <summary>
+        /// Wrapper that holds the native SDK handle object for this printer instance.
+        /// </summary>
+        private NorviTra.Hepler.zpl_dll zplll;
+
+        int printer = 0;
+        public LabelPrinter()
+        {
+            zplll = new zpl_dll();
+            printer = 0;
+        }
+
+        /// <summary>
+        /// 直接发送字符串信息到打印机
+        /// </summary>
+        /// <param name="szPrintString">发送到打印机的内容</param>
+        /// <param name="PrinterName">打印机名称</param>
+        /// <returns></returns>
+        public bool SendToPrinter(byte[] szPrintString, string PrinterName)
+        {
+            try
+            {
+
+                // The payload goes after a two-byte little-endian length prefix; for example, 300
+                // bytes gives the prefix 0x2C, 0x01.
+                byte[] bHead = new byte[2];
+                // Only the low 16 bits of the length fit in the prefix, so payloads longer than
+                // 65535 bytes carry a wrapped length.
+                bHead[1] = (byte)((szPrintString.Length >> 8) & 0xff);
+                bHead[0] = (byte)((szPrintString.Length) & 0xff);
+                byte[] sendhex = new byte[szPrintString.Length + 2];
+                bHead.CopyTo(sendhex, 0);
+                szPrintString.CopyTo(sendhex, 2);
+
+                // The result is true whenever this call does not throw, whatever value the call
+                // returns.
+                int ssss = WindowsAPI.WriteDataToPrinter(PrinterName, sendhex, sendhex.Length);
+                return true;
+            }
+            catch
+            {
+                return false;
+            }
+        }
+
+        public byte[] BuildLabelCommand(string xValue, string yValue, string fntNam, string fntacb, string fntwid, string fnthei, string labelLength, string printText, int quantity)
+        {
+            string s_zpl = @"^CI28^FS^XA^FO60,60^AD^FD{2}^FS^XZ";
+            s_zpl = string.Format(s_zpl, xValue,
+                yValue,
+                fntNam,
+                fntacb,
+                fntwid,
+                fnthei,
+                labelLength,
+                printText,
+                quantity);
+            return System.Text.Encoding.ASCII.GetBytes(s_zpl);
+        }
+
+        public byte[] BuildCopiesCommand(int PrintCounter)
+        {
+
+            string CmdStringS = "" +
+  "DATE 2,SIMPLIFIED CHINESE.SZP\r\n" +
+  "CGTABLE GBK\r\n" +
+  "GAP 0 MM, 0 MM\r\n" +
+  "CLS\r\n" +
+  "CHINESE TRUETYPE Simplified Chinese '{0}' {1} 0 '{2} {3}' 200,10\r\n" +
+  "PRINT {4}";
+
+            CmdStringS = string.Format(CmdStringS, 2,
+            "N",
+            "R",
+            "2",
+            PrintCounter,
+            "R",
+            0,
+            0,
+            "2");
+            return System.Text.Encoding.ASCII.GetBytes(CmdStringS);
+        }
+
+        /// <summary>
+        /// Output is the ASCII command header followed directly by the hex bytes of the image, in
+        /// that order.
+        /// </summary>
+        public byte[] ConvertBitmapToZpl(Bitmap bitmap)
+        {
+            int width = 0, heigth = 0;
+            Bitmap bmap = new Bitmap(886, 532);
+            bmap.SetResolution(300, 300);
+            Graphics gT = Graphics.FromImage(bmap);
+            gT.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SingleBitPerPixelGridFit;
+            gT.Clear(Color.White);
+            gT.DrawImage(bitmap, 0, 0, bitmap.Width, bitmap.Height);
+            // The width produced here is the value that goes into the ^PW print-width command.
+            byte[] CmdContend = PrinterManager.ZPL.ZebraUnity.BitmapToHex(bitmap, out width, out heigth);
+            string CmdString = string.Format(@"^FO0,0^XGR:TEMP.GRF,1,1^FS
+	                                                        ^IDR:TEMP.GRF 
+	                                                        ^XA
+	                                                        ^PW{0}
+	                                                        ^LL0079
+	                                                        ^LS0
+	                                                        ^PQ1
+	                                                        ^XZ", width, width, heigth);
+            byte[] cmdString = System.Text.Encoding.ASCII.GetBytes(CmdString);
+            byte[] DataString = new byte[cmdString.Length + CmdContend.Length];
+            cmdString.CopyTo(DataString, 0);
+            CmdContend.CopyTo(DataString, cmdString.Length);
+            return DataString;
+        }
+
+        public byte[] BuildLabelText(LabelTextOptions options)
+        {
+            string tmCmdString = "PRINT {0}";
+            tmCmdString = string.Format(tmCmdString, options.Quantity, options.Copies);
+            return System.Text.Encoding.ASCII.GetBytes(tmCmdString);
+        }
+
+        public byte[] BuildNamedField(string PrinterDir, string CutterDir)
+        {
+            string CmdString = "DIRECTION {0},{1}";
+            CmdString = string.Format(CmdString, PrinterDir, CutterDir);
+            return System.Text.Encoding.ASCII.GetBytes(CmdString);
+        }
+
+        public byte[] GetInitCommand()
+        {
+            string CmdString = @"^XA  
+	^PR;
+^PPN
+^PON
+^LH0,0
+^LRN
+^PMN
+^MNN
+^PW1
+~SD25
+	^SZ2^JMA 
+	^MCY 
+	^PMN 
+	^PW1
+^XZ";
+            return System.Text.Encoding.ASCII.GetBytes(CmdString);
+        }
+        public byte[] GetResetCommand()
+        {
+            string CmdString = @"CLS";
+            return System.Text.Encoding.ASCII.GetBytes(CmdString);
+        }
+
+        public byte[] GetFeedCommand()
+        {
+            string CmdString = @"^XA
+^LH0,0
+^XZ
+";
+            return System.Text.Encoding.ASCII.GetBytes(CmdString);
+        }
+        /// <summary>
+        /// Removes encoded carriage returns, then writes each byte as two lowercase hex digits; for
+        /// example, byte 10 becomes "0a".
+        /// </summary>
+        public String ToHexString(String strFeild, System.Text.Encoding enc)
+        {
+            strFeild = strFeild.Replace("&#x0D;", "");
+            byte[] data = enc.GetBytes(strFeild);
+            String result = String.Empty;
+            for (int i = 0; i < data.Length; i++)
+            {
+                // PadLeft keeps single-digit bytes two characters long, so the output length is
+                // always twice the byte count.
+                result += Convert.ToString(data[i], 16).PadLeft(2, '0');
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// 将打印机配置对象PrinterSettings转换为string
+        /// </summary>
+        /// <param name="printerSettings">打印机配置对象</param>
+        public static string SerializeSettings(PrinterSettings printerSettings)
+        {
+            if (printerSettings == null)
+                return null;
+
+            BinaryFormatter bf = new BinaryFormatter();
+            using (MemoryStream ms = new MemoryStream())
+            {
+                bf.Serialize(ms, printerSettings);
+                // Base64 lets the binary form be stored as plain text in settings.
+                return Convert.ToBase64String(ms.ToArray());
+            }
+        }
+
+        /// <summary>
+        /// 将字符序列转换为打印机配置对象PrinterSettings
+        /// </summary>
+        public static PrinterSettings DeserializeSettings(string base64Str)
+        {
+            try
+            {
+                BinaryFormatter bf = new BinaryFormatter();
+                // The binder limits which types the stream may create during deserialization.
+                bf.Binder = new PrinterSettingsBinder();
+                using (MemoryStream ms = new MemoryStream(Convert.FromBase64String(base64Str)))
+                {
+                    return (PrinterSettings)bf.Deserialize(ms);
+                }
+            }
+            catch (Exception)
+            {
+                return new PrinterSettings();
+            }
+        }
+
+        /// <summary>
+        /// 仅允许反序列化打印设置相关的类型
+        /// </summary>
+        private sealed class PrinterSettingsBinder : SerializationBinder
+        {
+            /// <summary>
+            /// A type is allowed only if its name is in the System.Drawing.Printing namespace and
+            /// it resolves inside the assembly that defines PrinterSettings.
+            /// </summary>
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                if (typeName != null && typeName.StartsWith("System.Drawing.Printing.", StringComparison.Ordinal))
+                {
+                    // Lookup goes only through that assembly, so a name that matches the prefix
+                    // but belongs to another assembly still fails.
+                    Type type = typeof(PrinterSettings).Assembly.GetType(typeName, false);
+                    if (type != null)
+                        return type;
+                }
+                // The exception is caught by DeserializeSettings, which then returns default
+                // settings.
+                throw new SerializationException("Unexpected type in printer settings: " + typeName);
+            }
+        }
+    }
+}

@@ -1,0 +1,145 @@
+using NorviTra.Hepler;
+using MultiLingual;
+using Newtonsoft.Json;
+using PublicTool.Forms;
+using PublicTool.HeplerClass;
+using System;
+using System.Collections.Specialized;
+using System.Drawing;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Windows.Forms;
+using Tools;
+
+namespace NorviTra.Hepler
+{
+    public class UploadTemplate
+    {
+        /// <summary>
+        /// 上传云模板
+        /// </summary>
+        /// <param name="fm">调用的窗口</param>
+        /// <param name="currentlang">语言</param>
+        /// <param name="userid">用户</param>
+        /// <param name="imagename">模板名字</param>
+        /// <param name="size">标签大小</param>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static bool Upload(Form fm, string currentlang, string userid, string imagename, Size size)
+        {
+            // Any exception from the dialog, the uploads, the web request or the JSON parsing ends
+            // here and yields false without a message.
+            try
+            {
+                //模板路径
+                string sFilepath = AppDomain.CurrentDomain.BaseDirectory + @"\templates\" + Path.GetFileNameWithoutExtension(imagename) + ".net";    //背景模板
+
+                // The personalised file shares the background template's base name and differs
+                // only by the language suffix.
+                string sMarkFile = AppDomain.CurrentDomain.BaseDirectory + @"\templates\" + Path.GetFileNameWithoutExtension(imagename) + MultiLingual.Default.Suffix; //个性化模板
+
+                using (var sFolderDialog = new SelectFolderDialog(currentlang, userid))
+                {
+                    sFolderDialog.StartPosition = FormStartPosition.CenterParent;
+                    // Nothing is uploaded unless the user confirms a folder. The folder's FGuid is
+                    // later sent as fileID.
+                    if (sFolderDialog.ShowDialog() == DialogResult.OK)
+                    {
+                        // The storage object name is built from a timestamp and a GUID-based
+                        // random part, not the template name, so repeated uploads of one template
+                        // get distinct keys.
+                        Tools.UploadToQiniuCloud.QiniuResult sRetFilepath = Tools.UploadToQiniuCloud.UploadData(PublicTool.HeplerClass.Update.GettimeStamp() + PublicTool.HeplerClass.Update.GetRandomByGuid() + ".net", sFilepath, false);
+
+                        if (sRetFilepath == null)
+                        {
+                            MessageBox.Show(PublicLanguage._UploadFailed);
+                            return false;
+                        }
+
+                        // This upload runs only after the background file's upload returned a
+                        // result.
+                        Tools.UploadToQiniuCloud.QiniuResult sRetMarkFile = Tools.UploadToQiniuCloud.UploadData(PublicTool.HeplerClass.Update.GettimeStamp() + PublicTool.HeplerClass.Update.GetRandomByGuid() + MultiLingual.Default.Suffix, sMarkFile, false);
+
+                        if (sRetMarkFile == null)
+                        {
+                            MessageBox.Show(PublicLanguage._UploadFailed);
+                            return false;
+                        }
+
+                        //获取json
+                        WebClient webClient = new WebClient();
+                        webClient.Headers.Add("currentlang", currentlang);
+                        NameValueCollection nvcFormData = new NameValueCollection();
+                        nvcFormData["UserID"] = userid;
+                        nvcFormData["current_template"] = Path.GetFileNameWithoutExtension(imagename);
+                        nvcFormData["label_width"] = size.Width.ToString();
+                        nvcFormData["label_hight"] = size.Height.ToString();
+                        // Only "zh" and "JP" have their own mappings. Any other value, null
+                        // included, is sent as en-us.
+                        nvcFormData["currentlang"] = currentlang == "zh" ? "zh-cn" : (currentlang == "JP" ? "ja-jp" : "en-us");
+                        nvcFormData["key"] = sRetFilepath.key;
+                        nvcFormData["markkey"] = sRetMarkFile.key;
+                        nvcFormData["fileID"] = sFolderDialog.FGuid;
+                        nvcFormData["cover"] = "zh-cn";
+
+                        Post.PostStruct sStruct = new Post.PostStruct();
+                        sStruct.time_stamp = Post.GettimeStamp(DateTime.Now);
+                        sStruct.appid = Post.appID;
+
+                        sStruct.signature = Post.SHA(Post.GetStringMd5(sStruct.appid, sStruct.time_stamp, Post.appKey));
+
+                        foreach (var item in sStruct.GetType().GetFields())
+                        {
+                            // Every public field of PostStruct is sent as a form key under its own
+                            // field name, so adding a field to that struct adds it to both
+                            // requests.
+                            nvcFormData.Add(item.Name, item.GetValue(sStruct).ToString());
+                        }
+
+                        byte[] retBytes = webClient.UploadValues(Post.urlCloudTemplateAddFile, "POST", nvcFormData);
+
+                        string retString = Encoding.UTF8.GetString(retBytes);
+
+                        var sRoot1 = JsonConvert.DeserializeObject<Post.Root1>(retString);
+
+                        // Code 200 means the template was added. Code 405 means the name already
+                        // exists in the chosen folder.
+                        if (sRoot1 != null && sRoot1.code == 200)
+                            return true;
+                        else if (sRoot1.code == 405)
+                        {
+                            // The overwrite is sent only on Yes. Answering No returns false with
+                            // no further message.
+                            if (DialogResult.Yes == MessageBoxEx.Show(fm, PublicLanguage._FileCobertura, "",
+                                                        MessageBoxButtons.YesNo, MessageBoxIcon.Question))
+                            {
+                                // The overwrite request resends the same form data, including the
+                                // timestamp and signature built for the first request.
+                                retBytes = webClient.UploadValues(Post.urlCloudTemplateCoverFile, "POST", nvcFormData);
+
+                                retString = Encoding.UTF8.GetString(retBytes);
+
+                                var sRoot2 = JsonConvert.DeserializeObject<Post.Root1>(retString);
+                                if (sRoot2 != null && sRoot2.code == 200)
+                                    return true;
+                                else
+                                    MessageBoxEx.Show(fm, sRoot2.message);
+                            }
+                        }
+                        else
+                            MessageBoxEx.Show(fm, sRoot1.message);
+                    }
+
+                }
+            }
+            catch (Exception)
+            {
+
+            }
+
+            // Reached on cancel, on a refused overwrite, on any non-200 reply, and after a caught
+            // exception.
+            return false;
+        }
+    }
+}
