@@ -5,12 +5,15 @@ using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using Microsoft.Win32;
+using OpenFileDialog = System.Windows.Forms.OpenFileDialog;
+using SaveFileDialog = System.Windows.Forms.SaveFileDialog;
 
 namespace NorviTra
 {
     public class DocManager
     {
         public static string FileDialogFilterNorviTra;
+        public static string FileDialogFilterNorviTraVol = FileExt, FileDialogFilterBlock = ".box";
         public string FileDialogfmt,
                       FileDialogImage;
 
@@ -467,7 +470,7 @@ namespace NorviTra
                         savename = RecordFileName + MultiLingual.Default.Suffix;
                         break;
                 }
-                using (Stream stream = new FileStream(AppDomain.CurrentDomain.BaseDirectory + @"\sp§t\" + savename, FileMode.Create, FileAccess.Write))
+                using (Stream stream = new FileStream(AppDomain.CurrentDomain.BaseDirectory + Common.Globals.ListFile + savename, FileMode.Create, FileAccess.Write))
                 {
                     IFormatter fmt = new BinaryFormatter();
                     //  引发序列化事件

@@ -224,7 +224,7 @@ namespace NorviTra
             dockPaneStripToolWindowGradient1.InactiveTabGradient = tabGradient7;
             dockPaneStripSkin1.ToolWindowGradient = dockPaneStripToolWindowGradient1;
             dockPanelSkin1.DockPaneStripSkin = dockPaneStripSkin1;
-            this.dockPanel.Skin = dockPanelSkin1;
+            this.dockPanel.Theme = new DockTheme(dockPanelSkin1);
             this.dockPanel.ActiveDocumentChanged += new System.EventHandler(this.OnActiveDocumentChanged);
             // 
             // mainLayoutPanel
@@ -319,7 +319,7 @@ namespace NorviTra
             this.previewButton.ForeColor = System.Drawing.Color.FromArgb(83, 93, 108);
             this.previewButton.Image = global::NorviTra.Properties.Resources.HTH_ZF;
             this.previewButton.Name = "btnAdd";
-            this.previewButton.Tag = "M_Add";
+            this.previewButton.Tag = "共享模板";
             this.previewButton.Click += new System.EventHandler(this.OnCloudToolClick);
             // 
             // downloadButton
@@ -328,7 +328,7 @@ namespace NorviTra
             this.downloadButton.ForeColor = System.Drawing.Color.FromArgb(83, 93, 108);
             this.downloadButton.Image = global::NorviTra.Properties.Resources.CloudDownload;
             this.downloadButton.Name = "btnCloudDownload";
-            this.downloadButton.Tag = "M_Download";
+            this.downloadButton.Tag = "分享到社区";
             this.downloadButton.Click += new System.EventHandler(this.OnCloudToolClick);
             // 
             // importButton
@@ -337,7 +337,7 @@ namespace NorviTra
             this.importButton.ForeColor = System.Drawing.Color.FromArgb(83, 93, 108);
             this.importButton.Image = global::NorviTra.Properties.Resources.CloudData;
             this.importButton.Name = "btnDownload";
-            this.importButton.Tag = "M_Upload";
+            this.importButton.Tag = "打开社区模板";
             this.importButton.Click += new System.EventHandler(this.OnCloudToolClick);
             // 
             // pageSetupButton
@@ -372,9 +372,21 @@ namespace NorviTra
             resources.ApplyResources(this.closeButton, "btnBrand");
             this.closeButton.FlatAppearance.BorderSize = 0;
             this.closeButton.Name = "btnBrand";
-            this.closeButton.Tag = "[DIS:TRIGGER] OnClick:CoreTrack";
+            this.closeButton.Tag = "dc6c28fb074f4086b2ed72fab3968f3f";
             this.closeButton.UseVisualStyleBackColor = true;
             this.closeButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.HandleToolButtonClick);
+            // 
+            // Langlogin: the member badge beside the avatar button, hidden until a member status is known
+            // 
+            this.Langlogin = new System.Windows.Forms.Panel();
+            this.Langlogin.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
+            this.Langlogin.Location = new System.Drawing.Point(88, 36);
+            this.Langlogin.Size = new System.Drawing.Size(24, 16);
+            this.Langlogin.Name = "Langlogin";
+            this.Langlogin.Visible = false;
+            this.footerPanel.Controls.Add(this.Langlogin);
+            this.labelContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.labelContextMenu.Name = "labelContextMenu";
             // 
             // explorerPanel
             // 
@@ -466,8 +478,8 @@ namespace NorviTra
             resources.ApplyResources(this.groupButton, "btnDaoHangLan");
             this.groupButton.FlatAppearance.BorderColor = System.Drawing.Color.White;
             this.groupButton.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(123)))), ((int)(((byte)(137)))), ((int)(((byte)(161)))));
-            this.groupButton.Name = "btnDaoHangLan";
-            this.groupButton.Tag = "btnDaoHangLan";
+            this.groupButton.Name = "a9d936e2f6674b3bac571ad9fc1702a7";
+            this.groupButton.Tag = "a9d936e2f6674b3bac571ad9fc1702a7";
             this.groupButton.UseVisualStyleBackColor = true;
             this.groupButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.HandleToolButtonClick);
             this.groupButton.MouseHover += new System.EventHandler(this.ShowButtonTooltip);
@@ -483,8 +495,8 @@ namespace NorviTra
             resources.ApplyResources(this.arrangeButton, "btnNoTransparency");
             this.arrangeButton.FlatAppearance.BorderColor = System.Drawing.Color.White;
             this.arrangeButton.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(123)))), ((int)(((byte)(137)))), ((int)(((byte)(161)))));
-            this.arrangeButton.Name = "btnNoTransparency";
-            this.arrangeButton.Tag = "btnNoTransparency";
+            this.arrangeButton.Name = "f04908745e3b4d50b8bd0dc1bec61b37";
+            this.arrangeButton.Tag = "f04908745e3b4d50b8bd0dc1bec61b37";
             this.arrangeButton.UseVisualStyleBackColor = true;
             this.arrangeButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.HandleToolButtonClick);
             this.arrangeButton.MouseHover += new System.EventHandler(this.ShowButtonTooltip);
@@ -500,7 +512,7 @@ namespace NorviTra
             resources.ApplyResources(this.alignTopButton, "btnHideObject");
             this.alignTopButton.FlatAppearance.BorderColor = System.Drawing.Color.White;
             this.alignTopButton.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(123)))), ((int)(((byte)(137)))), ((int)(((byte)(161)))));
-            this.alignTopButton.Name = "btnHideObject";
+            this.alignTopButton.Name = "dc6c28fb074f4086b2ed72fab3968f3f";
             this.alignTopButton.Tag = "btnHideObject";
             this.alignTopButton.UseVisualStyleBackColor = true;
             this.alignTopButton.Click += new System.EventHandler(this.OnToolButtonClick);
@@ -518,8 +530,8 @@ namespace NorviTra
             resources.ApplyResources(this.alignRightButton, "btnDiaoBanLiangTo");
             this.alignRightButton.FlatAppearance.BorderColor = System.Drawing.Color.White;
             this.alignRightButton.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(123)))), ((int)(((byte)(137)))), ((int)(((byte)(161)))));
-            this.alignRightButton.Name = "btnDiaoBanLiangTo";
-            this.alignRightButton.Tag = "[LKYTAG:Menu.DrawingScale]";
+            this.alignRightButton.Name = "25e494b9350b4b70855fd1efa1cb7f66";
+            this.alignRightButton.Tag = "25e494b9350b4b70855fd1efa1cb7f66";
             this.alignRightButton.UseVisualStyleBackColor = true;
             this.alignRightButton.Click += new System.EventHandler(this.OnToolButtonClick);
             this.alignRightButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.HandleToolButtonClick);
@@ -536,7 +548,7 @@ namespace NorviTra
             resources.ApplyResources(this.alignBottomButton, "btnRiderHouzuzi");
             this.alignBottomButton.FlatAppearance.BorderColor = System.Drawing.Color.White;
             this.alignBottomButton.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(123)))), ((int)(((byte)(137)))), ((int)(((byte)(161)))));
-            this.alignBottomButton.Name = "btnRiderHouzuzi";
+            this.alignBottomButton.Name = "52e99a2848c94e958e757d2f78da14ca";
             this.alignBottomButton.Tag = "btnRiderHouzuzi";
             this.alignBottomButton.UseVisualStyleBackColor = true;
             this.alignBottomButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.HandleToolButtonClick);
@@ -548,8 +560,8 @@ namespace NorviTra
             this.alignLeftButton.FlatAppearance.BorderColor = System.Drawing.Color.White;
             this.alignLeftButton.FlatAppearance.BorderSize = 0;
             this.alignLeftButton.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(123)))), ((int)(((byte)(137)))), ((int)(((byte)(161)))));
-            this.alignLeftButton.Name = "btnReFresh";
-            this.alignLeftButton.Tag = "btnReFresh";
+            this.alignLeftButton.Name = "cc5f325bac5a4ad9ab6fc107b295bb88";
+            this.alignLeftButton.Tag = "cc5f325bac5a4ad9ab6fc107b295bb88";
             this.alignLeftButton.UseVisualStyleBackColor = true;
             this.alignLeftButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.HandleToolButtonClick);
             this.alignLeftButton.MouseHover += new System.EventHandler(this.ShowButtonTooltip);
@@ -559,7 +571,7 @@ namespace NorviTra
             resources.ApplyResources(this.printButton, "btnBreakBroach");
             this.printButton.FlatAppearance.BorderColor = System.Drawing.Color.White;
             this.printButton.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(123)))), ((int)(((byte)(137)))), ((int)(((byte)(161)))));
-            this.printButton.Name = "btnBreakBroach";
+            this.printButton.Name = "9f21cdbfa87b4714aca5758dc1d5f819";
             this.printButton.Tag = "btnBreakBroach";
             this.printButton.UseVisualStyleBackColor = true;
             this.printButton.Click += new System.EventHandler(this.OnToolButtonClick);
@@ -879,6 +891,8 @@ namespace NorviTra
             this.pageSetupMenuItem});
             this.pageContextMenu.Name = "docImageEditMenu";
             resources.ApplyResources(this.pageContextMenu, "docMarkEditMenu");
+            // On the page only: a right-click on an element selects it and shows the element's own menu.
+            this.pageContextMenu.Opening += (s, e) => e.Cancel = this.drawArea != null && this.drawArea.CanAlign1;
             // 
             // pageSetupMenuItem
             // 
@@ -914,6 +928,14 @@ namespace NorviTra
             this.closeAllTabsMenuItem.Name = "ctms_PinRecovery";
             this.closeAllTabsMenuItem.Tag = "[LKYTAG:Menu.CopyTo]";
             this.closeAllTabsMenuItem.Click += new System.EventHandler(this.OnToolMenuItemClick);
+            // 
+            // cmsystemSettings
+            // 
+            this.cmsystemSettings = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.cmsystemSettings.Name = "cmsystemSettings";
+            this.cmsystemSettings.Items.Add("Language", null, this.OnLanguageClick).Name = "ctms_Language";
+            this.cmsystemSettings.Items.Add("Properties", null, this.OnShowPropertyWindow).Name = "ctms_PropertyWindow";
+            this.cmsystemSettings.Items.Add("Export", null, this.ExportPicture).Name = "ctms_ExportPicture";
             // 
             // MainForm
             // 
@@ -964,5 +986,9 @@ namespace NorviTra
             this.ResumeLayout(false);
 
         }
+
+        private System.Windows.Forms.Panel Langlogin;
+        private System.Windows.Forms.ContextMenuStrip labelContextMenu;
+        private System.Windows.Forms.ContextMenuStrip cmsystemSettings;
     }
 }

@@ -26,6 +26,7 @@ namespace NorviTra
     using System.Reflection;
     using System.Runtime.CompilerServices;
     using System.Windows.Forms;
+    using OpenFileDialog = System.Windows.Forms.OpenFileDialog;
     using Tools;
     using WeifenLuo.WinFormsUI.Docking;
     using PublicTool;
@@ -372,16 +373,18 @@ namespace NorviTra
                         dockContent.Show(this.dockPanel);
                     try
                     {
-                        this.docManager.OpenDocument(fileName);
+                        if (this.docManager.OpenDocument(fileName))
+                        {
+                            this.InitializeDocumentView(dockContent);
+                            return;
+                        }
                     }
                     catch (Exception ex)
                     {
-                        dockContent.Close();
                         MessageBoxEx.Show(this, ex.Message);
                         SimpleLog.Log(ex);
                     }
-                    // This still runs after a failed load, using the view that was just closed.
-                    this.InitializeDocumentView(dockContent);
+                    dockContent.Close();
                 }
             }
         }
@@ -805,17 +808,18 @@ namespace NorviTra
         {
             if (e.CloseReason == CloseReason.UserClosing)
             {
-                if (this.GetActiveDocument() != null)
+                if (this.GetActiveDocument() != null && this.GetActiveDocument().Dirty)
                 {
-                    // Only the active document is offered for saving. The returned string decides
-                    // the outcome: "Cancel" keeps the window open.
+                    // Only the active document, when changed, is offered for saving. The returned
+                    // string decides the outcome: "cancel" keeps the window open, "yes" saves first.
                     string str = this.docManager.CloseDocument(this.GetActiveDocument(), this.GetActiveDocument().IsNewDoc ? SaveType.SaveNew : SaveType.SaveCurrent, this.GetActiveDocument().FileName);
-                    if ("Cancel".Equals(str))
+                    if ("cancel".Equals(str))
                     {
                         e.Cancel = true;
                     }
-                    if ("Yes".Equals(str))
+                    if ("yes".Equals(str))
                     {
+                        this.OnSaveAsClick(sender, e);
                         // Each pass closes whichever document is active at that moment. The loop
                         // count is fixed at the start, so it runs once for each document that was
                         // open.
@@ -838,11 +842,11 @@ namespace NorviTra
                 if (doc.Dirty)
                 {
                     string str = this.docManager.CloseDocument1(doc, doc.IsNewDoc ? SaveType.SaveNew : SaveType.SaveCurrent, doc.FileName);
-                    if ("Cancel".Equals(str))
+                    if ("cancel".Equals(str))
                     {
                         e.Cancel = true;
                     }
-                    else if ("Yes".Equals(str))
+                    else if ("yes".Equals(str))
                     {
                         // A "Yes" answer saves through Save As before the close goes ahead.
                         this.OnSaveAsClick(sender, e);

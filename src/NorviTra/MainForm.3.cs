@@ -105,7 +105,7 @@ namespace NorviTra
                         break;
                     case "f04908745e3b4d50b8bd0dc1bec61b37"://帮助
                         canvasContextMenu2.Show();
-                        var p_Help = this.PointToScreen(helpButton.Location);
+                        var p_Help = this.PointToScreen(arrangeButton.Location);
                         canvasContextMenu2.Location = new Point(p_Help.X + 82, p_Help.Y + 402);
                         break;
                     case "a9d936e2f6674b3bac571ad9fc1702a7"://工具箱
@@ -430,7 +430,7 @@ namespace NorviTra
                     Mtooltip.SetToolTip(printButton, MultiLingual.PublicLanguage._Table);
                     break;
                 case "f04908745e3b4d50b8bd0dc1bec61b37":
-                    Mtooltip.SetToolTip(helpButton, MultiLingual.PublicLanguage._Line);
+                    Mtooltip.SetToolTip(arrangeButton, MultiLingual.PublicLanguage._Line);
                     break;
                 case "a9d936e2f6674b3bac571ad9fc1702a7":
                     Mtooltip.SetToolTip(groupButton, MultiLingual.PublicLanguage._Rectangle);

@@ -18,6 +18,9 @@ namespace NorviTra
             MultiLingual.Localization.RefreshToolbarLanguage(canvasContextMenu);
             MultiLingual.Localization.RefreshToolbarLanguage(canvasContextMenu2);
             MultiLingual.Localization.RefreshToolbarLanguage(labelContextMenu);
+            MultiLingual.Localization.RefreshToolbarLanguage(cmsystemSettings);
+            MultiLingual.Localization.RefreshToolbarLanguage(pageContextMenu);
+            MultiLingual.Localization.RefreshToolbarLanguage(tabContextMenu);
 
             MultiLingual.Localization.RefreshFormLanguage(this);
             MultiLingual.Localization.RefreshFormLanguage(this.labelExplorer);
@@ -87,6 +90,12 @@ namespace NorviTra
                 Action _Action = this.RunInitialization;
                 this.BeginInvoke(_Action); 
             }
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        void Initialize()
+        {
+            ShowPanelsGuide();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

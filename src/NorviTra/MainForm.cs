@@ -148,7 +148,7 @@ namespace NorviTra
         private System.Windows.Forms.Button alignTopButton;
         private System.Windows.Forms.Button alignBottomButton;
         private System.Windows.Forms.Button groupButton;
-        private System.Windows.Forms.Button ungroupButton;
+        private System.Windows.Forms.Button arrangeButton;
         private System.Windows.Forms.ContextMenuStrip canvasContextMenu2;
         private System.Windows.Forms.ToolStripMenuItem cutMenuItem;
         private System.Windows.Forms.ToolStripMenuItem copyMenuItem;
@@ -167,7 +167,7 @@ namespace NorviTra
         private System.Windows.Forms.ToolStripButton saveAsButton;
         private System.Windows.Forms.ToolStripButton printToolButton;
         private System.Windows.Forms.ToolStripButton previewButton;
-        private System.Windows.Forms.ToolStripButton exportButton;
+        private System.Windows.Forms.ToolStripButton downloadButton;
         private System.Windows.Forms.ToolStripButton importButton;
         private System.Windows.Forms.ToolStripButton pageSetupButton;
         private System.Windows.Forms.TableLayoutPanel drawToolLayout;
@@ -184,14 +184,14 @@ namespace NorviTra
         private System.Windows.Forms.ToolStripButton sendToBackButton;
         private System.Windows.Forms.ToolStripButton bringForwardButton;
         private System.Windows.Forms.ToolStripButton sendBackwardButton;
-        private System.Windows.Forms.ToolStripButton sameHeightButton;
-        private System.Windows.Forms.ToolStripButton flipButton;
+        private System.Windows.Forms.ToolStripButton matchHeightButton;
+        private System.Windows.Forms.ToolStripButton matchWidthButton;
         private System.Windows.Forms.ToolStripButton zoomInButton;
         private System.Windows.Forms.ToolStripButton zoomOutButton;
         private System.Windows.Forms.ToolStripSeparator toolSeparator2;
         private System.Windows.Forms.Panel footerPanel;
         private System.Windows.Forms.Button closeButton;
-        private System.Windows.Forms.Panel headerPanel;
+        private System.Windows.Forms.Panel logoPanel;
 
         public MainForm(string path)
         {
@@ -200,7 +200,7 @@ namespace NorviTra
             currentLanguage = MultiLingual.Default.ReadDefaultLanguage();
             System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(currentLanguage);
             this.InitializeComponent();
-            SplashScreen.Splasher.Show(typeof(SplashScreen.SplashForm));
+            SplashScreen.Splasher.Show(typeof(SplashScreen.SplashFrm));
 
             LoadLocalization();
             startupFilePath = path;
@@ -287,7 +287,7 @@ namespace NorviTra
             alignRightButton.Enabled = Enble;
             alignBottomButton.Enabled = Enble;
             alignTopButton.Enabled = Enble;
-            ungroupButton.Enabled = Enble;
+            arrangeButton.Enabled = Enble;
             groupButton.Enabled = Enble;
             printButton.Enabled = Enble;
             pageSetupButton.Enabled = Enble;
@@ -318,8 +318,8 @@ namespace NorviTra
             distributeButton.Enabled = CanAlign;
             bringForwardButton.Enabled = CanAlign;
             sendBackwardButton.Enabled = CanAlign;
-            sameHeightButton.Enabled = CanAlign;
-            flipButton.Enabled = CanAlign;
+            matchHeightButton.Enabled = CanAlign;
+            matchWidthButton.Enabled = CanAlign;
             zoomInButton.Enabled = CanText;
             zoomOutButton.Enabled = CanText;
         }
@@ -341,20 +341,22 @@ namespace NorviTra
             }
             else
                 doc.Show(dockPanel);
-            // The document is shown before it is loaded. If loading throws, the half-opened tab is
-            // closed and the error is shown and logged, but InitializeDocumentView still runs on
-            // the closed document and drawArea keeps pointing at its draw area.
+            // The document is shown before it is loaded. If loading fails (the load error is
+            // already shown) or throws, the half-opened tab is closed.
             try
             {
-                docManager.OpenDocument(fileName);
+                if (docManager.OpenDocument(fileName))
+                {
+                    InitializeDocumentView(doc);
+                    return;
+                }
             }
             catch (Exception ex)
             {
-                doc.Close();
                 MessageBoxEx.Show(this, ex.Message);
                 SimpleLog.Log(ex);
             }
-            InitializeDocumentView(doc);
+            doc.Close();
         }
 
         void InitializeDockWindows() 
@@ -382,6 +384,17 @@ namespace NorviTra
 
         void ShowDockWindows()
         {
+            // The layout SaveLayoutOnClosing wrote, when there is one; the default layout otherwise.
+            string configFile = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Application.ExecutablePath), "_DockPanel.config.xml");
+            if (System.IO.File.Exists(configFile))
+            {
+                try
+                {
+                    dockPanel.LoadFromXml(configFile, deserializeDockContent);
+                    return;
+                }
+                catch (Exception ex) { SimpleLog.Log(ex); }
+            }
             labelExplorer.Show(dockPanel, DockState.DockRight);
             propertyWindow.Show(labelExplorer.Pane, labelExplorer);
         }
@@ -499,6 +512,8 @@ namespace NorviTra
                 strDocumentName = PublicLanguage._label + nn.ToString();
             }
             dockDoc.GetDrawArea().MouseMove += new MouseEventHandler(DrawAreaMouseMove);
+            dockDoc.GetDrawArea().ContextMenuStrip = pageContextMenu;
+            dockDoc.TabPageContextMenuStrip = tabContextMenu;
             dockDoc.Initialize(strDocumentName, eventManager, true, new FormClosingEventHandler(OnDocumentClosing));
             return dockDoc;
         }
@@ -507,6 +522,8 @@ namespace NorviTra
         {
             DockForms.LabelDoc dockDoc = new DockForms.LabelDoc();
             dockDoc.GetDrawArea().MouseMove += new MouseEventHandler(DrawAreaMouseMove);
+            dockDoc.GetDrawArea().ContextMenuStrip = pageContextMenu;
+            dockDoc.TabPageContextMenuStrip = tabContextMenu;
             dockDoc.Initialize(name, eventManager, false, new FormClosingEventHandler(OnDocumentClosing));
             return dockDoc;
         }

@@ -19,7 +19,7 @@ namespace RegistryAccess
         //-----------------------------------------------------------------------------
         #region Variables
 		#region 私有成员
-		private static string RegisterPath = "Software\\";
+		private static string RegisterPath = "Software";
 		#endregion
         #endregion
 

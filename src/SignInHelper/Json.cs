@@ -373,15 +373,12 @@ namespace SignInHelper
             // GetResponse throws WebException on a failed connection or on a non-success HTTP
             // status, and nothing here catches it, so the error reaches the caller.
             WebResponse response = request.GetResponse();
-            Stream reader = response.GetResponseStream();
-            // Decodes with Encoding.Default, the machine's ANSI code page, not UTF-8, so the same
-            // reply can read differently on machines with other system locales.
-            StreamReader sr = new StreamReader(reader, System.Text.Encoding.Default);
-            string ret = sr.ReadToEnd();
-            // The reader and the response are closed only on the normal path; an exception in
-            // ReadToEnd leaves them open.
-            sr.Close();
-            response.Close();
+            string ret;
+            using (response)
+            using (StreamReader sr = new StreamReader(response.GetResponseStream(), System.Text.Encoding.UTF8))
+            {
+                ret = sr.ReadToEnd();
+            }
             return ret;         //返回值即是服务器端发回的响应
         }
 

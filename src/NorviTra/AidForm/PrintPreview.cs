@@ -286,7 +286,7 @@ namespace NorviTra.AidForm
                 imgWidth = (int)(_DrawAreaSize.Width * Rows + RowSpacing * (Rows - 1) + LeftMargin + RightMargin);
                 imgHeight = (int)(_DrawAreaSize.Height * Columns + ColumnSpacing * (Columns - 1) + UpperMargin + LowerMargin);
 
-                this.label4.Text = string.Format("单标签规格：{0} x {1} 毫米", Width.ToString("F1"), "*", Height.ToString("F1"));
+                this.label4.Text = string.Format("单标签规格：{0} x {2} 毫米", Width.ToString("F1"), "*", Height.ToString("F1"));
 
                 ///第一次计算显示比例
                 int maxEdge = imgWidth > imgHeight ? imgWidth : imgHeight;
@@ -381,7 +381,7 @@ namespace NorviTra.AidForm
                     if (printsetting != "")
                         XmlHelper<object>.Update(appPath, nodes, "", LabelPrinter.SerializeSettings(printDialog1.PrinterSettings));
                     else
-                        XmlHelper<object>.Insert(appPath, "BarcodePrinter", printerList.Text.Replace(" ", ""), "", LabelPrinter.SerializeSettings(printDialog1.PrinterSettings));
+                        XmlHelper<object>.Insert(appPath, "BarcodePrinter", nodes, "", LabelPrinter.SerializeSettings(printDialog1.PrinterSettings));
                 }
             }
         }
@@ -542,7 +542,9 @@ namespace NorviTra.AidForm
         {
             // Called before and after Print so the form stays in front around the spooler's status
             // dialog.
-            SetF(this.Handle);
+            KeepInFront();
+            // No page chosen (an empty or unreadable range): nothing to print.
+            if (tmpRepeatCopies == null || tmpRepeatCopies.Count == 0) return;
             try
             {
                 using (PrintDocument prndoc = new PrintDocument())
@@ -572,7 +574,23 @@ namespace NorviTra.AidForm
                 SimpleLog.Log(ex.Message);
             }
 
-            SetF(this.Handle);
+            KeepInFront();
+        }
+
+        /// <summary>
+        /// Brings the form to the foreground through user32; where user32 lacks these calls (Mono),
+        /// the window manager keeps it in front.
+        /// </summary>
+        private void KeepInFront()
+        {
+            try
+            {
+                if (this.Handle != GetF())
+                {
+                    SetF(this.Handle);
+                }
+            }
+            catch (Exception ex) when (ex is EntryPointNotFoundException || ex is DllNotFoundException) { }
         }
 
         /// <summary>
@@ -660,10 +678,7 @@ namespace NorviTra.AidForm
 
             // Brings the form back to the foreground when it is activated but another window is
             // still in front.
-            if (this.Handle != GetF())
-            {
-                SetF(this.Handle);
-            }
+            KeepInFront();
         }
 
         private void FImg_PrintCheckBox_CheckedChanged(object sender, EventArgs e)

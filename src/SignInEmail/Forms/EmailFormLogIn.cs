@@ -1,7 +1,7 @@
 using MultiLingual;
 using Newtonsoft.Json;
 using SignInHelper;
-using SignInHelper.Json;
+using static SignInHelper.Json;
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;

@@ -1,0 +1,2 @@
+// The tests reach the internal classes (LabelPrinter, RegistryHelper, ...).
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("NorviTra.Tests")]

@@ -1,0 +1,11 @@
+namespace LabelPrinting
+{
+    /// <summary>
+    /// 打印数量选项（LabelPrinter.BuildLabelText）
+    /// </summary>
+    public class LabelTextOptions
+    {
+        public int Quantity { get; set; }
+        public int Copies { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace NorviTra.SplashScreen
+{
+    public interface ISplashForm
+    {
+        void SetStatusInfo(string NewStatusInfo);
+    }
+}
