@@ -48,7 +48,7 @@ namespace NorviTra
             public DockPaneStripBase CreateDockPaneStrip(DockPane pane) { return new Strip(pane); }
             public DockPaneCaptionBase CreateDockPaneCaption(DockPane pane) { return new Caption(pane); }
             public AutoHideStripBase CreateAutoHideStrip(DockPanel panel) { return new AutoHideStrip(panel); }
-            public DockPanel.AutoHideWindowControl CreateAutoHideWindow(DockPanel panel) { return new DockPanel.AutoHideWindowControl(panel); }
+            public DockPanel.AutoHideWindowControl CreateAutoHideWindow(DockPanel panel) { return new AutoHideWindow(panel); }
             public DockPane.SplitterControlBase CreateSplitterControl(DockPane pane) { return new DockPane.SplitterControlBase(pane); }
             public SplitterBase CreateSplitterControl(ISplitterHost host) { return new WindowSplitter(host); }
             public DockWindow CreateDockWindow(DockPanel dockPanel, DockState dockState) { return new Window(dockPanel, dockState); }
@@ -218,12 +218,6 @@ namespace NorviTra
                 TextRenderer.DrawText(e.Graphics, DockPane.CaptionText, Skin.TextFont, new Rectangle(4, 0, Width - 8, Height), gradient.TextColor, TabTextFlags);
             }
 
-            protected override void OnMouseDown(MouseEventArgs e)
-            {
-                base.OnMouseDown(e);
-                DockPane.Activate();
-            }
-
             protected override void OnRefreshChanges()
             {
                 Invalidate();
@@ -317,6 +311,29 @@ namespace NorviTra
             protected override void OnRefreshChanges()
             {
                 Invalidate();
+            }
+        }
+
+        // The window an auto-hidden tool window slides out in: its pane, and the splitter on the side facing the documents.
+        class AutoHideWindow : DockPanel.AutoHideWindowControl
+        {
+            public AutoHideWindow(DockPanel panel) : base(panel)
+            {
+            }
+
+            protected override void OnLayout(LayoutEventArgs levent)
+            {
+                if (DockState == DockState.DockLeftAutoHide)
+                    m_splitter.Dock = DockStyle.Right;
+                else if (DockState == DockState.DockRightAutoHide)
+                    m_splitter.Dock = DockStyle.Left;
+                else if (DockState == DockState.DockTopAutoHide)
+                    m_splitter.Dock = DockStyle.Bottom;
+                else if (DockState == DockState.DockBottomAutoHide)
+                    m_splitter.Dock = DockStyle.Top;
+                if (ActivePane != null)
+                    ActivePane.Bounds = DisplayingRectangle;
+                base.OnLayout(levent);
             }
         }
 
@@ -438,7 +455,7 @@ namespace NorviTra
 
             protected override void OnClose()
             {
-                form.Close();
+                form.Dispose();
             }
         }
     }

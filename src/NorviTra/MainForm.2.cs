@@ -61,6 +61,8 @@ namespace NorviTra
         {
             this.RefreshExplorer();
             this.RefreshPropertyWindow();
+            if (this.GetActiveDocument() != null)
+                this.UpdateWindowTitle(this.GetActiveDocument());
         }
 
         private void OnActiveDocumentChanged(object sender, EventArgs e)
@@ -385,6 +387,8 @@ namespace NorviTra
                         SimpleLog.Log(ex);
                     }
                     dockContent.Close();
+                    // The closed tab's draw area must not stay the current one.
+                    this.OnActiveDocumentChanged(this, EventArgs.Empty);
                 }
             }
         }

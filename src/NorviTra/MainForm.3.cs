@@ -97,10 +97,10 @@ namespace NorviTra
                 switch (((System.Windows.Forms.Button)e).Tag.ToString())
                 {
                     case "cc5f325bac5a4ad9ab6fc107b295bb88"://系统设置
-                        // The menu is shown first and moved afterwards, so its position is
-                        // computed from the location it had when shown.
+                        // The menu is shown first and moved afterwards, beside its button like
+                        // the other popups.
                         cmsystemSettings.Show();
-                        var p_system = this.PointToScreen(cmsystemSettings.Location);
+                        var p_system = this.PointToScreen(alignLeftButton.Location);
                         cmsystemSettings.Location = new Point(p_system.X + 82, p_system.Y + 133);
                         break;
                     case "f04908745e3b4d50b8bd0dc1bec61b37"://帮助
@@ -452,6 +452,8 @@ namespace NorviTra
                 // not end up in this conversion.
                 Directory.CreateDirectory(AppDomain.CurrentDomain.BaseDirectory + "Temp\\");
                 NorviTra.Hepler.Preview.DelectDir(AppDomain.CurrentDomain.BaseDirectory + "Temp\\");
+                // SaveDocumen below writes the label into the scratch folder first.
+                Directory.CreateDirectory(AppDomain.CurrentDomain.BaseDirectory + Common.Globals.ListFile);
                 // The cast throws if the active document is not a LabelDoc or is missing. The
                 // catch then shows the export failure message.
                 var frmdoc = (LabelDoc)this.dockPanel.ActiveDocument;

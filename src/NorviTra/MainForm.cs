@@ -357,6 +357,8 @@ namespace NorviTra
                 SimpleLog.Log(ex);
             }
             doc.Close();
+            // The closed tab's draw area must not stay the current one.
+            OnActiveDocumentChanged(this, EventArgs.Empty);
         }
 
         void InitializeDockWindows() 
