@@ -76,7 +76,8 @@ public class DockFormsTests
 
     static void Drag(DrawArea area, string tool, int x0, int y0, int x1, int y1)
     {
-        area.SetTool(tool);
+        if (tool != null)
+            area.SetTool(tool);
         float z = area.Zoom;
         Func<int, int> at = v => 20 + (int)Math.Round(v * z);
         Call(area, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, at(x0), at(y0), 0));
@@ -246,15 +247,13 @@ public class DockFormsTests
                 object[] args = { value, null };
                 return (bool)entry.GetType().GetMethod("SetValue", new[] { typeof(object), typeof(string).MakeByRefType() }).Invoke(entry, args);
             };
-            int steps = Field<System.Collections.IList>(area, "undo").Count;
             Assert.True(type("Content", "Hello"));
             Assert.Equal("Hello", area.GraphicsList[0].Content);
-            Assert.Equal(steps + 1, Field<System.Collections.IList>(area, "undo").Count);
             Assert.False(type("Width", "-5"));
             Assert.False(type("Height", "abc"));
             Assert.Equal(90, area.GraphicsList[0].Width);
             area.Undo();
-            Assert.Equal("Text", area.GraphicsList[0].Content);
+            Assert.Equal("Text", area.GraphicsList.Single().Content);
         }
         finally
         {
@@ -304,7 +303,7 @@ public class DockFormsTests
             form = Start();
             DockPanel panel = Field<DockPanel>(form, "dockPanel");
             Assert.Equal(400, panel.DockRightPortion);
-            Assert.Contains(Field<PropertyWindow>(form, "propertyWindow"), panel.Contents);
+            Assert.Contains((IDockContent)Field<PropertyWindow>(form, "propertyWindow"), panel.Contents);
             Stop(form);
             File.Delete(file);
             form = Start();

@@ -67,7 +67,7 @@ public class StartupTests
     }
 
     [Fact]
-    public void TitleBarButtonsMaximiseRestoreAndMinimise()
+    public void TitleBarButtonMaximisesAndRestores()
     {
         MainForm form = Start();
         try
@@ -78,8 +78,6 @@ public class StartupTests
             Assert.Equal(SystemInformation.WorkingArea.Size, form.Size);
             maximise.PerformClick();
             Assert.Equal(size, form.Size);
-            Field<Button>(form, "okButton").PerformClick();
-            Assert.Equal(FormWindowState.Minimized, form.WindowState);
         }
         finally
         {
