@@ -13,7 +13,7 @@ public static class XmlDocumentHelper
     /// <summary>
     /// Pixels per 8 millimetres of label: a page is Dpi × size × Note / 8 pixels (12 px per mm).
     /// </summary>
-    public static int Dpi = 96;
+    public const int Dpi = 96;
 
     static XmlNode Child(XmlNode node, string name)
     {

@@ -51,6 +51,12 @@ public class StubServerFixture : IDisposable
     }
 }
 
+[CollectionDefinition("Cloud", DisableParallelization = true)]
+public class CloudCollection
+{
+}
+
+[Collection("Cloud")]
 public class CloudTests : IClassFixture<StubServerFixture>
 {
     readonly List<string> messages = new List<string>();
@@ -58,16 +64,23 @@ public class CloudTests : IClassFixture<StubServerFixture>
     /// <summary>
     /// Runs the steps one after another from a UI timer while the code under test shows its modal
     /// forms; a step returns false to be tried again on the next tick. Message boxes met on the way
-    /// are recorded and answered with their first button.
+    /// are recorded and answered with their first button. After 30 seconds the modal forms still
+    /// open are closed, so that a failing step ends the test instead of hanging it.
     /// </summary>
     Timer Automate(params Func<bool>[] steps)
     {
         Queue<Func<bool>> queue = new Queue<Func<bool>>(steps);
         Timer timer = new Timer { Interval = 150 };
+        DateTime deadline = DateTime.Now.AddSeconds(30);
         timer.Tick += (s, e) =>
         {
-            Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
-            if (box != null)
+            Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible && !f.InvokeRequired);
+            if (DateTime.Now > deadline)
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !f.InvokeRequired).ToList())
+                    f.Close();
+            }
+            else if (box != null)
             {
                 messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
                 box.Controls.OfType<Button>().First().PerformClick();
@@ -81,7 +94,7 @@ public class CloudTests : IClassFixture<StubServerFixture>
 
     static T Open<T>() where T : Form
     {
-        return Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+        return Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && !f.InvokeRequired);
     }
 
     static Control Find(Control parent, string name)
@@ -99,7 +112,8 @@ public class CloudTests : IClassFixture<StubServerFixture>
             Find(form, "he5P3Rrye").Text = account;
             Find(form, "Y8nXGnW2T").Text = password;
             ((CheckBox)Find(form, "rememberMeCheckBox")).Checked = remember;
-            ((Button)Find(form, "loginButton")).PerformClick();
+            // Clicked after the tick returns, so that the message box it may show gets ticks too.
+            form.BeginInvoke((Action)((Button)Find(form, "loginButton")).PerformClick);
             return true;
         };
     }
@@ -124,7 +138,7 @@ public class CloudTests : IClassFixture<StubServerFixture>
     public void Sign_in_from_the_main_form_shows_the_avatar_and_the_non_member_badge()
     {
         PublicTool.HeplerClass.Post.CloudUserid = string.Empty;
-        using (NorviTra.MainForm main = new NorviTra.MainForm(null))
+        using (NorviTra.MainForm main = new NorviTra.MainForm(""))
         {
             main.Show();
             string account = NewAccount();
@@ -164,6 +178,8 @@ public class CloudTests : IClassFixture<StubServerFixture>
             Assert.Equal(account, Find(again, "he5P3Rrye").Text);
             Assert.Equal("secret12", Find(again, "Y8nXGnW2T").Text);
         }
+        foreach (string key in new[] { "username", "psw" })
+            SignInHelper.LanguageAdmin.updateinfo("rememberme", key, "", "");
         SignInHelper.LanguageAdmin.updateinfo("rememberme", "checked", "", "false");
     }
 
@@ -172,10 +188,11 @@ public class CloudTests : IClassFixture<StubServerFixture>
     {
         PublicTool.HeplerClass.Post.CloudUserid = string.Empty;
         Timer login = Automate(FillLogin(NewAccount(), "secret12"));
-        using (NorviTra.MainForm main = new NorviTra.MainForm(null))
+        using (NorviTra.MainForm main = new NorviTra.MainForm(""))
         {
             Call(main, "LoginToCloud", null, null);
             login.Stop();
+            Assert.NotEqual("", PublicTool.HeplerClass.Post.CloudUserid);
             string name = "label" + Guid.NewGuid().ToString("N").Substring(0, 6);
             string folder = AppDomain.CurrentDomain.BaseDirectory + Common.Globals.ListFile;
             Directory.CreateDirectory(folder);

@@ -99,10 +99,16 @@ public class DockFormsTests
         form.Dispose();
     }
 
+    // In the order opened (the active document follows the focus, which a test does not move).
+    static LabelDoc[] Docs(MainForm form)
+    {
+        return Field<DockPanel>(form, "dockPanel").Documents.Cast<LabelDoc>().ToArray();
+    }
+
     static LabelDoc NewLabel(MainForm form, params Action<Form>[] answers)
     {
         Answering(() => Call(form, "FormCreateNewDoc"), answers.Length > 0 ? answers : new[] { PageDialog() });
-        return (LabelDoc)Field<DockPanel>(form, "dockPanel").ActiveDocument;
+        return Docs(form).LastOrDefault();
     }
 
     [Fact]
@@ -154,14 +160,13 @@ public class DockFormsTests
             string saved = AppDomain.CurrentDomain.BaseDirectory + Common.Globals.ListFile + doc.DocName + MultiLingual.Default.Suffix;
             Assert.True(File.Exists(saved));
             Call(form, "OpenFile", saved);
-            LabelDoc opened = (LabelDoc)Field<DockPanel>(form, "dockPanel").ActiveDocument;
-            Assert.NotSame(doc, opened);
+            LabelDoc opened = Docs(form)[1];
             Assert.Equal(doc.GetDrawArea().GraphicsList.Select(o => o.ToString() + o.Bounds), opened.GetDrawArea().GraphicsList.Select(o => o.ToString() + o.Bounds));
             Assert.False(opened.GetDrawArea().CanUndo || opened.Dirty);
             File.WriteAllText(text, "not a label");
             Answering(() => Call(form, "OpenFile", text), Reply(DialogResult.OK));
-            Assert.Equal(2, Field<DockPanel>(form, "dockPanel").DocumentsCount);
-            Assert.Same(((LabelDoc)Field<DockPanel>(form, "dockPanel").ActiveDocument).GetDrawArea(), Field<DrawArea>(form, "drawArea"));
+            Assert.Equal(new[] { doc, opened }, Docs(form));
+            Assert.Contains(Field<DrawArea>(form, "drawArea"), new[] { doc.GetDrawArea(), opened.GetDrawArea() });
         }
         finally
         {
@@ -279,7 +284,7 @@ public class DockFormsTests
             Assert.Equal(area.GraphicsList.Select(o => o.ToString()), tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
             TreeNode text = tree.Nodes[0].Nodes[0], barcode = tree.Nodes[0].Nodes[1];
             System.Drawing.Point onBarcode = tree.PointToScreen(new System.Drawing.Point(barcode.Bounds.X + 2, barcode.Bounds.Y + 2));
-            Call(explorer, "OnDragDrop", tree, new DragEventArgs(new DataObject(text), 0, onBarcode.X, onBarcode.Y, DragDropEffects.Move, DragDropEffects.Move));
+            Call(explorer, "OnNodeDrop", tree, new DragEventArgs(new DataObject(text), 0, onBarcode.X, onBarcode.Y, DragDropEffects.Move, DragDropEffects.Move));
             Assert.Equal(new[] { "Barcode", "Text" }, area.GraphicsList.Select(o => o.Kind));
             Call(explorer, "OnNodeMouseClick", tree, new TreeNodeMouseClickEventArgs(tree.Nodes[0].Nodes[0], MouseButtons.Left, 1, 0, 0));
             Assert.Equal(new[] { area.GraphicsList[0] }, area.GraphicsList.Selection);

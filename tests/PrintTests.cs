@@ -144,8 +144,9 @@ public class PrintTests
     [Fact]
     public void PrinterSettingsSurviveSerializationAndGarbageGivesDefaults()
     {
-        PrinterSettings settings = new PrinterSettings { Copies = 3 };
-        Assert.Equal(3, LabelPrinter.DeserializeSettings(LabelPrinter.SerializeSettings(settings)).Copies);
+        PrinterSettings settings = new PrinterSettings { PrinterName = "LabelPDF", Copies = 3, PrintRange = PrintRange.SomePages, FromPage = 2 };
+        PrinterSettings back = LabelPrinter.DeserializeSettings(LabelPrinter.SerializeSettings(settings));
+        Assert.Equal(new object[] { "LabelPDF", (short)3, PrintRange.SomePages, 2 }, new object[] { back.PrinterName, back.Copies, back.PrintRange, back.FromPage });
         Assert.Equal(1, LabelPrinter.DeserializeSettings("bm90IHNldHRpbmdz").Copies);
     }
 
@@ -154,6 +155,11 @@ public class PrintTests
     {
         string dir = Path.Combine(Path.GetTempPath(), "spool" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(dir);
+        // xunit runs a shadow copy of the assembly: the native stand-ins go beside it, as they lie beside the exe.
+        string exeDir = Path.GetDirectoryName(typeof(LabelPrinter).Assembly.Location);
+        foreach (string lib in new[] { "libPrinter.so", "libZPL_SDK.so" })
+            if (!File.Exists(Path.Combine(exeDir, lib)))
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, lib), Path.Combine(exeDir, lib));
         Environment.SetEnvironmentVariable("NORVITRA_SPOOL", dir);
         Assert.True(new LabelPrinter().SendToPrinter(Encoding.ASCII.GetBytes("^XA^XZ"), "Label Printer"));
         Assert.Equal(new byte[] { 6, 0 }.Concat(Encoding.ASCII.GetBytes("^XA^XZ")), File.ReadAllBytes(Path.Combine(dir, "Label Printer.spool")));

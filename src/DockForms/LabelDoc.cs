@@ -81,7 +81,11 @@ namespace DockForms
             Name = DocName;
             IsNewDoc = false;
             drawArea.Dirty = false;
-            UpdateTabText();
+            // The window title follows the tab's "*" through the dirty event.
+            if (eventManager != null)
+                eventManager.RaiseDocDirty(drawArea);
+            else
+                UpdateTabText();
         }
 
         /// <summary>

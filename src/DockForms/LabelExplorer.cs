@@ -29,9 +29,9 @@ namespace DockForms
             treeView.HideSelection = false;
             treeView.AllowDrop = true;
             treeView.NodeMouseClick += OnNodeMouseClick;
-            treeView.ItemDrag += OnItemDrag;
-            treeView.DragOver += OnDragOver;
-            treeView.DragDrop += OnDragDrop;
+            treeView.ItemDrag += OnNodeDrag;
+            treeView.DragOver += OnNodeDragOver;
+            treeView.DragDrop += OnNodeDrop;
             Controls.Add(treeView);
         }
 
@@ -65,19 +65,19 @@ namespace DockForms
                 TreeNodeClickEvent(treeView, new TreeViewEventArgs(e.Node, TreeViewAction.ByMouse));
         }
 
-        void OnItemDrag(object sender, ItemDragEventArgs e)
+        void OnNodeDrag(object sender, ItemDragEventArgs e)
         {
             if (((TreeNode)e.Item).Tag != null)
                 treeView.DoDragDrop(e.Item, DragDropEffects.Move);
         }
 
-        void OnDragOver(object sender, DragEventArgs e)
+        void OnNodeDragOver(object sender, DragEventArgs e)
         {
             e.Effect = e.Data.GetDataPresent(typeof(TreeNode)) ? DragDropEffects.Move : DragDropEffects.None;
         }
 
         // An element node dropped onto another element node: that element moves to the other's place in the drawing order.
-        void OnDragDrop(object sender, DragEventArgs e)
+        void OnNodeDrop(object sender, DragEventArgs e)
         {
             TreeNode source = (TreeNode)e.Data.GetData(typeof(TreeNode));
             TreeNode dest = treeView.GetNodeAt(treeView.PointToClient(new Point(e.X, e.Y)));

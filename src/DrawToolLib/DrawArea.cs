@@ -205,10 +205,15 @@ namespace DrawToolLib
 
         #region Selection and edit commands
 
+        /// <summary>
+        /// Selects exactly these elements, as if selected one by one in drawing order.
+        /// </summary>
         void Select(IEnumerable<DrawObject> objects)
         {
             foreach (DrawObject o in graphicsList.Items)
-                o.Selected = objects.Contains(o);
+                o.Selected = false;
+            foreach (DrawObject o in graphicsList.Items.Where(objects.Contains))
+                o.Selected = true;
             RaiseSelection(false);
         }
 
@@ -326,10 +331,6 @@ namespace DrawToolLib
 
         #region Align
 
-        /// <summary>
-        /// The selection in the order it was selected would be lost on undo, so "first" is the
-        /// first selected element in drawing order.
-        /// </summary>
         void Arrange(Action<DrawObject> action)
         {
             foreach (DrawObject o in graphicsList.Selection.ToList())
@@ -340,7 +341,7 @@ namespace DrawToolLib
         {
             if (!CanAlign)
                 return;
-            DrawObject first = graphicsList.Selection.First();
+            DrawObject first = graphicsList.Selection.OrderBy(o => o.SelectedAt).First();
             Change(() => Arrange(o => o.Bounds = place(first, o)));
         }
 
@@ -422,6 +423,7 @@ namespace DrawToolLib
         public void Save2XML(Stream stream)
         {
             XmlDocument doc = new XmlDocument();
+            doc.AppendChild(doc.CreateXmlDeclaration("1.0", "utf-8", null));
             XmlElement root = doc.CreateElement("Label");
             doc.AppendChild(root);
             XmlElement info = Add(root, "fileInfo", null);
@@ -693,7 +695,16 @@ namespace DrawToolLib
             if (done == Mode.Create)
                 CreateElement(box);
             else if (done == Mode.Band)
-                Select(graphicsList.Items.Where(o => box.IntersectsWith(o.Bounds) || box.Contains(o.Bounds.Location)));
+            {
+                List<DrawObject> inBox = graphicsList.Items.Where(o => box.IntersectsWith(o.Bounds) || box.Contains(o.Bounds.Location)).ToList();
+                if ((ModifierKeys & Keys.Control) == 0)
+                    Select(inBox);
+                else
+                {
+                    inBox.ForEach(o => o.Selected = true);
+                    RaiseSelection(false);
+                }
+            }
             else if ((done == Mode.Move || done == Mode.Resize) && current != start)
             {
                 Commit(before);

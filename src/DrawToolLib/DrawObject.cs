@@ -48,7 +48,23 @@ namespace DrawToolLib
         public virtual string Content { get { return content; } set { content = value ?? ""; } }
 
         [Browsable(false), XmlIgnore]
-        public bool Selected { get; set; }
+        public bool Selected
+        {
+            get { return selected; }
+            set
+            {
+                if (value && !selected)
+                    SelectedAt = ++selections;
+                selected = value;
+            }
+        }
+
+        /// <summary>
+        /// When it was selected, so that align can take the first-selected element.
+        /// </summary>
+        internal long SelectedAt;
+        static long selections;
+        bool selected;
 
         public abstract DrawObject Clone();
 

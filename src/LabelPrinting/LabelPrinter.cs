@@ -204,6 +204,7 @@ namespace LabelPrinting
                 return null;
 
             BinaryFormatter bf = new BinaryFormatter();
+            bf.SurrogateSelector = SettingsSelector();
             using (MemoryStream ms = new MemoryStream())
             {
                 bf.Serialize(ms, printerSettings);
@@ -222,6 +223,7 @@ namespace LabelPrinting
                 BinaryFormatter bf = new BinaryFormatter();
                 // The binder limits which types the stream may create during deserialization.
                 bf.Binder = new PrinterSettingsBinder();
+                bf.SurrogateSelector = SettingsSelector();
                 using (MemoryStream ms = new MemoryStream(Convert.FromBase64String(base64Str)))
                 {
                     return (PrinterSettings)bf.Deserialize(ms);
@@ -230,6 +232,47 @@ namespace LabelPrinting
             catch (Exception)
             {
                 return new PrinterSettings();
+            }
+        }
+
+        private static SurrogateSelector SettingsSelector()
+        {
+            SurrogateSelector selector = new SurrogateSelector();
+            selector.AddSurrogate(typeof(PrinterSettings), new StreamingContext(StreamingContextStates.All), new PrinterSettingsSurrogate());
+            return selector;
+        }
+
+        /// <summary>
+        /// Mono's PrinterSettings holds members that cannot be serialized (its paper and resolution
+        /// lists, the printing service), so the settings are kept as their values and rebuilt from them.
+        /// </summary>
+        private sealed class PrinterSettingsSurrogate : ISerializationSurrogate
+        {
+            public void GetObjectData(object obj, SerializationInfo info, StreamingContext context)
+            {
+                PrinterSettings settings = (PrinterSettings)obj;
+                info.AddValue("PrinterName", settings.PrinterName);
+                info.AddValue("Copies", settings.Copies);
+                info.AddValue("Collate", settings.Collate);
+                info.AddValue("FromPage", settings.FromPage);
+                info.AddValue("ToPage", settings.ToPage);
+                info.AddValue("PrintRange", (int)settings.PrintRange);
+                info.AddValue("Duplex", (int)settings.Duplex);
+                info.AddValue("Landscape", settings.DefaultPageSettings.Landscape);
+            }
+
+            public object SetObjectData(object obj, SerializationInfo info, StreamingContext context, ISurrogateSelector selector)
+            {
+                PrinterSettings settings = new PrinterSettings();
+                settings.PrinterName = info.GetString("PrinterName");
+                settings.Copies = info.GetInt16("Copies");
+                settings.Collate = info.GetBoolean("Collate");
+                settings.FromPage = info.GetInt32("FromPage");
+                settings.ToPage = info.GetInt32("ToPage");
+                settings.PrintRange = (PrintRange)info.GetInt32("PrintRange");
+                settings.Duplex = (Duplex)info.GetInt32("Duplex");
+                settings.DefaultPageSettings.Landscape = info.GetBoolean("Landscape");
+                return settings;
             }
         }
 

@@ -385,8 +385,8 @@ namespace NorviTra
             this.Langlogin.Name = "Langlogin";
             this.Langlogin.Visible = false;
             this.footerPanel.Controls.Add(this.Langlogin);
-            this.labelContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.labelContextMenu.Name = "labelContextMenu";
+            // labelContextMenu: the label page's context menu, so that RefreshLanguage reaches its items
+            this.labelContextMenu = this.pageContextMenu;
             // 
             // explorerPanel
             // 

@@ -19,7 +19,6 @@ namespace NorviTra
             MultiLingual.Localization.RefreshToolbarLanguage(canvasContextMenu2);
             MultiLingual.Localization.RefreshToolbarLanguage(labelContextMenu);
             MultiLingual.Localization.RefreshToolbarLanguage(cmsystemSettings);
-            MultiLingual.Localization.RefreshToolbarLanguage(pageContextMenu);
             MultiLingual.Localization.RefreshToolbarLanguage(tabContextMenu);
 
             MultiLingual.Localization.RefreshFormLanguage(this);

@@ -11,7 +11,10 @@ namespace SignInHelper
     {
         public static string _DefaultLanguage = "en";
 
-        public static string FilePath = AppDomain.CurrentDomain.BaseDirectory + "SignIn.ini";
+        public static string FilePath
+        {
+            get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SignIn.ini"); }
+        }
 
         public static string LanguageMappingTable(string language)
         {
