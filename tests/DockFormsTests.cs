@@ -148,7 +148,7 @@ public class DockFormsTests
     public void SavedLabelOpensAgainAndANonLabelFileClosesItsTab()
     {
         MainForm form = Start();
-        string text = Path.GetTempFileName();
+        string text = Path.GetTempFileName(), saved = AppDomain.CurrentDomain.BaseDirectory + Common.Globals.ListFile + MultiLingual.PublicLanguage._label + "1" + MultiLingual.Default.Suffix;
         try
         {
             LabelDoc doc = NewLabel(form);
@@ -157,7 +157,6 @@ public class DockFormsTests
             Assert.Equal(doc.DocName + "*", doc.TabText);
             // The save the preview and upload use: through SaveEvent into the one scratch folder.
             Assert.True(NorviTra.Hepler.Preview.Save(Field<DocManager>(form, "docManager"), doc.FileName, "", doc));
-            string saved = AppDomain.CurrentDomain.BaseDirectory + Common.Globals.ListFile + doc.DocName + MultiLingual.Default.Suffix;
             Assert.True(File.Exists(saved));
             Call(form, "OpenFile", saved);
             LabelDoc opened = Docs(form)[1];
@@ -170,8 +169,9 @@ public class DockFormsTests
         }
         finally
         {
-            File.Delete(text);
             Stop(form);
+            File.Delete(text);
+            File.Delete(saved);
         }
     }
 
@@ -235,7 +235,11 @@ public class DockFormsTests
         {
             LabelDoc doc = NewLabel(form);
             DrawArea area = doc.GetDrawArea();
+            int navigations = 0;
+            Field<PropertyWindow>(form, "propertyWindow").OnNavigation += () => navigations++;
+            Drag(area, "Line", 10, 60, 100, 90);
             Drag(area, "Text", 10, 10, 100, 40);
+            Assert.Equal(1, navigations);
             PropertyGrid grid = Field<PropertyWindow>(form, "propertyWindow").Controls.OfType<PropertyGrid>().Single();
             Func<string, GridItem> item = label =>
             {
@@ -253,12 +257,13 @@ public class DockFormsTests
                 return (bool)entry.GetType().GetMethod("SetValue", new[] { typeof(object), typeof(string).MakeByRefType() }).Invoke(entry, args);
             };
             Assert.True(type("Content", "Hello"));
-            Assert.Equal("Hello", area.GraphicsList[0].Content);
+            Assert.Equal("Hello", area.GraphicsList[1].Content);
             Assert.False(type("Width", "-5"));
             Assert.False(type("Height", "abc"));
-            Assert.Equal(90, area.GraphicsList[0].Width);
+            Assert.Equal(90, area.GraphicsList[1].Width);
             area.Undo();
-            Assert.Equal("Text", area.GraphicsList.Single().Content);
+            Assert.Equal("Text", area.GraphicsList[1].Content);
+            Assert.Equal(2, area.GraphicsList.Count);
         }
         finally
         {

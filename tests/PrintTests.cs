@@ -36,6 +36,16 @@ public class PrintTests
         }
     }
 
+    public PrintTests()
+    {
+        // xunit runs a shadow copy of the assembly: the native stand-ins go beside it, as they lie beside
+        // the exe, before a test method calling them is compiled.
+        string exeDir = Path.GetDirectoryName(typeof(LabelPrinter).Assembly.Location);
+        foreach (string lib in new[] { "libPrinter.so", "libZPL_SDK.so" })
+            if (!File.Exists(Path.Combine(exeDir, lib)))
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, lib), Path.Combine(exeDir, lib));
+    }
+
     static void Goods(int rows)
     {
         string path = Path.GetTempFileName();
@@ -155,11 +165,6 @@ public class PrintTests
     {
         string dir = Path.Combine(Path.GetTempPath(), "spool" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(dir);
-        // xunit runs a shadow copy of the assembly: the native stand-ins go beside it, as they lie beside the exe.
-        string exeDir = Path.GetDirectoryName(typeof(LabelPrinter).Assembly.Location);
-        foreach (string lib in new[] { "libPrinter.so", "libZPL_SDK.so" })
-            if (!File.Exists(Path.Combine(exeDir, lib)))
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, lib), Path.Combine(exeDir, lib));
         Environment.SetEnvironmentVariable("NORVITRA_SPOOL", dir);
         Assert.True(new LabelPrinter().SendToPrinter(Encoding.ASCII.GetBytes("^XA^XZ"), "Label Printer"));
         Assert.Equal(new byte[] { 6, 0 }.Concat(Encoding.ASCII.GetBytes("^XA^XZ")), File.ReadAllBytes(Path.Combine(dir, "Label Printer.spool")));

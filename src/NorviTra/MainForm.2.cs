@@ -824,6 +824,10 @@ namespace NorviTra
                     if ("yes".Equals(str))
                     {
                         this.OnSaveAsClick(sender, e);
+                        // A cancelled save keeps the window open.
+                        e.Cancel = this.GetActiveDocument().Dirty;
+                        if (e.Cancel)
+                            return;
                         // Each pass closes whichever document is active at that moment. The loop
                         // count is fixed at the start, so it runs once for each document that was
                         // open.
@@ -852,8 +856,10 @@ namespace NorviTra
                     }
                     else if ("yes".Equals(str))
                     {
-                        // A "Yes" answer saves through Save As before the close goes ahead.
+                        // A "Yes" answer saves through Save As before the close goes ahead; a
+                        // cancelled save keeps the tab open.
                         this.OnSaveAsClick(sender, e);
+                        e.Cancel = doc.Dirty;
                     }
                 }
             }

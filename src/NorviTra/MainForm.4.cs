@@ -312,7 +312,7 @@ namespace NorviTra
                     bitmap.Width, bitmap.Height));
                 drawArea.GraphicsList.CardsDraw(graphics);
                 // 保存图片文件
-                bitmap.Save(AppDomain.CurrentDomain.BaseDirectory + Common.Globals.ListFile + Path.GetFileNameWithoutExtension(labelDoc.FileName) + Common.Globals.PicExtension);
+                bitmap.Save((AppDomain.CurrentDomain.BaseDirectory + Common.Globals.ListFile + Path.GetFileNameWithoutExtension(labelDoc.FileName) + Common.Globals.PicExtension).Replace('\\', Path.DirectorySeparatorChar));
                 // Converts the drawing area's pixel size to the size sent with the upload: pixels
                 // × 8 ÷ Note ÷ Dpi. For example, 800 px × 8 ÷ 8 ÷ 100 = 8. Convert.ToInt32 rounds
                 // the decimal to the nearest integer, with halves going to even. A Note or Dpi of

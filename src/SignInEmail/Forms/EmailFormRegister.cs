@@ -129,9 +129,7 @@ namespace SignInEmail.Forms
             string text = StringLookup.StringTable.zZJ3KV6DU5(1376);
             object text3;
             object text5;
-            // All four boxes start in placeholder state. Text_Enter reads the Tag with
-            // Convert.ToBoolean, so every Tag string must be a boolean literal or entering a box
-            // throws FormatException.
+            // All four boxes start in placeholder state.
             object text7 = (textBox6.Tag = text);
             textBox5.Tag = (text5 = text7);
             textBox4.Tag = (text3 = text5);
@@ -482,9 +480,10 @@ namespace SignInEmail.Forms
         private void Text_Enter(object sender, EventArgs e)
         {
             TextBox textBox = (TextBox)sender;
-            // A Tag that parses as false means the box shows its placeholder, so the placeholder
-            // is cleared before typing. Typed text, with its Tag true, is kept.
-            if (!Convert.ToBoolean(textBox.Tag.ToString()))
+            // A Tag that does not read as true means the box shows its placeholder, so the
+            // placeholder is cleared before typing. Typed text, with its Tag true, is kept.
+            bool typed;
+            if (!bool.TryParse(textBox.Tag.ToString(), out typed) || !typed)
             {
                 textBox.Text = "";
             }
