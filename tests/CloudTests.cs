@@ -184,6 +184,41 @@ public class CloudTests : IClassFixture<StubServerFixture>
     }
 
     [Fact]
+    public void Register_and_reset_password_forms_open_and_end_in_their_own_message()
+    {
+        using (SignInEmail.Forms.EmailFormLogIn login = new SignInEmail.Forms.EmailFormLogIn())
+        {
+            Func<bool> closeRegister = () =>
+            {
+                SignInEmail.Forms.EmailFormRegister register = Open<SignInEmail.Forms.EmailFormRegister>();
+                register?.Close();
+                return register != null;
+            };
+            Func<bool> askCode = () =>
+            {
+                SignInEmail.Forms.EmailFormResetPassword reset = Open<SignInEmail.Forms.EmailFormResetPassword>();
+                if (reset == null)
+                    return false;
+                Find(reset, "textBoxAccount").Text = NewAccount();
+                reset.BeginInvoke((Action)((Button)Find(reset, "buttonGetRegiste")).PerformClick);
+                return true;
+            };
+            Func<bool> closeReset = () =>
+            {
+                if (messages.Count == 0)
+                    return false;
+                Open<SignInEmail.Forms.EmailFormResetPassword>().Close();
+                return true;
+            };
+            Timer timer = Automate(closeRegister, askCode, closeReset);
+            Call(login, "Register_Click", null, EventArgs.Empty);
+            Call(login, "ResetPassword_Click", null, EventArgs.Empty);
+            timer.Stop();
+        }
+        Assert.Single(messages);
+    }
+
+    [Fact]
     public void Upload_into_a_new_folder_then_again_asks_to_overwrite_and_covers()
     {
         PublicTool.HeplerClass.Post.CloudUserid = string.Empty;

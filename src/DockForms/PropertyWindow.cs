@@ -43,7 +43,15 @@ namespace DockForms
                 shown = drawArea.GraphicsList.Selection.First().Clone();
             else if (drawArea != null && drawArea.GraphicsList.SelectionCount == 0)
                 shown = drawArea.PictureArea.PageSetting.Clone();
+            string row = propertyGrid.SelectedGridItem == null ? null : propertyGrid.SelectedGridItem.Label;
             propertyGrid.SelectedObject = shown;
+            // The row being edited stays selected when the values come back after an edit.
+            GridItem root = propertyGrid.SelectedGridItem;
+            while (root != null && root.Parent != null)
+                root = root.Parent;
+            GridItem same = row == null ? null : Find(root, row);
+            if (same != null)
+                propertyGrid.SelectedGridItem = same;
             if (shown is DrawObject && !navigated)
             {
                 navigated = true;
@@ -58,6 +66,19 @@ namespace DockForms
         public void SetPropertyGrid(DrawArea drawArea)
         {
             SetProperty(drawArea);
+        }
+
+        static GridItem Find(GridItem item, string label)
+        {
+            if (item == null || item.Label == label)
+                return item;
+            foreach (GridItem child in item.GridItems)
+            {
+                GridItem found = Find(child, label);
+                if (found != null)
+                    return found;
+            }
+            return null;
         }
 
         // A value the object refuses (its setter throws) never gets here: the grid keeps the old value.

@@ -19,7 +19,7 @@ namespace SignInHelper
         public static string phone = "";
 
         /// <summary>
-        /// After a failed request the forms set this and try again with the other scheme.
+        /// After a failed request the forms set this and try again over plain http.
         /// </summary>
         public static bool IShttp = false;
 
@@ -33,9 +33,7 @@ namespace SignInHelper
             get
             {
                 string url = urlRegister;
-                if (!IShttp)
-                    return url;
-                return url.StartsWith("https://") ? "http://" + url.Substring(8) : "https://" + url.Substring(url.IndexOf("://") + 3);
+                return IShttp ? "http://" + url.Substring(url.IndexOf("://") + 3) : url;
             }
         }
 

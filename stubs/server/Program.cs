@@ -160,7 +160,7 @@ namespace StubServer
             }
             if (!keys.Any(k => Sha1(Hex(MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(form["appid"] + form["time_stamp"] + k)))) == form["signature"]))
                 return Code(401, "signature mismatch");
-            string userId = form["id"] ?? form["UserID"];
+            string userId = form["UserID"] ?? form["id"];
             User owner = users.Values.FirstOrDefault(u => u.Id == userId);
             switch (path)
             {

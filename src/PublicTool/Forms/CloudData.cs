@@ -20,8 +20,9 @@ namespace PublicTool.Forms
         public CloudData(string userId) : base(userId)
         {
             this.userId = userId;
-            Form main = Form.ActiveForm;
-            WeifenLuo.WinFormsUI.Docking.DockPanel dock = main == null ? null : FindDockPanel(main);
+            WeifenLuo.WinFormsUI.Docking.DockPanel dock = null;
+            foreach (Form form in Application.OpenForms)
+                dock = dock ?? FindDockPanel(form);
             DockForms.LabelDoc doc = dock?.ActiveDocument as DockForms.LabelDoc;
             if (doc != null)
                 activeLabel = System.IO.Path.GetFileNameWithoutExtension(doc.FileName);

@@ -12,7 +12,7 @@ namespace PublicTool.Forms
     public class CloudShareTemplates : Form
     {
         private readonly string userId;
-        protected ListView list = new ListView { View = View.Details, FullRowSelect = true, MultiSelect = false, Location = new Point(10, 10), Size = new Size(460, 260) };
+        protected ListView list = new ListView { View = View.Details, FullRowSelect = true, MultiSelect = false, HideSelection = false, Location = new Point(10, 10), Size = new Size(460, 260) };
         protected Label status = new Label { Location = new Point(10, 280), Size = new Size(260, 28) };
         private string currentlang = "en";
 

@@ -69,7 +69,7 @@ namespace PublicTool.Forms
 
         private void AddAction(string text, string action)
         {
-            Button button = new Button { Text = text, Size = new Size(178, 30), FlatStyle = FlatStyle.Flat };
+            Button button = new Button { Text = text, Size = new Size(178, 30), FlatStyle = FlatStyle.Flat, BackColor = Color.FromArgb(240, 243, 248) };
             button.FlatAppearance.BorderSize = 0;
             button.Click += (s, e) =>
             {
