@@ -281,6 +281,30 @@ public class CloudTests : IClassFixture<StubServerFixture>
     }
 
     [Fact]
+    public void Update_check_from_the_main_form_shows_the_running_and_the_latest_version()
+    {
+        using (NorviTra.MainForm main = new NorviTra.MainForm(""))
+        {
+            main.Show();
+            string shown = null;
+            Timer timer = Automate(() =>
+            {
+                PublicTool.Forms.UpdateDialog dialog = Open<PublicTool.Forms.UpdateDialog>();
+                if (dialog == null)
+                    return false;
+                shown = dialog.Controls.OfType<Label>().First().Text;
+                dialog.Close();
+                return true;
+            });
+            Call(main, "ShowUpdateDialog", null, null);
+            timer.Stop();
+
+            Assert.StartsWith("Running version: 1.0.0", shown);
+            Assert.Contains("Latest version: ", shown);
+        }
+    }
+
+    [Fact]
     public void Accounts_are_email_addresses_or_phone_numbers()
     {
         Assert.True(SignInHelper.Public.IsEmail("ann.lee@example.co.uk"));

@@ -617,6 +617,8 @@ namespace DrawToolLib
                         Select(new[] { hit });
                     menu.Show(this, e.Location);
                 }
+                else
+                    ClearSelection();
                 return;
             }
             if (e.Button != MouseButtons.Left)

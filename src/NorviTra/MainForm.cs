@@ -455,6 +455,10 @@ namespace NorviTra
             }
             else
                 ll.Show(dockPanel);
+            // Under mono DockPanel has no focus hook and takes the new tab as its active document
+            // only when a layout resumes.
+            dockPanel.SuspendLayout(true);
+            dockPanel.ResumeLayout(true, true);
 
             ll.AdjustZoom(1.4F);
             if (MultiLingual.Default.AddElement)

@@ -643,9 +643,9 @@ namespace NorviTra.AidForm
             }
             for (int i = 0; i < tmpRepeatCopies.Count; i++)
             {
-                // Page numbers outside 1..PageCount, such as typed ones beyond the last page, add
-                // nothing to the total.
-                if (tmpRepeatCopies[i] < 1 || tmpRepeatCopies[i] > pki_repeatCopies().Count) continue;
+                // Page numbers outside 1..PageCount, such as typed ones beyond the last page, are
+                // dropped: they add nothing to the total and are not printed.
+                if (tmpRepeatCopies[i] < 1 || tmpRepeatCopies[i] > pki_repeatCopies().Count) { tmpRepeatCopies.RemoveAt(i--); continue; }
                 count += pki_repeatCopies()[tmpRepeatCopies[i] - 1];
             }
 
@@ -853,6 +853,12 @@ namespace NorviTra.AidForm
         private void prndoc_PrintPage(object sender, PrintPageEventArgs ev)
         {
             ev.Graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SingleBitPerPixelGridFit;
+            // Mono's printer Graphics puts text away from its layout box, so the page is drawn at
+            // 200 dpi on a bitmap, as the preview draws it, and that bitmap is printed.
+            Bitmap page = new Bitmap(imgWidth * 2, imgHeight * 2);
+            Graphics pageGraphics = Graphics.FromImage(page);
+            pageGraphics.ScaleTransform(2, 2);
+            pageGraphics.TextRenderingHint = ev.Graphics.TextRenderingHint;
             pagecopies++;
             for (int i = 1; i <= Columns; i++)
             {
@@ -873,14 +879,17 @@ namespace NorviTra.AidForm
                     // past dataVolume stay blank.
                     if (p <= dataVolume || dataVolume == 1)
                     {
-                        _CurrentDrawArea.GraphicsList.Draw1(ev.Graphics, 1, NorviTra.Hepler.DBdata.dicprt, p, allDatas, new Point(left, top));
+                        _CurrentDrawArea.GraphicsList.Draw1(pageGraphics, 1, NorviTra.Hepler.DBdata.dicprt, p, allDatas, new Point(left, top));
                     }
 
                 }
             }
+            ev.Graphics.DrawImage(page, 0, 0, imgWidth, imgHeight);
+            pageGraphics.Dispose();
+            page.Dispose();
 
             //判断当前页每份打印份数是否达到设定的值
-            if (pagecopies == repeatCopies[pagenum])
+            if (pagecopies == repeatCopies[tmpRepeatCopies[pagenum] - 1])
             {
                 pagecopies = 0;
 

@@ -47,7 +47,7 @@ namespace PublicTool.Forms
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
-            Version running = new Version(Application.ProductVersion);
+            Version running = typeof(UpdateDialog).Assembly.GetName().Version;
             string text = (zh ? "当前版本: " : "Running version: ") + running + Environment.NewLine;
             try
             {
