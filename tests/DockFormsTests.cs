@@ -121,7 +121,10 @@ public class DockFormsTests
             Assert.Equal(MultiLingual.PublicLanguage._label + "1", first.TabText);
             Assert.Equal(new System.Drawing.Size(720, 480), first.GetDrawArea().PictureArea.AreaSize);
             Assert.Equal(1.4f, first.GetDrawArea().Zoom);
-            Assert.Equal(MultiLingual.PublicLanguage._label + "2", NewLabel(form).TabText);
+            LabelDoc second = NewLabel(form);
+            Assert.Equal(MultiLingual.PublicLanguage._label + "2", second.TabText);
+            // The new tab is the active document the toolbar, title and property window work on.
+            Assert.Same(second, Field<DockPanel>(form, "dockPanel").ActiveDocument);
             NewLabel(form, Reply(DialogResult.Cancel));
             Assert.Equal(2, Field<DockPanel>(form, "dockPanel").DocumentsCount);
         }

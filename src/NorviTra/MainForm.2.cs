@@ -373,6 +373,9 @@ namespace NorviTra
                     }
                     else
                         dockContent.Show(this.dockPanel);
+                    // As in FormCreateNewDoc: the opened tab becomes the active document.
+                    this.dockPanel.SuspendLayout(true);
+                    this.dockPanel.ResumeLayout(true, true);
                     try
                     {
                         if (this.docManager.OpenDocument(fileName))

@@ -341,6 +341,9 @@ namespace NorviTra
             }
             else
                 doc.Show(dockPanel);
+            // As in FormCreateNewDoc: the opened tab becomes the active document.
+            dockPanel.SuspendLayout(true);
+            dockPanel.ResumeLayout(true, true);
             // The document is shown before it is loaded. If loading fails (the load error is
             // already shown) or throws, the half-opened tab is closed.
             try
