@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using DrawToolLib;
@@ -67,7 +66,6 @@ namespace DockForms
         public void AdjustZoom(float zoom)
         {
             drawArea.Zoom = zoom;
-            drawArea.Invalidate();
         }
 
         /// <summary>
@@ -111,8 +109,7 @@ namespace DockForms
                 if (dialog.ShowDialog(this) != DialogResult.OK)
                     return;
                 LabelPage page = dialog.LabelPage;
-                drawArea.SetPage(page, new Size((int)(XmlDocumentHelper.Dpi * page.LabelWidth * page.Note / 8), (int)(XmlDocumentHelper.Dpi * page.LabelHeight * page.Note / 8)));
-                drawArea.RulerUnit(page.Unit);
+                drawArea.SetPage(page, page.PixelSize());
             }
         }
 

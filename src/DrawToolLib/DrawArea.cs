@@ -20,7 +20,15 @@ namespace DrawToolLib
     public class DrawArea : UserControl
     {
         const int RulerSize = 20, HandleSize = 6;
-        static readonly string[] Kinds = { "Text", "Barcode", "QRCode", "Image", "Table", "Line", "Rectangle" };
+        /// <summary>
+        /// Each element kind and how to make a new one.
+        /// </summary>
+        static readonly Dictionary<string, Func<DrawObject>> Kinds = new Dictionary<string, Func<DrawObject>>
+        {
+            { "Text", () => new DrawText() }, { "Barcode", () => new DrawBarcode() }, { "QRCode", () => new DrawQRCode() },
+            { "Image", () => new DrawImage() }, { "Table", () => new DrawTable() }, { "Line", () => new DrawLine() },
+            { "Rectangle", () => new DrawRectangle() }
+        };
         /// <summary>
         /// Copies of the last cut or copied elements, shared by every label of the program.
         /// </summary>
@@ -111,7 +119,7 @@ namespace DrawToolLib
         /// </summary>
         public void SetTool(string toolName)
         {
-            if (toolName != "Pointer" && !Kinds.Contains(toolName))
+            if (toolName != "Pointer" && (toolName == null || !Kinds.ContainsKey(toolName)))
                 throw new ArgumentException("No such tool: " + toolName);
             tool = toolName;
             Cursor = tool == "Pointer" ? Cursors.Default : Cursors.Cross;
@@ -177,21 +185,24 @@ namespace DrawToolLib
 
         public void Undo()
         {
-            if (!CanUndo)
-                return;
-            redo.Add(Snapshot());
-            State state = undo[undo.Count - 1];
-            undo.RemoveAt(undo.Count - 1);
-            Restore(state);
+            Step(undo, redo);
         }
 
         public void Redo()
         {
-            if (!CanRedo)
+            Step(redo, undo);
+        }
+
+        /// <summary>
+        /// Puts back the last state of one history, keeping the current state in the other.
+        /// </summary>
+        void Step(List<State> from, List<State> to)
+        {
+            if (from.Count == 0)
                 return;
-            undo.Add(Snapshot());
-            State state = redo[redo.Count - 1];
-            redo.RemoveAt(redo.Count - 1);
+            to.Add(Snapshot());
+            State state = from[from.Count - 1];
+            from.RemoveAt(from.Count - 1);
             Restore(state);
         }
 
@@ -304,7 +315,7 @@ namespace DrawToolLib
             DrawObject edited = data as DrawObject;
             if (page != null)
             {
-                SetPage(page, new Size((int)(XmlDocumentHelper.Dpi * page.LabelWidth * page.Note / 8), (int)(XmlDocumentHelper.Dpi * page.LabelHeight * page.Note / 8)));
+                SetPage(page, page.PixelSize());
             }
             else if (edited != null && graphicsList.SelectionCount == 1)
             {
@@ -368,8 +379,7 @@ namespace DrawToolLib
             if (!CanAlign1)
                 return;
             Rectangle box = SelectionBox();
-            int dx = (area.AreaSize.Width - box.Width) / 2 - box.X;
-            Change(() => Arrange(o => o.X += dx));
+            MoveObject((area.AreaSize.Width - box.Width) / 2 - box.X, 0);
         }
 
         /// <summary>
@@ -380,8 +390,7 @@ namespace DrawToolLib
             if (!CanAlign1)
                 return;
             Rectangle box = SelectionBox();
-            int dy = (area.AreaSize.Height - box.Height) / 2 - box.Y;
-            Change(() => Arrange(o => o.Y += dy));
+            MoveObject(0, (area.AreaSize.Height - box.Height) / 2 - box.Y);
         }
 
         public void SpaceAcross() { Space(o => o.X, o => o.Width, (o, v) => o.X = v); }
@@ -540,17 +549,10 @@ namespace DrawToolLib
 
         static DrawObject Create(string kind)
         {
-            switch (kind)
-            {
-                case "Text": return new DrawText();
-                case "Barcode": return new DrawBarcode();
-                case "QRCode": return new DrawQRCode();
-                case "Image": return new DrawImage();
-                case "Table": return new DrawTable();
-                case "Line": return new DrawLine();
-                case "Rectangle": return new DrawRectangle();
-            }
-            throw new ArgumentException("No such element: " + kind);
+            Func<DrawObject> make;
+            if (!Kinds.TryGetValue(kind, out make))
+                throw new ArgumentException("No such element: " + kind);
+            return make();
         }
 
         /// <summary>

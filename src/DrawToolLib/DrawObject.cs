@@ -66,7 +66,13 @@ namespace DrawToolLib
         static long selections;
         bool selected;
 
-        public abstract DrawObject Clone();
+        /// <summary>
+        /// A copy of the element; an element holding a mutable list overrides it to copy the list.
+        /// </summary>
+        public virtual DrawObject Clone()
+        {
+            return (DrawObject)MemberwiseClone();
+        }
 
         public virtual void Draw(Graphics g)
         {
@@ -113,8 +119,6 @@ namespace DrawToolLib
         [Category("Appearance"), DisplayName("Font")]
         public Font Font { get; set; } = new Font("Arial", 24f);
 
-        public override DrawObject Clone() { return (DrawObject)MemberwiseClone(); }
-
         public override void Draw(Graphics g)
         {
             g.DrawString(Content, Font, Brushes.Black, Bounds);
@@ -147,8 +151,6 @@ namespace DrawToolLib
         [Category("Appearance"), DisplayName("Font")]
         public Font Font { get; set; } = new Font("Arial", 12f);
 
-        public override DrawObject Clone() { return (DrawObject)MemberwiseClone(); }
-
         public override void Draw(Graphics g)
         {
             int text = Math.Min(Font.Height, Height);
@@ -178,8 +180,6 @@ namespace DrawToolLib
             }
         }
 
-        public override DrawObject Clone() { return (DrawObject)MemberwiseClone(); }
-
         public override void Draw(Graphics g)
         {
             int side = Math.Min(Width, Height);
@@ -198,8 +198,6 @@ namespace DrawToolLib
         public override string Kind { get { return "Image"; } }
         [Category("Data"), DisplayName("Image file")]
         public override string Content { get { return base.Content; } set { base.Content = value; } }
-
-        public override DrawObject Clone() { return (DrawObject)MemberwiseClone(); }
 
         public override void Draw(Graphics g)
         {
@@ -346,8 +344,6 @@ namespace DrawToolLib
         [Category("Appearance"), DisplayName("Rising")]
         public bool Rising { get; set; }
 
-        public override DrawObject Clone() { return (DrawObject)MemberwiseClone(); }
-
         public override void Draw(Graphics g)
         {
             using (Pen pen = new Pen(Color.Black, LineWidth))
@@ -363,8 +359,6 @@ namespace DrawToolLib
     public class DrawRectangle : DrawShape
     {
         public override string Kind { get { return "Rectangle"; } }
-
-        public override DrawObject Clone() { return (DrawObject)MemberwiseClone(); }
 
         public override void Draw(Graphics g)
         {

@@ -49,6 +49,14 @@ namespace DrawToolLib
         {
             return (LabelPage)MemberwiseClone();
         }
+
+        /// <summary>
+        /// The size of the label in page pixels (zoom 1).
+        /// </summary>
+        public Size PixelSize()
+        {
+            return new Size((int)(XmlDocumentHelper.Dpi * LabelWidth * Note / 8), (int)(XmlDocumentHelper.Dpi * LabelHeight * Note / 8));
+        }
     }
 
     /// <summary>
