@@ -18,7 +18,15 @@ namespace SignInHelper
 
         public static string LanguageMappingTable(string language)
         {
-            return language == "cn" || (language != null && language.StartsWith("zh")) ? "zh-CN" : "en-US";
+            return IsChinese(language) ? "zh-CN" : "en-US";
+        }
+
+        /// <summary>
+        /// True for "cn" and for every code that starts with "zh"; false for null.
+        /// </summary>
+        public static bool IsChinese(string language)
+        {
+            return language == "cn" || (language != null && language.StartsWith("zh"));
         }
 
         public static string Read(string section, string key, string def)

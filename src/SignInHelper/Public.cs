@@ -55,12 +55,18 @@ namespace SignInHelper
         public static string SHA(string text)
         {
             using (SHA1 sha = SHA1.Create())
-            {
-                StringBuilder sb = new StringBuilder();
-                foreach (byte b in sha.ComputeHash(Encoding.UTF8.GetBytes(text)))
-                    sb.Append(b.ToString("x2"));
-                return sb.ToString();
-            }
+                return Hash(sha, text);
+        }
+
+        /// <summary>
+        /// The algorithm's hash of the text's UTF-8 bytes, in lower-case hex.
+        /// </summary>
+        public static string Hash(HashAlgorithm algorithm, string text)
+        {
+            StringBuilder sb = new StringBuilder();
+            foreach (byte b in algorithm.ComputeHash(Encoding.UTF8.GetBytes(text)))
+                sb.Append(b.ToString("x2"));
+            return sb.ToString();
         }
 
         /// <summary>

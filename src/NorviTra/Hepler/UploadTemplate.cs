@@ -82,19 +82,10 @@ namespace NorviTra.Hepler
                         nvcFormData["fileID"] = sFolderDialog.FGuid;
                         nvcFormData["cover"] = "zh-cn";
 
-                        Post.PostStruct sStruct = new Post.PostStruct();
-                        sStruct.time_stamp = Post.GettimeStamp(DateTime.Now);
-                        sStruct.appid = Post.appID;
-
-                        sStruct.signature = Post.SHA(Post.GetStringMd5(sStruct.appid, sStruct.time_stamp, Post.appKey));
-
-                        foreach (var item in sStruct.GetType().GetFields())
-                        {
-                            // Every public field of PostStruct is sent as a form key under its own
-                            // field name, so adding a field to that struct adds it to both
-                            // requests.
-                            nvcFormData.Add(item.Name, item.GetValue(sStruct).ToString());
-                        }
+                        // Every public field of PostStruct is sent as a form key under its own
+                        // field name, so adding a field to that struct adds it to both
+                        // requests.
+                        Post.Sign(nvcFormData);
 
                         byte[] retBytes = webClient.UploadValues(Post.urlCloudTemplateAddFile, "POST", nvcFormData);
 

@@ -1,7 +1,6 @@
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Specialized;
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace PublicTool.Forms

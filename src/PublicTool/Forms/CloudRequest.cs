@@ -16,12 +16,7 @@ namespace PublicTool.Forms
     {
         public static JObject Send(string path, NameValueCollection values)
         {
-            Post.PostStruct sStruct = new Post.PostStruct();
-            sStruct.time_stamp = Post.GettimeStamp(DateTime.Now);
-            sStruct.appid = Post.appID;
-            sStruct.signature = Post.SHA(Post.GetStringMd5(sStruct.appid, sStruct.time_stamp, Post.appKey));
-            foreach (var item in sStruct.GetType().GetFields())
-                values.Add(item.Name, item.GetValue(sStruct).ToString());
+            Post.Sign(values);
             using (WebClient client = new WebClient())
                 return JObject.Parse(Encoding.UTF8.GetString(client.UploadValues(Post.Url(path), "POST", values)));
         }

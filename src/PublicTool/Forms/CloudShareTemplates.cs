@@ -42,7 +42,7 @@ namespace PublicTool.Forms
 
         protected bool Zh
         {
-            get { return currentlang.StartsWith("zh") || currentlang == "cn"; }
+            get { return SignInHelper.LanguageAdmin.IsChinese(currentlang); }
         }
 
         protected override void OnLoad(EventArgs e)

@@ -22,7 +22,7 @@ namespace PublicTool.Forms
         public SelectFolderDialog(string currentLang, string userId)
         {
             this.userId = userId;
-            zh = currentLang != null && (currentLang.StartsWith("zh") || currentLang == "cn");
+            zh = SignInHelper.LanguageAdmin.IsChinese(currentLang);
             Text = zh ? "选择文件夹" : "Choose a folder";
             Size = new Size(340, 350);
             FormBorderStyle = FormBorderStyle.FixedDialog;

@@ -15,7 +15,7 @@ namespace PublicTool.Forms
 
         public UpdateDialog(string language)
         {
-            zh = language != null && (language.StartsWith("zh") || language == "cn");
+            zh = SignInHelper.LanguageAdmin.IsChinese(language);
             Text = zh ? "检查更新" : "Check for updates";
             Size = new Size(350, 190);
             FormBorderStyle = FormBorderStyle.FixedDialog;

@@ -10,7 +10,7 @@ namespace PublicTool.Forms
     {
         public UpdateNetFramework(string language)
         {
-            bool zh = language != null && (language.StartsWith("zh") || language == "cn");
+            bool zh = SignInHelper.LanguageAdmin.IsChinese(language);
             Text = ".NET Framework";
             Size = new Size(380, 170);
             FormBorderStyle = FormBorderStyle.FixedDialog;

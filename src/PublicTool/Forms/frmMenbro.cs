@@ -56,7 +56,7 @@ namespace PublicTool.Forms
 
         private void ShowState()
         {
-            bool zh = language != null && (language.StartsWith("zh") || language == "cn");
+            bool zh = SignInHelper.LanguageAdmin.IsChinese(language);
             account.Text = SignedIn ? accountName : (zh ? "未登录" : "Not signed in");
             member.Text = !SignedIn ? "" : isMember ? (zh ? "会员，到期: " : "Member until ") + expireTime.ToString("yyyy-MM-dd") : (zh ? "非会员" : "Not a member");
             actions.Controls.Clear();

@@ -1,6 +1,6 @@
 using System;
+using System.Collections.Specialized;
 using System.Security.Cryptography;
-using System.Text;
 
 namespace PublicTool.HeplerClass
 {
@@ -59,12 +59,21 @@ namespace PublicTool.HeplerClass
         public static string GetStringMd5(string appid, string timeStamp, string appKey)
         {
             using (MD5 md5 = MD5.Create())
-            {
-                StringBuilder sb = new StringBuilder();
-                foreach (byte b in md5.ComputeHash(Encoding.UTF8.GetBytes(appid + timeStamp + appKey)))
-                    sb.Append(b.ToString("x2"));
-                return sb.ToString();
-            }
+                return SignInHelper.Public.Hash(md5, appid + timeStamp + appKey);
+        }
+
+        /// <summary>
+        /// Adds the request signature to the form values: every public field of PostStruct, under
+        /// its own name, signed from a fresh time stamp, the app id and the app key.
+        /// </summary>
+        public static void Sign(NameValueCollection values)
+        {
+            PostStruct sStruct = new PostStruct();
+            sStruct.time_stamp = GettimeStamp(DateTime.Now);
+            sStruct.appid = appID;
+            sStruct.signature = SHA(GetStringMd5(sStruct.appid, sStruct.time_stamp, appKey));
+            foreach (var item in sStruct.GetType().GetFields())
+                values.Add(item.Name, item.GetValue(sStruct).ToString());
         }
 
         public struct PostStruct

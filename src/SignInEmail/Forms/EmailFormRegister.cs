@@ -480,10 +480,9 @@ namespace SignInEmail.Forms
         private void Text_Enter(object sender, EventArgs e)
         {
             TextBox textBox = (TextBox)sender;
-            // A Tag that does not read as true means the box shows its placeholder, so the
-            // placeholder is cleared before typing. Typed text, with its Tag true, is kept.
-            bool typed;
-            if (!bool.TryParse(textBox.Tag.ToString(), out typed) || !typed)
+            // A Tag other than entry 1364 (set by Text_Leave for typed text) means the box shows
+            // its placeholder, so the placeholder is cleared before typing. Typed text is kept.
+            if (textBox.Tag.ToString() != StringLookup.StringTable.zZJ3KV6DU5(1364))
             {
                 textBox.Text = "";
             }
