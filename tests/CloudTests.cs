@@ -305,6 +305,36 @@ public class CloudTests : IClassFixture<StubServerFixture>
     }
 
     [Fact]
+    public void Reset_password_with_the_service_unreachable_retries_once_and_returns()
+    {
+        string url = MultiLingual.Default.ServerUrl;
+        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        MultiLingual.Default.ServerUrl = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+        probe.Stop();
+        try
+        {
+            using (SignInEmail.Forms.EmailFormResetPassword reset = new SignInEmail.Forms.EmailFormResetPassword())
+            {
+                Find(reset, "textBoxAccount").Text = "ann.lee@example.com";
+                Find(reset, "textBoxVerificationCode").Text = "1234";
+                Find(reset, "textBoxPassword").Text = Find(reset, "textBoxConfirmPassword").Text = "secret12";
+                foreach (string click in new[] { "buttonChangePassword_Click", "buttonGetRegiste_Click" })
+                {
+                    SignInHelper.Public.IShttp = false;
+                    Call(reset, click, null, EventArgs.Empty);
+                    Assert.True(SignInHelper.Public.IShttp);
+                }
+            }
+        }
+        finally
+        {
+            MultiLingual.Default.ServerUrl = url;
+            SignInHelper.Public.IShttp = false;
+        }
+    }
+
+    [Fact]
     public void Accounts_are_email_addresses_or_phone_numbers()
     {
         Assert.True(SignInHelper.Public.IsEmail("ann.lee@example.co.uk"));

@@ -135,6 +135,31 @@ public class DockFormsTests
     }
 
     [Fact]
+    public void ZoomControlShowsTheZoomOfTheLabelWhoseTabBecomesActive()
+    {
+        MainForm form = Start();
+        try
+        {
+            LabelDoc first = NewLabel(form), second = NewLabel(form);
+            CustomControls.StatusStripZoomInOut zoom = Field<CustomControls.StatusStripZoomInOut>(form, "zoomControl");
+            zoom.Bar.Controls.OfType<Button>().Single(b => b.Text == "+").PerformClick();
+            Assert.Equal(1.5f, second.GetDrawArea().Zoom);
+            // A click on a tab, as Mono's DockPanel takes it: the pane's active content, then a layout.
+            first.Pane.ActiveContent = first;
+            Field<DockPanel>(form, "dockPanel").SuspendLayout(true);
+            Field<DockPanel>(form, "dockPanel").ResumeLayout(true, true);
+            Assert.Same(first, Field<DockPanel>(form, "dockPanel").ActiveDocument);
+            Assert.Equal("140", zoom.Tag);
+            zoom.Bar.Controls.OfType<Button>().Single(b => b.Text == "+").PerformClick();
+            Assert.Equal(1.5f, first.GetDrawArea().Zoom);
+        }
+        finally
+        {
+            Stop(form);
+        }
+    }
+
+    [Fact]
     public void InchesGiveTheInchFactorAndNotANumberIsRefused()
     {
         using (NorviTraPageDialog dialog = new NorviTraPageDialog(new System.Drawing.Size(720, 480), "Label1"))
@@ -214,12 +239,14 @@ public class DockFormsTests
     }
 
     [Fact]
-    public void LabelSettingResizesThePageKeepingTheElementsAndCancelChangesNothing()
+    public void LabelSettingRenamesTheTabAndResizesThePageKeepingTheElementsAndCancelChangesNothing()
     {
         LabelDoc doc = new LabelDoc();
         doc.Initialize("Label1", new EventManager(), true);
         Drag(doc.GetDrawArea(), "Text", 10, 10, 100, 40);
-        Answering(doc.LabelSetting, PageDialog("LabelWidth", "80", "Columns", "3"));
+        Answering(doc.LabelSetting, PageDialog("LabelName", "Shelf", "LabelWidth", "80", "Columns", "3"));
+        Assert.Equal("Shelf*", doc.TabText);
+        Assert.Equal("Label1", doc.FileName);
         DrawArea area = doc.GetDrawArea();
         Assert.Equal(new System.Drawing.Size(960, 480), area.PictureArea.AreaSize);
         Assert.Equal(3, area.PictureArea.PageSetting.Columns);

@@ -109,6 +109,7 @@ namespace DockForms
                 if (dialog.ShowDialog(this) != DialogResult.OK)
                     return;
                 LabelPage page = dialog.LabelPage;
+                Name = DocName = dialog._LabelName;
                 drawArea.SetPage(page, page.PixelSize());
             }
         }

@@ -21,13 +21,13 @@ namespace DrawToolLib
         public string Unit { get; set; } = "mm";
         [Browsable(false)]
         public decimal Note { get; set; } = 1;
-        [Category("Page"), DisplayName("Rows")]
-        public int Rows { get { return rows; } set { rows = (int)Positive(value); } }
         [Category("Page"), DisplayName("Columns")]
+        public int Rows { get { return rows; } set { rows = (int)Positive(value); } }
+        [Category("Page"), DisplayName("Rows")]
         public int Columns { get { return columns; } set { columns = (int)Positive(value); } }
-        [Category("Page"), DisplayName("Row spacing")]
-        public decimal RowSpacing { get; set; }
         [Category("Page"), DisplayName("Column spacing")]
+        public decimal RowSpacing { get; set; }
+        [Category("Page"), DisplayName("Row spacing")]
         public decimal ColumnSpacing { get; set; }
         [Category("Margins"), DisplayName("Left")]
         public decimal LeftMargin { get; set; }

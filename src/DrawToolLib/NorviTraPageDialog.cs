@@ -17,8 +17,8 @@ namespace DrawToolLib
         static readonly string[][] Fields =
         {
             new[] { "LabelName", "Label name" }, new[] { "LabelWidth", "Width" }, new[] { "LabelHeight", "Height" },
-            new[] { "Unit", "Unit" }, new[] { "Rows", "Rows" }, new[] { "Columns", "Columns" },
-            new[] { "RowSpacing", "Row spacing" }, new[] { "ColumnSpacing", "Column spacing" },
+            new[] { "Unit", "Unit" }, new[] { "Rows", "Columns" }, new[] { "Columns", "Rows" },
+            new[] { "RowSpacing", "Column spacing" }, new[] { "ColumnSpacing", "Row spacing" },
             new[] { "LeftMargin", "Left margin" }, new[] { "RightMargin", "Right margin" },
             new[] { "UpperMargin", "Top margin" }, new[] { "LowerMargin", "Bottom margin" }
         };

@@ -72,6 +72,10 @@ namespace NorviTra
             if ((this.dockPanel.DocumentsCount > 0) && (this.dockPanel.ActiveDocument != null))
             {
                 LabelDoc activeDocument = (LabelDoc)this.dockPanel.ActiveDocument;
+                // A tab switch shows that label's own zoom. A new or opened label is already drawArea
+                // here and gets its zoom after it is shown.
+                if (this.drawArea != activeDocument.GetDrawArea())
+                    zoomControl.Setvalue(activeDocument.GetDrawArea().Zoom);
                 this.drawArea = activeDocument.GetDrawArea();
                 // The grid setting belongs to the window, not the document. It is pushed again
                 // into each document as it becomes active, so every document shows the same grid

@@ -177,8 +177,11 @@ namespace SignInEmail.Forms
             }
             catch (Exception ex)
             {
-                Public.IShttp = true;
-                buttonChangePassword_Click(null, null);
+                if (!Public.IShttp)
+                {
+                    Public.IShttp = true;
+                    buttonChangePassword_Click(null, null);
+                }
                 SimpleLog.Log(ex.Message);
             }
         }
@@ -286,8 +289,11 @@ namespace SignInEmail.Forms
                 }
                 catch (Exception ex)
                 {
-                    Public.IShttp = true;
-                    buttonGetRegiste_Click(null, null);
+                    if (!Public.IShttp)
+                    {
+                        Public.IShttp = true;
+                        buttonGetRegiste_Click(null, null);
+                    }
                     SimpleLog.Log(PublicLanguage._SendVerificationCode, ex.Message);
                 }
             }
