@@ -136,18 +136,18 @@ public class PrintTests
             g.Clear(Color.White);
         bitmap.SetPixel(0, 0, Color.Black);
         bitmap.SetPixel(9, 0, Color.Black);
-        string zpl = Encoding.ASCII.GetString(new LabelPrinter().ConvertBitmapToZpl(bitmap));
-        Assert.Contains("^PW2", zpl);   // two bytes a row
-        Assert.EndsWith("^XZ80400000", zpl);
+        string zpl = string.Concat(Encoding.ASCII.GetString(new LabelPrinter().ConvertBitmapToZpl(bitmap)).Where(c => !char.IsWhiteSpace(c)));
+        // stored first (4 bytes, two a row), recalled inside the format, deleted after it
+        Assert.Equal("~DGR:TEMP.GRF,4,2,80400000^XA^PW16^LL0079^LS0^FO0,0^XGR:TEMP.GRF,1,1^FS^PQ1^XZ^XA^IDR:TEMP.GRF^FS^XZ", zpl);
     }
 
     [Fact]
     public void CommandBuildersAndHexString()
     {
         LabelPrinter printer = new LabelPrinter();
-        Assert.Equal("PRINT 3", Encoding.ASCII.GetString(printer.BuildLabelText(new LabelTextOptions { Quantity = 3, Copies = 2 })));
+        Assert.Equal("PRINT 3,2", Encoding.ASCII.GetString(printer.BuildLabelText(new LabelTextOptions { Quantity = 3, Copies = 2 })));
         Assert.Equal("DIRECTION 1,0", Encoding.ASCII.GetString(printer.BuildNamedField("1", "0")));
-        Assert.Contains("^FDtext^FS", Encoding.ASCII.GetString(printer.BuildLabelCommand("1", "2", "text", "", "", "", "", "", 1)));
+        Assert.Equal("^XA^CI28^LL80^FO1,2^ADN,30,20^FDGr\u00fc\u00dfe^FS^PQ2^XZ", Encoding.UTF8.GetString(printer.BuildLabelCommand("1", "2", "D", "N", "20", "30", "80", "Gr\u00fc\u00dfe", 2)));
         Assert.Equal("410a", printer.ToHexString("A&#x0D;\n", Encoding.ASCII));
     }
 

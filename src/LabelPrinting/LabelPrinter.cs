@@ -50,10 +50,9 @@ namespace LabelPrinting
                 bHead.CopyTo(sendhex, 0);
                 szPrintString.CopyTo(sendhex, 2);
 
-                // The result is true whenever this call does not throw, whatever value the call
-                // returns.
+                // A negative value from the call is a failed write.
                 int ssss = WindowsAPI.WriteDataToPrinter(PrinterName, sendhex, sendhex.Length);
-                return true;
+                return ssss >= 0;
             }
             catch
             {
@@ -63,7 +62,7 @@ namespace LabelPrinting
 
         public byte[] BuildLabelCommand(string xValue, string yValue, string fntNam, string fntacb, string fntwid, string fnthei, string labelLength, string printText, int quantity)
         {
-            string s_zpl = @"^CI28^FS^XA^FO60,60^AD^FD{2}^FS^XZ";
+            string s_zpl = @"^XA^CI28^LL{6}^FO{0},{1}^A{2}{3},{5},{4}^FD{7}^FS^PQ{8}^XZ";
             s_zpl = string.Format(s_zpl, xValue,
                 yValue,
                 fntNam,
@@ -73,7 +72,7 @@ namespace LabelPrinting
                 labelLength,
                 printText,
                 quantity);
-            return System.Text.Encoding.ASCII.GetBytes(s_zpl);
+            return System.Text.Encoding.UTF8.GetBytes(s_zpl);
         }
 
         public byte[] BuildCopiesCommand(int PrintCounter)
@@ -100,8 +99,8 @@ namespace LabelPrinting
         }
 
         /// <summary>
-        /// Output is the ASCII command header followed directly by the hex bytes of the image, in
-        /// that order.
+        /// Output is the ASCII ~DG download header, the hex bytes of the image, then the format that
+        /// prints the stored image and one that deletes it, in that order.
         /// </summary>
         public byte[] ConvertBitmapToZpl(Bitmap bitmap)
         {
@@ -112,26 +111,32 @@ namespace LabelPrinting
             gT.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SingleBitPerPixelGridFit;
             gT.Clear(Color.White);
             gT.DrawImage(bitmap, 0, 0, bitmap.Width, bitmap.Height);
-            // The width produced here is the value that goes into the ^PW print-width command.
+            gT.Dispose();
+            bmap.Dispose();
+            // The width produced here is in bytes a row; the ^PW print-width command takes dots.
             byte[] CmdContend = PrinterManager.ZPL.ZebraUnity.BitmapToHex(bitmap, out width, out heigth);
-            string CmdString = string.Format(@"^FO0,0^XGR:TEMP.GRF,1,1^FS
-	                                                        ^IDR:TEMP.GRF 
+            string CmdString = string.Format(@"~DGR:TEMP.GRF,{1},{0},", width, width * heigth);
+            string EndString = string.Format(@"
 	                                                        ^XA
 	                                                        ^PW{0}
 	                                                        ^LL0079
 	                                                        ^LS0
+	                                                        ^FO0,0^XGR:TEMP.GRF,1,1^FS
 	                                                        ^PQ1
-	                                                        ^XZ", width, width, heigth);
+	                                                        ^XZ
+	                                                        ^XA^IDR:TEMP.GRF^FS^XZ", width * 8);
             byte[] cmdString = System.Text.Encoding.ASCII.GetBytes(CmdString);
-            byte[] DataString = new byte[cmdString.Length + CmdContend.Length];
+            byte[] endString = System.Text.Encoding.ASCII.GetBytes(EndString);
+            byte[] DataString = new byte[cmdString.Length + CmdContend.Length + endString.Length];
             cmdString.CopyTo(DataString, 0);
             CmdContend.CopyTo(DataString, cmdString.Length);
+            endString.CopyTo(DataString, cmdString.Length + CmdContend.Length);
             return DataString;
         }
 
         public byte[] BuildLabelText(LabelTextOptions options)
         {
-            string tmCmdString = "PRINT {0}";
+            string tmCmdString = "PRINT {0},{1}";
             tmCmdString = string.Format(tmCmdString, options.Quantity, options.Copies);
             return System.Text.Encoding.ASCII.GetBytes(tmCmdString);
         }
