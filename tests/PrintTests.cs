@@ -183,6 +183,12 @@ public class PrintTests
         Assert.Equal("A1", RegistryHelper.FindValueData(RegistryHive.CurrentUser, key, "Serial"));
         Assert.Equal("", RegistryHelper.FindValueData(RegistryHive.CurrentUser, key, "Other"));
         new RegistryHelper().DeleteSubKeyTree(RegistryHive.CurrentUser, key);
+        Assert.Empty(new RegistryHelper().GetValueStrings(RegistryHive.CurrentUser, key));
+        // The disk serial is read from the hardware device map under LocalMachine.
+        RegistryKey disk = Registry.LocalMachine.CreateSubKey(@"HARDWARE\DEVICEMAP\Scsi\Scsi Port 1\Scsi Bus 0\Target Id 0\Logical Unit Id 0");
+        disk.SetValue("SerialNumber", "WD-A1");
+        Assert.Equal("WD-A1", RegistryHelper.ReadCurrentUserValue());
+        disk.DeleteValue("SerialNumber");
         Assert.Equal("", RegistryHelper.QueryWmiProperty("Win32_Processor", "ProcessorId"));
     }
 }

@@ -39,8 +39,8 @@ namespace RegistryAccess
             {
                 // Any WMI failure, such as an unknown class name or a denied query, is swallowed
                 // by the empty catch, and the caller gets the empty string.
-                ManagementClass cimobject = new ManagementClass(type);
-                ManagementObjectCollection moc = cimobject.GetInstances();
+                using (ManagementClass cimobject = new ManagementClass(type))
+                using (ManagementObjectCollection moc = cimobject.GetInstances())
                 foreach (ManagementObject mo in moc)
                 {
                     // Only the first instance with a non-empty value is used; for a machine with
@@ -52,6 +52,7 @@ namespace RegistryAccess
                         mo.Dispose();
                         break;
                     }
+                    mo.Dispose();
                 }
             }catch{}
             // An empty string means "not found or failed"; callers cannot tell these apart.
@@ -67,16 +68,16 @@ namespace RegistryAccess
             return QueryWmiProperty("Win32_Processor", "ProcessorId");
         }
         /// <summary>
-        /// 读取当前用户注册表中的指定值
+        /// 读取本机硬件设备表中磁盘的序列号
         /// </summary>
         /// <returns></returns>
         public static string ReadCurrentUserValue()
         {
-            // The subkey is opened under the CurrentUser hive plus RegisterPath, i.e. below
-            // "Software\" of the current user, not under LocalMachine; when any part of the path
-            // is missing an empty string is returned (see FindValueData), and only missing keys
-            // are handled that way.
-            return FindValueData(RegistryHive.CurrentUser, @"HARDWARE\DEVICEMAP\Scsi\Scsi Port 1\Scsi Bus 0\Target Id 0\Logical Unit Id 0", @"SerialNumber");
+            // The hardware device map lives directly under LocalMachine (not below "Software\",
+            // where FindValueData looks); when any part of the path or the value is missing an
+            // empty string is returned.
+            using (RegistryKey hkeyDisk = Registry.LocalMachine.OpenSubKey(@"HARDWARE\DEVICEMAP\Scsi\Scsi Port 1\Scsi Bus 0\Target Id 0\Logical Unit Id 0"))
+                return hkeyDisk?.GetValue(@"SerialNumber")?.ToString() ?? string.Empty;
         }
         /// <summary>
         /// 判断字符是否为数字或大写字母
@@ -114,10 +115,10 @@ namespace RegistryAccess
             // Opening with write access is needed because CreateSubKey is called on this key; if
             // the key is missing or access is refused, the null flows through the null-conditional
             // calls and nothing is written, with no error raised.
-            RegistryKey hkeyRegister = hkeyRoot?.OpenSubKey(RegisterPath, true);
+            using (RegistryKey hkeyRegister = hkeyRoot?.OpenSubKey(RegisterPath, true))
             // CreateSubKey opens the key when it already exists and creates any missing levels of
             // strKey, so repeated writes never fail because of an existing key.
-            RegistryKey hkeySub = hkeyRegister?.CreateSubKey(strKey);
+            using (RegistryKey hkeySub = hkeyRegister?.CreateSubKey(strKey))
             // HKEY_LOCAL_MACHINE\\SOFTWARE\\app_name\\keyName
             hkeySub?.SetValue(name, value);
         }
@@ -134,12 +135,11 @@ namespace RegistryAccess
             string val = null;
             //取得Key的根值。
             RegistryKey hkeyRoot = (RegistryKey)GetRoot(rootKey);
-            // OpenSubKey returns null when "Software\" is missing under the hive or when write
-            // access is refused, and the next line then throws NullReferenceException; unlike
-            // SetValue2 there is no null-conditional guard, and no exception is caught here.
-            RegistryKey hkeyRegister = hkeyRoot.OpenSubKey(RegisterPath, true);
+            // OpenSubKey returns null when "Software\" is missing under the hive, and the null
+            // flows through the null-conditional call, so an empty string is returned.
+            using (RegistryKey hkeyRegister = hkeyRoot.OpenSubKey(RegisterPath))
 
-            RegistryKey hkeySub = hkeyRegister.OpenSubKey(keyName);
+            using (RegistryKey hkeySub = hkeyRegister?.OpenSubKey(keyName))
             // HKEY_LOCAL_MACHINE\\SOFTWARE\\app_name\\keyName
             if (hkeySub != null && hkeySub.GetValueNames().Any(key => key == name))// 若含该键值
             {// 返回该键值
@@ -165,7 +165,7 @@ namespace RegistryAccess
             // This opens with write access, but the subkey on the next line is also opened
             // writable, and that is the key the deletion acts on.
             RegistryKey hkeyRegister = hkeyRoot.OpenSubKey(RegisterPath, true);
-            RegistryKey hkey = hkeyRegister.OpenSubKey(strKeyname, true);
+            RegistryKey hkey = hkeyRegister?.OpenSubKey(strKeyname, true);
             // DeleteValue is called with throwOnMissingValue true, so the existence check here
             // keeps a missing value from throwing.
             if (hkey != null && hkey.GetValue(name) != null)
@@ -199,9 +199,9 @@ namespace RegistryAccess
         {
             RegistryKey hkeyRoot = (RegistryKey)GetRoot(rootKey);
             RegistryKey hkeyRegister = hkeyRoot.OpenSubKey(RegisterPath);
-            // hkeyRegister is null when RegisterPath is missing, which throws here instead of
-            // returning false.
-            RegistryKey subKey = hkeyRegister.OpenSubKey(strKey);
+            // hkeyRegister is null when RegisterPath is missing, and the null-conditional call
+            // then gives a null subKey, so false is returned.
+            RegistryKey subKey = hkeyRegister?.OpenSubKey(strKey);
             if (subKey != null)
             {
                 return true;
@@ -224,13 +224,12 @@ namespace RegistryAccess
         {
             RegistryKey hkeyRoot = (RegistryKey)GetRoot(rootKey);
             RegistryKey hkeyRegister = hkeyRoot.OpenSubKey(RegisterPath);
-            RegistryKey subKey = hkeyRegister.OpenSubKey(strKeyname);
+            RegistryKey subKey = hkeyRegister?.OpenSubKey(strKeyname);
             if (subKey != null)
             {
-                // Value names compare case-sensitively here, although registry names are
-                // case-insensitive, so "Name" and "name" are treated as different.
+                // Value names compare case-insensitively, as registry names do.
                 List<string> Value = subKey.GetValueNames().ToList();
-                return Value.Any(key => key == name);
+                return Value.Any(key => string.Equals(key, name, StringComparison.OrdinalIgnoreCase));
             }
             else
             {
@@ -247,11 +246,10 @@ namespace RegistryAccess
         {
             //取得Key的根值。
             RegistryKey hkeyRoot = (RegistryKey)GetRoot(rootKey);
-            RegistryKey hkeyRegister = hkeyRoot.OpenSubKey(RegisterPath, true);
-            RegistryKey hkey = hkeyRegister.OpenSubKey(strKeyname);
-            // hkey is null when strKeyname is missing, so this throws rather than returning an
-            // empty array.
-            string[] strValueName = hkey.GetValueNames();
+            RegistryKey hkeyRegister = hkeyRoot.OpenSubKey(RegisterPath);
+            RegistryKey hkey = hkeyRegister?.OpenSubKey(strKeyname);
+            // hkey is null when strKeyname is missing, and then an empty array is returned.
+            string[] strValueName = hkey?.GetValueNames() ?? new string[0];
             if (strValueName.Length == 0)
             {
                 return strValueName;
