@@ -194,6 +194,9 @@ public class MenusTests : IDisposable
         string scratch = AppDomain.CurrentDomain.BaseDirectory + Common.Globals.ListFile;
         if (Directory.Exists(scratch))
             Directory.Delete(scratch, true);
+        // With its layout present, the picture export opens its output before it fails; the failure closes it.
+        string layout = Environment.CurrentDirectory + StringLookup.StringTable.zZJ3KV6DU5(2992) + "menus.png";
+        File.WriteAllText(layout, "<r/>");
         Timer timer = Automate(SaveAs("menus.png"), SaveAs("menus.box"));
         try
         {
@@ -203,8 +206,11 @@ public class MenusTests : IDisposable
         finally
         {
             timer.Stop();
+            File.Delete(layout);
         }
         Assert.Equal(new[] { PublicLanguage._EFPCANTP, PublicLanguage._SaveFailed }, messages);
+        File.Open(Path.Combine(Path.GetTempPath(), "menus.png"), FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
+        File.Delete(Path.Combine(Path.GetTempPath(), "menus.png"));
 
         doc.SetActiveTool("Text");
         Drag(10);

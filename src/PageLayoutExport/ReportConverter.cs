@@ -30,8 +30,8 @@ namespace PageLayoutExport
                     System.IO.File.Delete(filePath);
                 }
 
-                System.IO.FileStream fs = new System.IO.FileStream(filePath, System.IO.FileMode.Create, System.IO.FileAccess.Write);
-                System.IO.StreamWriter sw = new System.IO.StreamWriter(fs);
+                using System.IO.FileStream fs = new System.IO.FileStream(filePath, System.IO.FileMode.Create, System.IO.FileAccess.Write);
+                using System.IO.StreamWriter sw = new System.IO.StreamWriter(fs);
                 #endregion
 
                 #region 读取xml字体颜色大小等
@@ -178,7 +178,7 @@ namespace PageLayoutExport
                 }
                 // The bar height is Ceiling(itemHeight / 3). For example, 50 gives 16.67, which
                 // becomes 17.
-                writer.WriteLine(StringLookup.StringTable.zZJ3KV6DU5(13374), StringLookup.StringTable.zZJ3KV6DU5(13478), posX, posY, StringLookup.StringTable.zZJ3KV6DU5(13350), 2, StringLookup.StringTable.zZJ3KV6DU5(13486), Math.Ceiling(itemHeight / 3.0), content);
+                writer.WriteLine(StringLookup.StringTable.zZJ3KV6DU5(13374), StringLookup.StringTable.zZJ3KV6DU5(13478), posX, posY, barcodeType, 2, StringLookup.StringTable.zZJ3KV6DU5(13486), Math.Ceiling(itemHeight / 3.0), content);
             }
             else if (entityType == StringLookup.StringTable.zZJ3KV6DU5(7994))
             {

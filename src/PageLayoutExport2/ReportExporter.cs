@@ -180,10 +180,10 @@ namespace PageLayoutExport2
                                 aq = aa - ad.Height;
                                 if (am != 0)
                                 {
-                                    // At 90 degrees both flag cases pass aq, the reduced height,
-                                    // unlike the other angles.
+                                    // As at 270 degrees, only the flag case passes aq, the
+                                    // reduced height; without it the full width aa is passed.
                                     o.WriteLine(StringTable.zZJ3KV6DU5(14172), new object[] { ag.X + aa, ag.Y, ao, aq, 2, ac, an, an, y });
-                                } else o.WriteLine(StringTable.zZJ3KV6DU5(14172), new object[] { ag.X + aa, ag.Y, ao, aq, 0, ac, an, an, y });
+                                } else o.WriteLine(StringTable.zZJ3KV6DU5(14172), new object[] { ag.X + aa, ag.Y, ao, aa, 0, ac, an, an, y });
                                 break;
                             case 180:
                                 aq = ab - ad.Height;
@@ -400,8 +400,8 @@ namespace PageLayoutExport2
                 {
                     // Any earlier output is removed before writing.
                     if (File.Exists(e)) { File.Delete(e); }
-                    FileStream y = new FileStream(e, FileMode.Create, FileAccess.Write);
-                    StreamWriter z = new StreamWriter(y, System.Text.Encoding.GetEncoding(StringTable.zZJ3KV6DU5(13774)));
+                    using FileStream y = new FileStream(e, FileMode.Create, FileAccess.Write);
+                    using StreamWriter z = new StreamWriter(y, System.Text.Encoding.GetEncoding(StringTable.zZJ3KV6DU5(13774)));
 
                     // A null resolver stops the load from fetching external DTDs or entities.
                     XmlDocument aa = new XmlDocument(); aa.XmlResolver = null; aa.Load(s);
