@@ -270,6 +270,10 @@ public class DrawToolLibTests
         Assert.True(Inked(bmp, new Rectangle(418, 105, 5, 20)));
         Assert.False(Inked(bmp, new Rectangle(425, 148, 30, 4)));
         Assert.Equal("1|2|3|4", area.GraphicsList[1].Content);
+        // A DrawTable given before the Reverse direction is read the same.
+        File.WriteAllText(path, "<Root><NiceLabel><DrawTable><R><C>x</C></R></DrawTable><PrintDirection>Reverse</PrintDirection></NiceLabel></Root>");
+        NorviTra.Hepler.DBdata.ReadPrt(path);
+        Assert.Equal(new[] { "x" }, ((Dictionary<int, string[]>)NorviTra.Hepler.DBdata.dicprt[1]["DrawTable"])[1]);
     }
 
     [Fact]

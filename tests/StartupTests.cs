@@ -85,6 +85,25 @@ public class StartupTests
         }
     }
 
+    class LateSplash : Form, NorviTra.SplashScreen.ISplashForm
+    {
+        public static LateSplash Made;
+        public static string Status;
+        public LateSplash() { System.Threading.Thread.Sleep(6000); Made = this; }
+        public void SetStatusInfo(string text) { Status = text; }
+    }
+
+    [Fact]
+    public void SplashThatComesUpLateTakesTheStatusAndCloses()
+    {
+        NorviTra.SplashScreen.Splasher.Show(typeof(LateSplash));
+        NorviTra.SplashScreen.Splasher.Status = "loaded";
+        NorviTra.SplashScreen.Splasher.Close();
+        for (int i = 0; i < 100 && !(LateSplash.Made != null && LateSplash.Made.IsDisposed); i++) System.Threading.Thread.Sleep(50);
+        Assert.Equal("loaded", LateSplash.Status);
+        Assert.True(LateSplash.Made.IsDisposed);
+    }
+
     [Fact]
     public void ZoomControlKeepsThePercentageInTag()
     {

@@ -101,11 +101,11 @@ namespace NorviTra.Hepler
                             || item.ChildNodes[j].InnerText == "None"))
                         {
                             // Only a Reverse direction also loads a DrawTable entry for the
-                            // layout.
+                            // layout; it replaces the plain text of a DrawTable child read before.
                             if (item.ChildNodes[j].InnerText == "Reverse")
                             {
-                                listprt.Add("DrawTable", new DrawToolLib.DrawTable().
-                                    ReadDictionaryXml(item, "DrawTable"));
+                                listprt["DrawTable"] = new DrawToolLib.DrawTable().
+                                    ReadDictionaryXml(item, "DrawTable");
                             }
                             flag = true;
                         }

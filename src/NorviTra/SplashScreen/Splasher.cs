@@ -48,9 +48,10 @@ namespace NorviTra.SplashScreen
             // Windows Forms needs a single-threaded apartment, and it must be set before Start.
             _ThrSplash.SetApartmentState(ApartmentState.STA);
             _ThrSplash.Start();
-            // Waits (at most 5 s) until the splash is on screen, so that Close cannot come before
-            // the form exists and a message box shown while loading opens above the splash.
-            for (int i = 0; i < 100 && (_frmSplash == null || !_frmSplash.IsHandleCreated); i++)
+            // Waits until the splash is on screen (or its thread has ended), so that Status and
+            // Close cannot come before the form and its window exist and a message box shown
+            // while loading opens above the splash.
+            while (_ThrSplash.IsAlive && (_frmSplash == null || !_frmSplash.IsHandleCreated))
                 Thread.Sleep(50);
         }
 
