@@ -103,6 +103,14 @@ public class PrintTests
             Find<TextBox>(preview, "td_pagewidth").Text = "x";
             Assert.Equal("0", total.Text);
             Find<Button>(preview, "btnClose").PerformClick();   // nothing to print, no error
+            using (Timer timer = new Timer { Interval = 300 })
+            {
+                timer.Tick += delegate { SelectData select = Application.OpenForms.OfType<SelectData>().FirstOrDefault(f => f.Visible); if (select != null) Find<Button>(select, "btnSelectDataOK").PerformClick(); };
+                timer.Start();
+                Find<Button>(preview, "btn_okSelData").PerformClick();   // all 30 records chosen, one repeat each
+            }
+            Find<TextBox>(preview, "td_pagewidth").Text = "4-7";
+            Assert.Equal("4", total.Text);   // pages 4 and 5 of 5, two copies
         }
         DBdata.XmlTables.Clear();
     }

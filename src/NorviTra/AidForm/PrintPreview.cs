@@ -410,7 +410,9 @@ namespace NorviTra.AidForm
         {
             // The bitmap is full size at scale 1. Zoom only resizes ImgPanel, and PicPreview shows
             // the bitmap as its background.
-            Bitmap bitmap = new Bitmap(imgWidth, imgHeight, PicPreview.CreateGraphics());
+            Graphics screen = PicPreview.CreateGraphics();
+            Bitmap bitmap = new Bitmap(imgWidth, imgHeight, screen);
+            screen.Dispose();
             Graphics g = Graphics.FromImage(bitmap);
             g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SingleBitPerPixelGridFit;
 
@@ -441,10 +443,13 @@ namespace NorviTra.AidForm
             ImgPanel.Width = bitmap.Width;
             ImgPanel.Height = bitmap.Height;
 
+            Image old = PicPreview.BackgroundImage;
             PicPreview.BackgroundImage = bitmap;
+            old?.Dispose();
             // Applies the current zoom after the panel was set to the bitmap's own size.
             ImgPanel.Size = new Size((int)(ImgPanel.Width * _Scale), (int)(ImgPanel.Height * _Scale));
             g.Dispose();
+            yellowPen.Dispose();
             CenterShow();
 
 
@@ -458,10 +463,10 @@ namespace NorviTra.AidForm
             if (sender.Equals(maxScale)) { _Scale += 0.1f; }
             else
             {
-                _Scale -= 0.1f;
+                _Scale = Math.Max(_Scale - 0.1f, 0.1f);
             }
 
-            // Zoom goes in steps of 0.1 from the full-size image dimensions.
+            // Zoom goes in steps of 0.1 from the full-size image dimensions, never below 0.1.
             ImgPanel.Size = new Size((int)(imgWidth * _Scale), (int)(imgHeight * _Scale));
             CenterShow();
         }
@@ -572,6 +577,7 @@ namespace NorviTra.AidForm
             catch (Exception ex)
             {
                 SimpleLog.Log(ex.Message);
+                MessageBox.Show(ex.Message, MultiLingual.PublicLanguage._Error);
             }
 
             KeepInFront();
@@ -619,6 +625,9 @@ namespace NorviTra.AidForm
                 {
                     if (td_pagewidth.Text.Length < 1)
                     {
+                        // No pages: nothing to print, and the total says so.
+                        tmpRepeatCopies = new List<int>();
+                        xinlineuo.Text = "0";
                         return;
                     }
                     tmpRepeatCopies = new List<int>();
@@ -630,7 +639,7 @@ namespace NorviTra.AidForm
                         if (pages[i].Contains("-"))
                         {
                             string[] pagenum = pages[i].Split('-');
-                            for (int j = int.Parse(pagenum[0]); j <= int.Parse(pagenum[1]); j++)
+                            for (int j = int.Parse(pagenum[0]); j <= Math.Min(int.Parse(pagenum[1]), PageCount); j++)
                             { tmpRepeatCopies.Add(j); }
                         }
                         else
@@ -645,7 +654,7 @@ namespace NorviTra.AidForm
             {
                 // Page numbers outside 1..PageCount, such as typed ones beyond the last page, are
                 // dropped: they add nothing to the total and are not printed.
-                if (tmpRepeatCopies[i] < 1 || tmpRepeatCopies[i] > pki_repeatCopies().Count) { tmpRepeatCopies.RemoveAt(i--); continue; }
+                if (tmpRepeatCopies[i] < 1 || tmpRepeatCopies[i] > PageCount) { tmpRepeatCopies.RemoveAt(i--); continue; }
                 count += pki_repeatCopies()[tmpRepeatCopies[i] - 1];
             }
 
@@ -738,8 +747,8 @@ namespace NorviTra.AidForm
 
         private void btnClose_Paint(object sender, PaintEventArgs e)
         {
-            Pen p = new Pen(Brushes.Black, 3);
-            e.Graphics.DrawLine(p, 0, 0, 0, 100);
+            using (Pen p = new Pen(Brushes.Black, 3))
+                e.Graphics.DrawLine(p, 0, 0, 0, 100);
         }
 
 
@@ -774,8 +783,8 @@ namespace NorviTra.AidForm
                     int k = 0;
                     // Collapses the checked records into ranges for the label. For example, checks
                     // on 1,2,3,5 become "1-3,5". k holds the start of the current run and 0 means
-                    // no run is open. The last item is handled separately so no trailing comma is
-                    // written.
+                    // no run is open. A run closed before an unchecked last item leaves a comma,
+                    // which is trimmed.
                     for (int j = 1; j <= checklist.Length; j++)
                     {
                         if (j < checklist.Length)
@@ -820,7 +829,7 @@ namespace NorviTra.AidForm
                             }
                         }
                     }
-                    lb_number.Text = number;
+                    lb_number.Text = number.TrimEnd(',');
                     // The record set changed, so the preview goes back to page 1.
                     btn_firstpage_Click(null, null);
                 }

@@ -28,7 +28,7 @@ namespace NorviTra.Hepler
         public static bool Upload(Form fm, string currentlang, string userid, string imagename, Size size)
         {
             // Any exception from the dialog, the uploads, the web request or the JSON parsing ends
-            // here and yields false without a message.
+            // in the upload-failed message and yields false.
             try
             {
                 //模板路径
@@ -97,7 +97,7 @@ namespace NorviTra.Hepler
                         // exists in the chosen folder.
                         if (sRoot1 != null && sRoot1.code == 200)
                             return true;
-                        else if (sRoot1.code == 405)
+                        else if (sRoot1 != null && sRoot1.code == 405)
                         {
                             // The overwrite is sent only on Yes. Answering No returns false with
                             // no further message.
@@ -114,18 +114,18 @@ namespace NorviTra.Hepler
                                 if (sRoot2 != null && sRoot2.code == 200)
                                     return true;
                                 else
-                                    MessageBoxEx.Show(fm, sRoot2.message);
+                                    MessageBoxEx.Show(fm, sRoot2 == null ? PublicLanguage._UploadFailed : sRoot2.message);
                             }
                         }
                         else
-                            MessageBoxEx.Show(fm, sRoot1.message);
+                            MessageBoxEx.Show(fm, sRoot1 == null ? PublicLanguage._UploadFailed : sRoot1.message);
                     }
 
                 }
             }
             catch (Exception)
             {
-
+                MessageBox.Show(PublicLanguage._UploadFailed);
             }
 
             // Reached on cancel, on a refused overwrite, on any non-200 reply, and after a caught
