@@ -569,6 +569,7 @@ namespace NorviTra.AidForm
                     // must already have filled that list.
                     printedCopies = 0;
                     pagenum = 0;
+                    pagecopies = 0;
                     prndoc.PrintPage += new PrintPageEventHandler(prndoc_PrintPage);
                     //打印
                     prndoc.Print();
