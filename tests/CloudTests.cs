@@ -186,6 +186,7 @@ public class CloudTests : IClassFixture<StubServerFixture>
     [Fact]
     public void Register_and_reset_password_forms_open_and_end_in_their_own_message()
     {
+        SignInHelper.Struct.appKey = StringLookup.StringTable.zZJ3KV6DU5(4674);
         using (SignInEmail.Forms.EmailFormLogIn login = new SignInEmail.Forms.EmailFormLogIn())
         {
             Func<bool> closeRegister = () =>
@@ -203,19 +204,29 @@ public class CloudTests : IClassFixture<StubServerFixture>
                 reset.BeginInvoke((Action)((Button)Find(reset, "buttonGetRegiste")).PerformClick);
                 return true;
             };
-            Func<bool> closeReset = () =>
+            // The code is asked for twice: the second request is signed like the first.
+            Func<bool> askAgain = () =>
             {
                 if (messages.Count == 0)
+                    return false;
+                SignInEmail.Forms.EmailFormResetPassword reset = Open<SignInEmail.Forms.EmailFormResetPassword>();
+                reset.BeginInvoke((Action)((Button)Find(reset, "buttonGetRegiste")).PerformClick);
+                return true;
+            };
+            Func<bool> closeReset = () =>
+            {
+                if (messages.Count < 2)
                     return false;
                 Open<SignInEmail.Forms.EmailFormResetPassword>().Close();
                 return true;
             };
-            Timer timer = Automate(closeRegister, askCode, closeReset);
+            Timer timer = Automate(closeRegister, askCode, askAgain, closeReset);
             Call(login, "Register_Click", null, EventArgs.Empty);
             Call(login, "ResetPassword_Click", null, EventArgs.Empty);
             timer.Stop();
         }
-        Assert.Single(messages);
+        Assert.Equal(2, messages.Count);
+        Assert.Equal(messages[0], messages[1]);
     }
 
     [Fact]

@@ -198,7 +198,7 @@ namespace SignInEmail.Forms
                 }
 
                 registerRequest.code = txt_identifyingCode.Text;
-                WebClient webClient = new WebClient();
+                using WebClient webClient = new WebClient();
                 // ServicePointManager settings apply to the whole process, not just this
                 // WebClient.
                 ServicePointManager.Expect100Continue = true;
@@ -207,6 +207,7 @@ namespace SignInEmail.Forms
                 // The timestamp is set before the fields are read, so the signature covers it. Set
                 // it after signing and the server would see an unsigned value.
                 registerRequest.timestamp = Public.GettimeStamp(DateTime.Now);
+                registerRequest.signature = "";
                 IDictionary<string, string> dictionary = new SortedDictionary<string, string>();
                 // Signing step. A SortedDictionary gives the sign content a stable key order.
                 // Every public field of the request goes in as name and value. The field matched
@@ -253,12 +254,16 @@ namespace SignInEmail.Forms
             catch (Exception ex)
             {
                 // The handler runs itself once more while Public.IShttp is false. The flag is set
-                // before the call, so a second failure only logs. The null sender and args are
-                // never read by the handler.
+                // before the call, so a second failure shows the failure message and logs. The null
+                // sender and args are never read by the handler.
                 if (!Public.IShttp)
                 {
                     Public.IShttp = true;
                     btn_register_Click(null, null);
+                }
+                else
+                {
+                    MessageBox.Show(MultiLingual.PublicLanguage._RegisteFail);
                 }
                 SimpleLog.Log(MultiLingual.PublicLanguage._RegisteFail, ex.Message);
             }
@@ -282,11 +287,12 @@ namespace SignInEmail.Forms
                 if (Public.IsEmail(txt_Account.Text.Replace(StringLookup.StringTable.zZJ3KV6DU5(1426), "")))
                 {
                     mailboxRequest.email = txt_Account.Text.Replace(StringLookup.StringTable.zZJ3KV6DU5(1426), "");
-                    WebClient webClient = new WebClient();
+                    using WebClient webClient = new WebClient();
                     ServicePointManager.Expect100Continue = true;
                     ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
                     webClient.Headers.Add(StringLookup.StringTable.zZJ3KV6DU5(1496), LanguageAdmin.LanguageMappingTable(LanguageAdmin._DefaultLanguage));
                     mailboxRequest.timestamp = Public.GettimeStamp(DateTime.Now);
+                    mailboxRequest.signature = "";
                     IDictionary<string, string> dictionary = new SortedDictionary<string, string>();
                     FieldInfo[] fields = ((object)mailboxRequest).GetType().GetFields();
                     foreach (FieldInfo fieldInfo in fields)
@@ -340,11 +346,12 @@ namespace SignInEmail.Forms
                     // SMS codes are posted to the same register URL as the mail request; the fun
                     // value set in InitRequests tells them apart.
                     string geturlRegister = Public.GeturlRegister;
-                    WebClient webClient2 = new WebClient();
+                    using WebClient webClient2 = new WebClient();
                     ServicePointManager.Expect100Continue = true;
                     ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
                     webClient2.Headers.Add(StringLookup.StringTable.zZJ3KV6DU5(1496), LanguageAdmin.LanguageMappingTable(LanguageAdmin._DefaultLanguage));
                     smsRequest.timestamp = Public.GettimeStamp(DateTime.Now);
+                    smsRequest.signature = "";
                     IDictionary<string, string> dictionary2 = new SortedDictionary<string, string>();
                     FieldInfo[] fields3 = ((object)smsRequest).GetType().GetFields();
                     foreach (FieldInfo fieldInfo3 in fields3)

@@ -94,6 +94,7 @@ namespace SignInEmail.Forms
                     ServicePointManager.Expect100Continue = true;
                     ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
                     resetPassword.timestamp = Public.GettimeStamp(DateTime.Now);
+                    resetPassword.signature = "";
                     // SortedDictionary keeps the keys in ordinal order, so the signed text has a
                     // fixed field order whatever order reflection returns the fields in.
                     IDictionary<string, string> map = new SortedDictionary<string, string>();
@@ -120,7 +121,7 @@ namespace SignInEmail.Forms
                     {
                         values.Add(fi.Name, fi.GetValue(resetPassword).ToString());
                     }
-                    WebClient client = new WebClient();
+                    using WebClient client = new WebClient();
                     client.Headers.Add("Language", LanguageAdmin.LanguageMappingTable(LanguageAdmin._DefaultLanguage));
                     byte[] retval = client.UploadValues(Public.GeturlRegister, "POST", values);
                     content = Encoding.UTF8.GetString(retval);
@@ -133,6 +134,7 @@ namespace SignInEmail.Forms
                     resetPassword.email = "hmarkemail.com";
                     resetPassword.phone = textBoxAccount.Text.Replace("@NorviTraEmail.com", "");
                     resetPassword.timestamp = Public.GettimeStamp(DateTime.Now);
+                    resetPassword.signature = "";
                     IDictionary<string, string> map = new SortedDictionary<string, string>();
                     foreach (FieldInfo fi in resetPassword.GetType().GetFields())
                     {
@@ -151,7 +153,7 @@ namespace SignInEmail.Forms
                     {
                         values.Add(fi.Name, fi.GetValue(resetPassword).ToString());
                     }
-                    WebClient client = new WebClient();
+                    using WebClient client = new WebClient();
                     //解决 Error:Could not create SSL/TLS secure channel.----------这两个必须要加，否则无法访问
                     ServicePointManager.Expect100Continue = true;
                     ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
@@ -199,6 +201,7 @@ namespace SignInEmail.Forms
                     {
                         mailboxVerification.email = textBoxAccount.Text.Replace("@NorviTraEmail.com", "");
                         mailboxVerification.timestamp = Public.GettimeStamp(DateTime.Now);
+                        mailboxVerification.signature = "";
                         IDictionary<string, string> map = new SortedDictionary<string, string>();
                         foreach (FieldInfo fi in mailboxVerification.GetType().GetFields())
                         {
@@ -226,7 +229,7 @@ namespace SignInEmail.Forms
                             else
                                 values.Add(fi.Name, fi.GetValue(mailboxVerification).ToString());
                         }
-                        WebClient client = new WebClient();
+                        using WebClient client = new WebClient();
                         //解决 Error:Could not create SSL/TLS secure channel.----------这两个必须要加，否则无法访问
                         ServicePointManager.Expect100Continue = true;
                         ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
@@ -239,6 +242,7 @@ namespace SignInEmail.Forms
                     {
                         verificationCode.phone = textBoxAccount.Text.Replace("@NorviTraEmail.com", "");
                         verificationCode.timestamp = Public.GettimeStamp(DateTime.Now);
+                        verificationCode.signature = "";
                         IDictionary<string, string> map = new SortedDictionary<string, string>();
                         foreach (FieldInfo fi in verificationCode.GetType().GetFields())
                         {
@@ -257,7 +261,7 @@ namespace SignInEmail.Forms
                         {
                             values.Add(fi.Name, fi.GetValue(verificationCode).ToString());
                         }
-                        WebClient client = new WebClient();
+                        using WebClient client = new WebClient();
                         //解决 Error:Could not create SSL/TLS secure channel.----------这两个必须要加，否则无法访问
                         ServicePointManager.Expect100Continue = true;
                         ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
