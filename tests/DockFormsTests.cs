@@ -176,7 +176,7 @@ public class DockFormsTests
     public void SavedLabelOpensAgainAndANonLabelFileClosesItsTab()
     {
         MainForm form = Start();
-        string text = Path.GetTempFileName(), saved = AppDomain.CurrentDomain.BaseDirectory + Common.Globals.ListFile + MultiLingual.PublicLanguage._label + "1" + MultiLingual.Default.Suffix;
+        string text = Path.GetTempFileName(), saved = AppDomain.CurrentDomain.BaseDirectory + Common.Globals.ListFile + MultiLingual.PublicLanguage._label + "1" + MultiLingual.Default.Suffix, folder = AppDomain.CurrentDomain.BaseDirectory + Common.Globals.ListFile + "folder" + MultiLingual.Default.Suffix;
         try
         {
             LabelDoc doc = NewLabel(form);
@@ -194,12 +194,23 @@ public class DockFormsTests
             Answering(() => Call(form, "OpenFile", text), Reply(DialogResult.OK));
             Assert.Equal(new[] { doc, opened }, Docs(form));
             Assert.Contains(Field<DrawArea>(form, "drawArea"), new[] { doc.GetDrawArea(), opened.GetDrawArea() });
+            // The formatter an open hands its load handlers takes no type, as a label holds none.
+            using (FileStream f = File.Create(text))
+                new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(f, new System.Collections.Hashtable());
+            DocManager manager = new DocManager(form);
+            manager.LoadEvent += (s, e) => Assert.Throws<System.Runtime.Serialization.SerializationException>(() => e.Formatter.Deserialize(e.SerializationStream));
+            Assert.True(manager.OpenDocument(text));
+            // A path the program may not read or write (here a folder) gives the read and the save error.
+            Directory.CreateDirectory(folder);
+            Answering(() => Assert.False(manager.OpenDocument(folder)), Reply(DialogResult.OK));
+            Answering(() => Assert.False(manager.SaveFile(folder, SaveType.SaveCurrent, ref folder, ".tprt")), Reply(DialogResult.OK));
         }
         finally
         {
             Stop(form);
             File.Delete(text);
             File.Delete(saved);
+            if (Directory.Exists(folder)) Directory.Delete(folder);
         }
     }
 

@@ -78,6 +78,7 @@ namespace NorviTra
                 {
                     norvitraPath        = NorviTraPath;
                 }
+                baseKey.Close();
             }
         }
 
@@ -174,7 +175,7 @@ namespace NorviTra
             {
                 using (Stream  stream =  new FileStream(newFileName, FileMode.Open, FileAccess.Read))
                 {
-                    IFormatter fmt = new BinaryFormatter();
+                    IFormatter fmt = new BinaryFormatter { Binder = new LabelBinder() };
                     //  引发序列化事件
                     if(LoadEvent != null)
                     {
@@ -227,6 +228,10 @@ namespace NorviTra
             }
             catch (IOException e)
             {//  IOException及其派生类
+                return DealException(e, newFileName);
+            }
+            catch (UnauthorizedAccessException e)
+            {
                 return DealException(e, newFileName);
             }
     
@@ -244,7 +249,7 @@ namespace NorviTra
             {
                 using (Stream  stream =  new FileStream(newFileName, FileMode.Open, FileAccess.Read))
                 {
-                    IFormatter fmt = new BinaryFormatter();
+                    IFormatter fmt = new BinaryFormatter { Binder = new LabelBinder() };
                     //  引发序列化事件
                     if(LoadEvent != null)
                     {
@@ -297,6 +302,10 @@ namespace NorviTra
             }
             catch (IOException e)
             {//  IOException及其派生类
+                return DealException(e, newFileName);
+            }
+            catch (UnauthorizedAccessException e)
+            {
                 return DealException(e, newFileName);
             }
 
@@ -443,7 +452,7 @@ namespace NorviTra
                         }
                         else
                         {
-                            savename = newFileName + Suffixtprt;
+                            savename = Path.GetFileName(newFileName) + Suffixfmt;
                         }
                         break;
                     case ".tprt":
@@ -516,6 +525,10 @@ namespace NorviTra
             {//  IOException及其派生类
                 return DealException1(e, newFileName);
             }
+            catch (UnauthorizedAccessException e)
+            {
+                return DealException1(e, newFileName);
+            }
             
             filename = newFileName;        
             return true;
@@ -526,6 +539,7 @@ namespace NorviTra
             //  退出前记录历史文件位置
             RegistryKey baseKey      = Registry.CurrentUser.CreateSubKey("Software//PRT//LabselDesigner");
             baseKey.SetValue(DocManager.RegistryPath, norvitraPath);
+            baseKey.Close();
         }
         //  更改文件名字
         public void SetFileName(string fileName)
@@ -567,6 +581,14 @@ namespace NorviTra
         static private bool IsEmptyString(string s)
         {
             return (s == null || s.Length == 0);
+        }
+        //  A label file is XML (DrawArea.Save2XML) and holds no binary-serialized type, so the formatter admits none.
+        sealed class LabelBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                throw new SerializationException("The file is not a label: " + typeName);
+            }
         }
 
     }
