@@ -197,6 +197,9 @@ public class MenusTests : IDisposable
         // With its layout present, the picture export opens its output before it fails; the failure closes it.
         string layout = Environment.CurrentDirectory + StringLookup.StringTable.zZJ3KV6DU5(2992) + "menus.png";
         File.WriteAllText(layout, "<r/>");
+        // A file left by an earlier run would stop the save dialog at its overwrite question.
+        File.Delete(Path.Combine(Path.GetTempPath(), "menus.png"));
+        File.Delete(Path.Combine(Path.GetTempPath(), "menus.box"));
         Timer timer = Automate(SaveAs("menus.png"), SaveAs("menus.box"));
         try
         {
