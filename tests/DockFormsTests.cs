@@ -194,6 +194,10 @@ public class DockFormsTests
             Answering(() => Call(form, "OpenFile", text), Reply(DialogResult.OK));
             Assert.Equal(new[] { doc, opened }, Docs(form));
             Assert.Contains(Field<DrawArea>(form, "drawArea"), new[] { doc.GetDrawArea(), opened.GetDrawArea() });
+            // A folder: the load throws (access denied) instead of failing.
+            Answering(() => Call(form, "OpenFile", Path.GetTempPath()), Reply(DialogResult.OK));
+            Assert.Equal(new[] { doc, opened }, Docs(form));
+            Assert.Contains(Field<DrawArea>(form, "drawArea"), new[] { doc.GetDrawArea(), opened.GetDrawArea() });
         }
         finally
         {

@@ -281,7 +281,7 @@ namespace NorviTra
         {
             try
             {
-                WebClient webClient = new WebClient();
+                using WebClient webClient = new WebClient();
                 NameValueCollection postVars = new NameValueCollection();
 
                 // Each request is signed from a fresh time stamp, the app id and the key. The

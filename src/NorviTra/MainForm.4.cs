@@ -134,9 +134,9 @@ namespace NorviTra
                 case 0x0084:
 
                     // LParam holds screen coordinates: x in the low 16 bits and y in the high 16
-                    // bits.
-                    Point vPoint = new Point((int)m.LParam & 0xFFFF,
-                        (int)m.LParam >> 16 & 0xFFFF);
+                    // bits, each signed (negative left of or above the primary screen).
+                    Point vPoint = new Point((short)(m.LParam.ToInt64() & 0xFFFF),
+                        (short)(m.LParam.ToInt64() >> 16 & 0xFFFF));
 
                     vPoint = PointToClient(vPoint);
 
@@ -218,12 +218,12 @@ namespace NorviTra
                     foreach (string versionKeyName in templateKey.GetSubKeyNames())
                     {
                         if (versionKeyName.StartsWith("v"))
+                        using (RegistryKey versionKey = templateKey.OpenSubKey(versionKeyName))
                         {
-                            RegistryKey versionKey = templateKey.OpenSubKey(versionKeyName);
-                            // A missing Version value reads as "". The string comparison is
-                            // lexical, not numeric.
+                            // A missing Version value reads as "" and is skipped. Versions are
+                            // compared by number, part by part.
                             string name = (string)versionKey.GetValue("Version", "");
-                            if (string.Compare(name, onLineVersion) > 0)
+                            if (name != "" && new Version(name) > new Version(onLineVersion))
                             {
                                 onLineVersion = name;
                             }
@@ -232,10 +232,10 @@ namespace NorviTra
                             if (name != "")
                                 continue;
                             foreach (string subKeyName in versionKey.GetSubKeyNames())
+                            using (RegistryKey subKey = versionKey.OpenSubKey(subKeyName))
                             {
-                                RegistryKey subKey = versionKey.OpenSubKey(subKeyName);
                                 name = (string)subKey.GetValue("Version", "");
-                                if (string.Compare(name, onLineVersion) > 0)
+                                if (name != "" && new Version(name) > new Version(onLineVersion))
                                 {
                                     onLineVersion = name;
                                 }
@@ -244,7 +244,7 @@ namespace NorviTra
                     }
                 }
             }
-            return string.Compare(onLineVersion, currentVersion) > 0;
+            return new Version(onLineVersion) > new Version(currentVersion);
         }
 
         private void OnRefreshEvent(object sender, EventArgs e)
@@ -308,11 +308,13 @@ namespace NorviTra
                 Graphics graphics = Graphics.FromImage(bitmap);
                 // The background is filled white so areas the cards leave undrawn do not stay
                 // transparent in the saved picture.
-                graphics.FillRectangle(new SolidBrush(Color.White), new RectangleF(0, 0,
+                graphics.FillRectangle(Brushes.White, new RectangleF(0, 0,
                     bitmap.Width, bitmap.Height));
                 drawArea.GraphicsList.CardsDraw(graphics);
                 // 保存图片文件
                 bitmap.Save((AppDomain.CurrentDomain.BaseDirectory + Common.Globals.ListFile + Path.GetFileNameWithoutExtension(labelDoc.FileName) + Common.Globals.PicExtension).Replace('\\', Path.DirectorySeparatorChar));
+                graphics.Dispose();
+                bitmap.Dispose();
                 // Converts the drawing area's pixel size to the size sent with the upload: pixels
                 // × 8 ÷ Note ÷ Dpi. For example, 800 px × 8 ÷ 8 ÷ 100 = 8. Convert.ToInt32 rounds
                 // the decimal to the nearest integer, with halves going to even. A Note or Dpi of
@@ -376,8 +378,9 @@ namespace NorviTra
                 client.UploadValues(VisitorServiceUrl, UploadMethod, values);
             }
             catch { }
-            // The update prompt appears only when no installed version sorts after "4.5.2".
-            bool isNewer = IsNetFrameworkOutdated("4.5.2");
+            // The update prompt appears only when no installed version is newer than 4.5.2, whose
+            // registry version is 4.5.51209.
+            bool isNewer = IsNetFrameworkOutdated("4.5.51209");
             if (!isNewer)
             {
                 // currentLanguage must have at least two characters; its first two are passed to

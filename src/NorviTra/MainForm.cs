@@ -445,9 +445,10 @@ namespace NorviTra
                 }
                 else
                 {
-                    // On cancel the previous draw area is restored and the new LabelDoc is never
-                    // shown, so the active document stays the one that was current before.
+                    // On cancel the previous draw area is restored and the new LabelDoc is disposed
+                    // unshown, so the active document stays the one that was current before.
                     drawArea = oo;
+                    ll.Dispose();
                     return;
                 }
             }
