@@ -198,7 +198,8 @@ public class MenusTests : IDisposable
         string layout = Environment.CurrentDirectory + StringLookup.StringTable.zZJ3KV6DU5(2992) + "menus.png";
         File.WriteAllText(layout, "<r/>");
         // A file left by an earlier run would stop the save dialog at its overwrite question.
-        File.Delete(Path.Combine(Path.GetTempPath(), "menus.png"));
+        string png = Path.Combine(Path.GetTempPath(), "menus.png");
+        File.Delete(png);
         File.Delete(Path.Combine(Path.GetTempPath(), "menus.box"));
         Timer timer = Automate(SaveAs("menus.png"), SaveAs("menus.box"));
         try
@@ -212,8 +213,8 @@ public class MenusTests : IDisposable
             File.Delete(layout);
         }
         Assert.Equal(new[] { PublicLanguage._EFPCANTP, PublicLanguage._SaveFailed }, messages);
-        File.Open(Path.Combine(Path.GetTempPath(), "menus.png"), FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
-        File.Delete(Path.Combine(Path.GetTempPath(), "menus.png"));
+        File.Open(png, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
+        File.Delete(png);
 
         doc.SetActiveTool("Text");
         Drag(10);
