@@ -26,7 +26,7 @@ namespace PageLayoutExport2
         /// <summary>
         /// Rotation in degrees passed to ConvertLayoutFile; only 90 and 270 change coordinates.
         /// </summary>
-        private static int Y_Area;
+        private static int ROTATION;
         /// <summary>
         /// Last bold state written to the output. It is never reset between conversions, so a
         /// second file starts from whatever the previous one left.
@@ -57,187 +57,187 @@ namespace PageLayoutExport2
 
         #region 静态方法
         /// <summary>
-        /// Writes the commands for one layout item whose type is e. Returns false if any read or
+        /// Writes the commands for one layout item whose type is itemType. Returns false if any read or
         /// parse fails, which makes the caller stop the whole conversion.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
 
-        private static bool WriteItem(string e, XmlNode m, StreamWriter o)
+        private static bool WriteItem(string itemType, XmlNode itemNode, StreamWriter writer)
         {
             try
             {
-                string s = "";
-                string y = "", z = "";
-                int aa = 0, ab = 0, ac = 0;
-                Font ad = null;
+                string typeNameClassify = "";
+                string content = "", substitute = "";
+                int width = 0, height = 0, rotation = 0;
+                Font font = null;
                 try
                 {
-                    // This value is optional: a missing element leaves s empty instead of failing
+                    // This value is optional: a missing element leaves typeNameClassify empty instead of failing
                     // the item.
-                    s = XmlDocumentHelper.ReadXmlElement(m, StringTable.zZJ3KV6DU5(12928));
+                    typeNameClassify = XmlDocumentHelper.ReadXmlElement(itemNode, StringTable.zZJ3KV6DU5(12928));
                 }
                 catch
                 {
                 }
                 // Every item type needs integer X and Y. A missing or non-numeric value throws and
                 // the item returns false.
-                int ae = int.Parse(XmlDocumentHelper.ReadXmlElement(m, StringTable.zZJ3KV6DU5(12970))), af = int.Parse(XmlDocumentHelper.ReadXmlElement(m, StringTable.zZJ3KV6DU5(12986)));
-                Point ag = TransformPoint(ae, af, Y_Area);
-                switch (e)
+                int x = int.Parse(XmlDocumentHelper.ReadXmlElement(itemNode, StringTable.zZJ3KV6DU5(12970))), y = int.Parse(XmlDocumentHelper.ReadXmlElement(itemNode, StringTable.zZJ3KV6DU5(12986)));
+                Point point = TransformPoint(x, y, ROTATION);
+                switch (itemType)
                 {
-                    case string _ when e == StringTable.zZJ3KV6DU5(3964):
-                        ac = int.Parse(XmlDocumentHelper.ReadXmlElement(m, StringTable.zZJ3KV6DU5(13062)));
-                        y = XmlDocumentHelper.ReadXmlElement(m, StringTable.zZJ3KV6DU5(13014));
-                        z = XmlDocumentHelper.ReadXmlElement(m, StringTable.zZJ3KV6DU5(13888));
-                        // A non-empty z replaces the literal text with z wrapped in two fixed
-                        // strings, so the literal is ignored whenever z is set.
-                        y = z == "" ? y : StringTable.zZJ3KV6DU5(13912) + z + StringTable.zZJ3KV6DU5(13920);
-                        ad = XmlDocumentHelper.ReadFont2Xml(m, StringTable.zZJ3KV6DU5(13002));
+                    case string _ when itemType == StringTable.zZJ3KV6DU5(3964):
+                        rotation = int.Parse(XmlDocumentHelper.ReadXmlElement(itemNode, StringTable.zZJ3KV6DU5(13062)));
+                        content = XmlDocumentHelper.ReadXmlElement(itemNode, StringTable.zZJ3KV6DU5(13014));
+                        substitute = XmlDocumentHelper.ReadXmlElement(itemNode, StringTable.zZJ3KV6DU5(13888));
+                        // A non-empty substitute replaces the literal text with substitute wrapped in two fixed
+                        // strings, so the literal is ignored whenever substitute is set.
+                        content = substitute == "" ? content : StringTable.zZJ3KV6DU5(13912) + substitute + StringTable.zZJ3KV6DU5(13920);
+                        font = XmlDocumentHelper.ReadFont2Xml(itemNode, StringTable.zZJ3KV6DU5(13002));
                         // Converts point size to pixels at 96 dpi. For example, 9 pt gives 9 / 72
                         // * 96 = 12.
-                        int ai = (int)(ad.Size / 72.0f * 96.0f);
-                        string aj = XmlDocumentHelper.ReadXmlElement(m, StringTable.zZJ3KV6DU5(13926));
+                        int fontSize = (int)(font.Size / 72.0f * 96.0f);
+                        string textKind = XmlDocumentHelper.ReadXmlElement(itemNode, StringTable.zZJ3KV6DU5(13926));
                         // Small horizontal offset that grows with font size. Rounding happens
                         // before the int cast, so 12 pt gives 1.2, which becomes 1, and then 2.
-                        int ak = (int)Math.Round((double)(ad.Size / 10.0f), 2) + 1;
+                        int xOffset = (int)Math.Round((double)(font.Size / 10.0f), 2) + 1;
 
-                        if (aj == StringTable.zZJ3KV6DU5(1452))
+                        if (textKind == StringTable.zZJ3KV6DU5(1452))
                         {
 
-                            string be = XmlDocumentHelper.ReadXmlElement(m, StringTable.zZJ3KV6DU5(13958));
-                            string bf = XmlDocumentHelper.ReadXmlElement(m, StringTable.zZJ3KV6DU5(13988));
-                            y = string.Format(StringTable.zZJ3KV6DU5(14012), StringTable.zZJ3KV6DU5(14058), StringTable.zZJ3KV6DU5(14064), be, bf, StringTable.zZJ3KV6DU5(13920));
-                            SetBold(o, ad.Bold);
-                            o.WriteLine(StringTable.zZJ3KV6DU5(14070), new object[] { ag.X + ak, ag.Y, GetPrinterFont(ad.Name), ac, ai, ai, y });
+                            string firstPart = XmlDocumentHelper.ReadXmlElement(itemNode, StringTable.zZJ3KV6DU5(13958));
+                            string secondPart = XmlDocumentHelper.ReadXmlElement(itemNode, StringTable.zZJ3KV6DU5(13988));
+                            content = string.Format(StringTable.zZJ3KV6DU5(14012), StringTable.zZJ3KV6DU5(14058), StringTable.zZJ3KV6DU5(14064), firstPart, secondPart, StringTable.zZJ3KV6DU5(13920));
+                            SetBold(writer, font.Bold);
+                            writer.WriteLine(StringTable.zZJ3KV6DU5(14070), new object[] { point.X + xOffset, point.Y, GetPrinterFont(font.Name), rotation, fontSize, fontSize, content });
                         }
                         else
                         {
                             // Plain text is printed one command per line. A text without '\n'
                             // still yields one element, so one line is written.
-                            string[] bg = y.Split('\n');
-                            int bh = 0;
+                            string[] textLines = content.Split('\n');
+                            int lineOffset = 0;
                             // Line-spacing mode 0..4 sets the step as a multiple of font height.
-                            // Any other value leaves bh at 0, so every line prints at the same
+                            // Any other value leaves lineOffset at 0, so every line prints at the same
                             // spot.
-                            int bi = int.Parse(XmlDocumentHelper.ReadXmlElement(m, StringTable.zZJ3KV6DU5(14146)));
+                            int lineSpacing = int.Parse(XmlDocumentHelper.ReadXmlElement(itemNode, StringTable.zZJ3KV6DU5(14146)));
 
-                            for (int bj = 0; bj < bg.Length; bj++)
+                            for (int lineIndex = 0; lineIndex < textLines.Length; lineIndex++)
                             {
-                                switch (bi)
+                                switch (lineSpacing)
                                 {
-                                    case 0: bh = bj * (int)(ad.Height * 0.904f); break;
-                                    case 1: bh = bj * (int)(ad.Height * 0.98f); break;
-                                    case 2: bh = bj * (ad.Height); break;
-                                    case 3: bh = bj * (int)(ad.Height * 1.5f); break;
-                                    case 4: bh = bj * (int)(ad.Height * 2.0f); break;
+                                    case 0: lineOffset = lineIndex * (int)(font.Height * 0.904f); break;
+                                    case 1: lineOffset = lineIndex * (int)(font.Height * 0.98f); break;
+                                    case 2: lineOffset = lineIndex * (font.Height); break;
+                                    case 3: lineOffset = lineIndex * (int)(font.Height * 1.5f); break;
+                                    case 4: lineOffset = lineIndex * (int)(font.Height * 2.0f); break;
                                 }
                                 // Each line's offset goes into Y before the transform, so rotated
                                 // pages shift every line alike.
-                                ag = TransformPoint(ae, af + bh, Y_Area);
+                                point = TransformPoint(x, y + lineOffset, ROTATION);
                                 // SetBold writes only on a change, so repeating it per line adds
                                 // no output.
-                                SetBold(o, ad.Bold);
-                                o.WriteLine(StringTable.zZJ3KV6DU5(14070), new object[] { ag.X + ak, ag.Y, GetPrinterFont(ad.Name), ac, ai, ai, bg[bj] });
+                                SetBold(writer, font.Bold);
+                                writer.WriteLine(StringTable.zZJ3KV6DU5(14070), new object[] { point.X + xOffset, point.Y, GetPrinterFont(font.Name), rotation, fontSize, fontSize, textLines[lineIndex] });
                             }
                         }
                         break;
-                    case string _ when e == StringTable.zZJ3KV6DU5(4598):
-                        string al = XmlDocumentHelper.ReadXmlElement(m, StringTable.zZJ3KV6DU5(13098));
-                        ab = int.Parse(XmlDocumentHelper.ReadXmlElement(m, StringTable.zZJ3KV6DU5(13026)));
-                        aa = int.Parse(XmlDocumentHelper.ReadXmlElement(m, StringTable.zZJ3KV6DU5(13588)));
+                    case string _ when itemType == StringTable.zZJ3KV6DU5(4598):
+                        string barcodeKey = XmlDocumentHelper.ReadXmlElement(itemNode, StringTable.zZJ3KV6DU5(13098));
+                        height = int.Parse(XmlDocumentHelper.ReadXmlElement(itemNode, StringTable.zZJ3KV6DU5(13026)));
+                        width = int.Parse(XmlDocumentHelper.ReadXmlElement(itemNode, StringTable.zZJ3KV6DU5(13588)));
                         // The boolean flag becomes 0 or 1. In the calls below it picks the height
                         // (reduced or full) and mode 2 or 0.
-                        int am = Convert.ToInt16(Convert.ToBoolean(XmlDocumentHelper.ReadXmlElement(m, StringTable.zZJ3KV6DU5(13042))));
-                        ac = int.Parse(XmlDocumentHelper.ReadXmlElement(m, StringTable.zZJ3KV6DU5(13062)));
-                        y = XmlDocumentHelper.ReadXmlElement(m, StringTable.zZJ3KV6DU5(13014));
-                        ad = XmlDocumentHelper.ReadFont2Xml(m, StringTable.zZJ3KV6DU5(13002));
-                        z = XmlDocumentHelper.ReadXmlElement(m, StringTable.zZJ3KV6DU5(13888));
-                        y = z == "" ? y : StringTable.zZJ3KV6DU5(13912) + z + StringTable.zZJ3KV6DU5(13920);
+                        int showText = Convert.ToInt16(Convert.ToBoolean(XmlDocumentHelper.ReadXmlElement(itemNode, StringTable.zZJ3KV6DU5(13042))));
+                        rotation = int.Parse(XmlDocumentHelper.ReadXmlElement(itemNode, StringTable.zZJ3KV6DU5(13062)));
+                        content = XmlDocumentHelper.ReadXmlElement(itemNode, StringTable.zZJ3KV6DU5(13014));
+                        font = XmlDocumentHelper.ReadFont2Xml(itemNode, StringTable.zZJ3KV6DU5(13002));
+                        substitute = XmlDocumentHelper.ReadXmlElement(itemNode, StringTable.zZJ3KV6DU5(13888));
+                        content = substitute == "" ? content : StringTable.zZJ3KV6DU5(13912) + substitute + StringTable.zZJ3KV6DU5(13920);
                         
                         // The module width from the layout is divided by 3 with integer division,
                         // so 1 or 2 gives 0.
-                        int an = Convert.ToInt16(XmlDocumentHelper.ReadXmlElement(m, StringTable.zZJ3KV6DU5(13086))) / 3;
-                        string ao = GetBarcodeType(XmlDocumentHelper.ReadXmlElement(m, StringTable.zZJ3KV6DU5(13098)));
-                        int ap = (int)(ad.Size / 72.0f * 96.0f);
-                        int aq = 0;
+                        int moduleWidth = Convert.ToInt16(XmlDocumentHelper.ReadXmlElement(itemNode, StringTable.zZJ3KV6DU5(13086))) / 3;
+                        string barcodeType = GetBarcodeType(XmlDocumentHelper.ReadXmlElement(itemNode, StringTable.zZJ3KV6DU5(13098)));
+                        int textSize = (int)(font.Size / 72.0f * 96.0f);
+                        int barHeight = 0;
                         
-                        // Barcode anchor and height depend on rotation in ac. At 90 and 180 the
-                        // anchor moves by width aa, and at 180 and 270 by height ab. Any other
+                        // Barcode anchor and height depend on rotation. At 90 and 180 the anchor
+                        // moves by width, and at 180 and 270 by height. Any other
                         // angle writes nothing for the barcode.
-                        switch (ac)
+                        switch (rotation)
                         {
                             case 0:
                                 // With the flag set, height shrinks by the font height to leave
                                 // room for text. For example, 80 - 16 = 64.
-                                aq = ab - ad.Height;
-                                if (am != 0)
+                                barHeight = height - font.Height;
+                                if (showText != 0)
                                 {
-                                    SetBold(o, ad.Bold);
-                                    o.WriteLine(StringTable.zZJ3KV6DU5(14172), new object[] { ag.X, ag.Y, ao, aq, 2, ac, an, an, y });
-                                } else o.WriteLine(StringTable.zZJ3KV6DU5(14172), new object[] { ag.X, ag.Y, ao, ab, 0, ac, an, an, y });
+                                    SetBold(writer, font.Bold);
+                                    writer.WriteLine(StringTable.zZJ3KV6DU5(14172), new object[] { point.X, point.Y, barcodeType, barHeight, 2, rotation, moduleWidth, moduleWidth, content });
+                                } else writer.WriteLine(StringTable.zZJ3KV6DU5(14172), new object[] { point.X, point.Y, barcodeType, height, 0, rotation, moduleWidth, moduleWidth, content });
                                 break;
                             case 90:
-                                aq = aa - ad.Height;
-                                if (am != 0)
+                                barHeight = width - font.Height;
+                                if (showText != 0)
                                 {
-                                    // As at 270 degrees, only the flag case passes aq, the
-                                    // reduced height; without it the full width aa is passed.
-                                    o.WriteLine(StringTable.zZJ3KV6DU5(14172), new object[] { ag.X + aa, ag.Y, ao, aq, 2, ac, an, an, y });
-                                } else o.WriteLine(StringTable.zZJ3KV6DU5(14172), new object[] { ag.X + aa, ag.Y, ao, aa, 0, ac, an, an, y });
+                                    // As at 270 degrees, only the flag case passes barHeight, the
+                                    // reduced height; without it the full width is passed.
+                                    writer.WriteLine(StringTable.zZJ3KV6DU5(14172), new object[] { point.X + width, point.Y, barcodeType, barHeight, 2, rotation, moduleWidth, moduleWidth, content });
+                                } else writer.WriteLine(StringTable.zZJ3KV6DU5(14172), new object[] { point.X + width, point.Y, barcodeType, width, 0, rotation, moduleWidth, moduleWidth, content });
                                 break;
                             case 180:
-                                aq = ab - ad.Height;
-                                if (am != 0)
+                                barHeight = height - font.Height;
+                                if (showText != 0)
                                 {
-                                    o.WriteLine(StringTable.zZJ3KV6DU5(14172), new object[] { ag.X + aa, ag.Y + ab, ao, aq, 2, ac, an, an, y });
-                                } else o.WriteLine(StringTable.zZJ3KV6DU5(14172), new object[] { ag.X + aa, ag.Y + ab, ao, ab, 0, ac, an, an, y });
+                                    writer.WriteLine(StringTable.zZJ3KV6DU5(14172), new object[] { point.X + width, point.Y + height, barcodeType, barHeight, 2, rotation, moduleWidth, moduleWidth, content });
+                                } else writer.WriteLine(StringTable.zZJ3KV6DU5(14172), new object[] { point.X + width, point.Y + height, barcodeType, height, 0, rotation, moduleWidth, moduleWidth, content });
                                 break;
                             case 270:
-                                aq = aa - ad.Height;
-                                if (am != 0)
+                                barHeight = width - font.Height;
+                                if (showText != 0)
                                 {
-                                    o.WriteLine(StringTable.zZJ3KV6DU5(14172), new object[] { ag.X, ag.Y + ab, ao, aq, 2, ac, an, an, y });
-                                } else o.WriteLine(StringTable.zZJ3KV6DU5(14172), new object[] { ag.X, ag.Y + ab, ao, aa, 0, ac, an, an, y });
+                                    writer.WriteLine(StringTable.zZJ3KV6DU5(14172), new object[] { point.X, point.Y + height, barcodeType, barHeight, 2, rotation, moduleWidth, moduleWidth, content });
+                                } else writer.WriteLine(StringTable.zZJ3KV6DU5(14172), new object[] { point.X, point.Y + height, barcodeType, width, 0, rotation, moduleWidth, moduleWidth, content });
                                 break;
                         }
                         break;
-                    case string _ when e == StringTable.zZJ3KV6DU5(4630):
-                        string ar = XmlDocumentHelper.ReadXmlElement(m, StringTable.zZJ3KV6DU5(12902));
-                        y = XmlDocumentHelper.ReadXmlElement(m, StringTable.zZJ3KV6DU5(13014));
-                        z = XmlDocumentHelper.ReadXmlElement(m, StringTable.zZJ3KV6DU5(13888));
-                        y = z == "" ? y : StringTable.zZJ3KV6DU5(13912) + z + StringTable.zZJ3KV6DU5(13920);
+                    case string _ when itemType == StringTable.zZJ3KV6DU5(4630):
+                        string typeText = XmlDocumentHelper.ReadXmlElement(itemNode, StringTable.zZJ3KV6DU5(12902));
+                        content = XmlDocumentHelper.ReadXmlElement(itemNode, StringTable.zZJ3KV6DU5(13014));
+                        substitute = XmlDocumentHelper.ReadXmlElement(itemNode, StringTable.zZJ3KV6DU5(13888));
+                        content = substitute == "" ? content : StringTable.zZJ3KV6DU5(13912) + substitute + StringTable.zZJ3KV6DU5(13920);
                         
                         // The stored size is 1-based here and the command takes it minus one.
-                        int @as = Convert.ToInt16(XmlDocumentHelper.ReadXmlElement(m, StringTable.zZJ3KV6DU5(13086))) - 1;
-                        o.WriteLine(StringTable.zZJ3KV6DU5(14270), new object[] { ag.X, ag.Y, StringTable.zZJ3KV6DU5(13356), @as, StringTable.zZJ3KV6DU5(14362), StringTable.zZJ3KV6DU5(8286), StringTable.zZJ3KV6DU5(14368), StringTable.zZJ3KV6DU5(14376), y });
+                        int cellWidth = Convert.ToInt16(XmlDocumentHelper.ReadXmlElement(itemNode, StringTable.zZJ3KV6DU5(13086))) - 1;
+                        writer.WriteLine(StringTable.zZJ3KV6DU5(14270), new object[] { point.X, point.Y, StringTable.zZJ3KV6DU5(13356), cellWidth, StringTable.zZJ3KV6DU5(14362), StringTable.zZJ3KV6DU5(8286), StringTable.zZJ3KV6DU5(14368), StringTable.zZJ3KV6DU5(14376), content });
                         break;
-                    case string _ when e == StringTable.zZJ3KV6DU5(7994):
-                        int at = int.Parse(XmlDocumentHelper.ReadXmlElement(m, StringTable.zZJ3KV6DU5(13504)));
-                        string au = XmlDocumentHelper.ReadXmlElement(m, StringTable.zZJ3KV6DU5(13516));
+                    case string _ when itemType == StringTable.zZJ3KV6DU5(7994):
+                        int endY = int.Parse(XmlDocumentHelper.ReadXmlElement(itemNode, StringTable.zZJ3KV6DU5(13504)));
+                        string vThickness = XmlDocumentHelper.ReadXmlElement(itemNode, StringTable.zZJ3KV6DU5(13516));
                         // The segment length is the absolute difference of the two coordinates,
                         // and the start is the smaller end. This keeps output the same whichever
                         // way the segment was drawn.
-                        string av = Math.Abs(at - af).ToString();
-                        if (at > af) ag = TransformPoint(ae, af, Y_Area); else ag = TransformPoint(ae, at, Y_Area);
-                        o.WriteLine(StringTable.zZJ3KV6DU5(14384), new object[] { ag.X, ag.Y, au, av });
+                        string vLength = Math.Abs(endY - y).ToString();
+                        if (endY > y) point = TransformPoint(x, y, ROTATION); else point = TransformPoint(x, endY, ROTATION);
+                        writer.WriteLine(StringTable.zZJ3KV6DU5(14384), new object[] { point.X, point.Y, vThickness, vLength });
                         break;
-                    case string _ when e == StringTable.zZJ3KV6DU5(12938):
-                        int aw = int.Parse(XmlDocumentHelper.ReadXmlElement(m, StringTable.zZJ3KV6DU5(13492)));
-                        string ax = Math.Abs(aw - ae).ToString();
-                        string ay = XmlDocumentHelper.ReadXmlElement(m, StringTable.zZJ3KV6DU5(13516));
-                        if (aw > ae) ag = TransformPoint(ae, af, Y_Area); else ag = TransformPoint(aw, af, Y_Area);
-                        o.WriteLine(StringTable.zZJ3KV6DU5(14384), new object[] { ag.X, ag.Y, ax, ay });
+                    case string _ when itemType == StringTable.zZJ3KV6DU5(12938):
+                        int endX = int.Parse(XmlDocumentHelper.ReadXmlElement(itemNode, StringTable.zZJ3KV6DU5(13492)));
+                        string hLength = Math.Abs(endX - x).ToString();
+                        string hThickness = XmlDocumentHelper.ReadXmlElement(itemNode, StringTable.zZJ3KV6DU5(13516));
+                        if (endX > x) point = TransformPoint(x, y, ROTATION); else point = TransformPoint(endX, y, ROTATION);
+                        writer.WriteLine(StringTable.zZJ3KV6DU5(14384), new object[] { point.X, point.Y, hLength, hThickness });
                         break;
-                    case string _ when e == StringTable.zZJ3KV6DU5(3994):
+                    case string _ when itemType == StringTable.zZJ3KV6DU5(3994):
                         
-                        aa = int.Parse(XmlDocumentHelper.ReadXmlElement(m, StringTable.zZJ3KV6DU5(13588)));
-                        ab = int.Parse(XmlDocumentHelper.ReadXmlElement(m, StringTable.zZJ3KV6DU5(13026)));
+                        width = int.Parse(XmlDocumentHelper.ReadXmlElement(itemNode, StringTable.zZJ3KV6DU5(13588)));
+                        height = int.Parse(XmlDocumentHelper.ReadXmlElement(itemNode, StringTable.zZJ3KV6DU5(13026)));
                         // The far corner is the origin plus width and height; both corners pass
                         // through TransformPoint.
-                        int az = ae + aa, ba = af + ab;
-                        string bb = XmlDocumentHelper.ReadXmlElement(m, StringTable.zZJ3KV6DU5(13516));
-                        Point bc = TransformPoint(az, ba, Y_Area);
-                        o.WriteLine(StringTable.zZJ3KV6DU5(14426), new object[] { ag.X, ag.Y, bc.X, bc.Y, bb });
+                        int farX = x + width, farY = y + height;
+                        string boxLineWidth = XmlDocumentHelper.ReadXmlElement(itemNode, StringTable.zZJ3KV6DU5(13516));
+                        Point farCorner = TransformPoint(farX, farY, ROTATION);
+                        writer.WriteLine(StringTable.zZJ3KV6DU5(14426), new object[] { point.X, point.Y, farCorner.X, farCorner.Y, boxLineWidth });
 
                         break;
                     default:
@@ -254,20 +254,20 @@ namespace PageLayoutExport2
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
 
-        private static void SetBold(StreamWriter e, Boolean m)
+        private static void SetBold(StreamWriter writer, Boolean bold)
         {
             // Writes the bold command only when the state changes, keeping the cached flag equal
             // to what the file last set.
-            if (IS_BOLD != m)
+            if (IS_BOLD != bold)
             {
-                e.WriteLine(StringTable.zZJ3KV6DU5(13868), Convert.ToInt32(m));
-                IS_BOLD = m;
+                writer.WriteLine(StringTable.zZJ3KV6DU5(13868), Convert.ToInt32(bold));
+                IS_BOLD = bold;
             }
 
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
 
-        private static int MeasureTextWidth(string e, Font m)
+        private static int MeasureTextWidth(string text, Font font)
         {
             // Measures rendered string width plus a fixed 20 units of padding. It creates a
             // control, bitmap and Graphics each call and disposes none of them.
@@ -277,58 +277,57 @@ namespace PageLayoutExport2
 
             Graphics oGraphics = Graphics.FromImage(oPicture);
 
-            return (int)(oGraphics.MeasureString(e, m).Width + 20);//对象的宽度为其长度再加20
+            return (int)(oGraphics.MeasureString(text, font).Width + 20);//对象的宽度为其长度再加20
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
 
-        private static string GetBarcodeType(string e)
+        private static string GetBarcodeType(string typeKey)
         {
-            string m = "";
-            switch (e)
+            string barcodeType = "";
+            switch (typeKey)
             {
                 // An unknown type falls back to the same code as the first case, so every input
                 // maps to some barcode.
-                case string _ when e == StringTable.zZJ3KV6DU5(13652):
-                    m = StringTable.zZJ3KV6DU5(13764);
+                case string _ when typeKey == StringTable.zZJ3KV6DU5(13652):
+                    barcodeType = StringTable.zZJ3KV6DU5(13764);
                     break;
 
-                case string _ when e == StringTable.zZJ3KV6DU5(14480):
-                    m = StringTable.zZJ3KV6DU5(14546);
+                case string _ when typeKey == StringTable.zZJ3KV6DU5(14480):
+                    barcodeType = StringTable.zZJ3KV6DU5(14546);
                     break;
-                case string _ when e == StringTable.zZJ3KV6DU5(14496):
-                    m = StringTable.zZJ3KV6DU5(14496);
+                case string _ when typeKey == StringTable.zZJ3KV6DU5(14496):
+                    barcodeType = StringTable.zZJ3KV6DU5(14496);
                     break;
-                case string _ when e == StringTable.zZJ3KV6DU5(14510):
-                    m = StringTable.zZJ3KV6DU5(14510);
+                case string _ when typeKey == StringTable.zZJ3KV6DU5(14510):
+                    barcodeType = StringTable.zZJ3KV6DU5(14510);
                     break;
-                case string _ when e == StringTable.zZJ3KV6DU5(14522):
-                    m = StringTable.zZJ3KV6DU5(14522);
+                case string _ when typeKey == StringTable.zZJ3KV6DU5(14522):
+                    barcodeType = StringTable.zZJ3KV6DU5(14522);
                     break;
-                case string _ when e == StringTable.zZJ3KV6DU5(14534):
-                    m = StringTable.zZJ3KV6DU5(14534);
+                case string _ when typeKey == StringTable.zZJ3KV6DU5(14534):
+                    barcodeType = StringTable.zZJ3KV6DU5(14534);
                     break;
                 default:
-                    m = StringTable.zZJ3KV6DU5(13764);
+                    barcodeType = StringTable.zZJ3KV6DU5(13764);
                     break;
             }
-            return m;
+            return barcodeType;
 
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
 
-        private static string GetPrinterFont(string e)
+        private static string GetPrinterFont(string fontName)
         {
-            string m = "";
-            string o = e;
+            string printerFont = "";
             int i;
             for (i = 0; i < FONT_MAP.GetLength(0); i++)
             {
                 // On a match the loop breaks with i below the table length. Reaching the end means
                 // no match.
-                if (o == StringTable.zZJ3KV6DU5(FONT_MAP[i, 0]))
+                if (fontName == StringTable.zZJ3KV6DU5(FONT_MAP[i, 0]))
                 {
-                    m = StringTable.zZJ3KV6DU5(FONT_MAP[i, 1]);
+                    printerFont = StringTable.zZJ3KV6DU5(FONT_MAP[i, 1]);
                     break;
                 }
             }
@@ -336,110 +335,109 @@ namespace PageLayoutExport2
             {
                 // An unlisted font is passed through with a fixed suffix appended instead of being
                 // rejected.
-                m = e + StringTable.zZJ3KV6DU5(16920);
+                printerFont = fontName + StringTable.zZJ3KV6DU5(16920);
             }
 
-            return m;
+            return printerFont;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
 
-        private static System.Drawing.Point TransformPoint(int e, int m, int o)
+        private static System.Drawing.Point TransformPoint(int x, int y, int rotation)
         {
 
             // At 90 degrees Y grows by (height - width). At 270, X shrinks by the same amount. For
             // a 400x600 page, 90 adds 200 to Y. Other angles leave the point as is.
-            if (90 == o)
+            if (90 == rotation)
             {
-                m += Y_SIZE - X_SIZE;
+                y += Y_SIZE - X_SIZE;
 
             }
-            else if (270 == o)
+            else if (270 == rotation)
             {
-                e -= Y_SIZE - X_SIZE;
+                x -= Y_SIZE - X_SIZE;
             }
 
-            return new Point(e, m);
+            return new Point(x, y);
 
         }
         /// <summary>
         /// UTF-8编码
         /// </summary>
-        /// <param name="e">需要转换的字符串</param>
+        /// <param name="text">需要转换的字符串</param>
         /// <returns>string</returns>
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static string RoundTripUtf8(string e)
+        public static string RoundTripUtf8(string text)
         {
             // Encodes to UTF-8 and decodes back. Unpaired surrogates come back as replacement
             // characters.
-            System.Text.UTF8Encoding m = new System.Text.UTF8Encoding();
-            Byte[] o = m.GetBytes(e);
-            string s = m.GetString(o);
-            return s;
+            System.Text.UTF8Encoding utf8 = new System.Text.UTF8Encoding();
+            Byte[] bytes = utf8.GetBytes(text);
+            return utf8.GetString(bytes);
         }
         /// <summary>
         /// 将版面文件转换为打印指令文件
         /// </summary>
-        /// <param name="e">打印文件名</param>
-        /// <param name="m">旋转角度</param>
+        /// <param name="fileName">打印文件名</param>
+        /// <param name="rotation">旋转角度</param>
         /// <returns>Boolean</returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static bool ConvertLayoutFile(string e, int m)
+        public static bool ConvertLayoutFile(string fileName, int rotation)
         {
             try
             {
                 // Stored before any item is written, since every TransformPoint call reads it.
-                Y_Area = m;
+                ROTATION = rotation;
                 // The source layout sits in the startup folder with its extension swapped for the
                 // language suffix. The output keeps only the given file name and goes to the same
                 // folder.
-                string o = Application.StartupPath.ToString() + StringTable.zZJ3KV6DU5(2992) + Path.GetFileName(e.Replace(StringTable.zZJ3KV6DU5(2980), MultiLingual.Default.Suffix));
-                e = Application.StartupPath.ToString() + StringTable.zZJ3KV6DU5(2992) + Path.GetFileName(e);
-                using (Stream s = new FileStream(o, FileMode.Open, FileAccess.Read))
+                string layoutPath = Application.StartupPath.ToString() + StringTable.zZJ3KV6DU5(2992) + Path.GetFileName(fileName.Replace(StringTable.zZJ3KV6DU5(2980), MultiLingual.Default.Suffix));
+                fileName = Application.StartupPath.ToString() + StringTable.zZJ3KV6DU5(2992) + Path.GetFileName(fileName);
+                using (Stream stream = new FileStream(layoutPath, FileMode.Open, FileAccess.Read))
                 {
                     // Any earlier output is removed before writing.
-                    if (File.Exists(e)) { File.Delete(e); }
-                    using FileStream y = new FileStream(e, FileMode.Create, FileAccess.Write);
-                    using StreamWriter z = new StreamWriter(y, System.Text.Encoding.GetEncoding(StringTable.zZJ3KV6DU5(13774)));
+                    if (File.Exists(fileName)) { File.Delete(fileName); }
+                    using FileStream fileStream = new FileStream(fileName, FileMode.Create, FileAccess.Write);
+                    using StreamWriter writer = new StreamWriter(fileStream, System.Text.Encoding.GetEncoding(StringTable.zZJ3KV6DU5(13774)));
 
                     // A null resolver stops the load from fetching external DTDs or entities.
-                    XmlDocument aa = new XmlDocument(); aa.XmlResolver = null; aa.Load(s);
-                    XmlElement ab = null;
-                    ab = aa.DocumentElement;
-                    XmlNode ac = ab.SelectSingleNode(string.Format(StringTable.zZJ3KV6DU5(12740), StringTable.zZJ3KV6DU5(12754)));
-                    if (ac != null)
+                    XmlDocument xmlDoc = new XmlDocument(); xmlDoc.XmlResolver = null; xmlDoc.Load(stream);
+                    XmlElement root = null;
+                    root = xmlDoc.DocumentElement;
+                    XmlNode pageNode = root.SelectSingleNode(string.Format(StringTable.zZJ3KV6DU5(12740), StringTable.zZJ3KV6DU5(12754)));
+                    if (pageNode != null)
                     {
-                        Size ah = XmlDocumentHelper.ReadSize4Xml(ac, StringTable.zZJ3KV6DU5(12780));
-                        X_SIZE = ah.Width;
-                        Y_SIZE = ah.Height;
+                        Size pageSize = XmlDocumentHelper.ReadSize4Xml(pageNode, StringTable.zZJ3KV6DU5(12780));
+                        X_SIZE = pageSize.Width;
+                        Y_SIZE = pageSize.Height;
                         // Page size is written divided by 8 with integer division. For example,
                         // 400 gives 50.
-                        z.WriteLine(StringTable.zZJ3KV6DU5(13788), ah.Width / 8, ah.Height / 8);
-                        z.WriteLine(StringTable.zZJ3KV6DU5(13824));
+                        writer.WriteLine(StringTable.zZJ3KV6DU5(13788), pageSize.Width / 8, pageSize.Height / 8);
+                        writer.WriteLine(StringTable.zZJ3KV6DU5(13824));
                         // Writes the current cached bold state so the file begins with an explicit
                         // setting.
-                        z.WriteLine(StringTable.zZJ3KV6DU5(13868), Convert.ToInt32(IS_BOLD));
+                        writer.WriteLine(StringTable.zZJ3KV6DU5(13868), Convert.ToInt32(IS_BOLD));
 
                     }
-                    // The items node is required: if it is missing, ad is null, the next line
+                    // The items node is required: if it is missing, itemsNode is null, the next line
                     // throws and the result is false.
-                    XmlNode ad = ab.SelectSingleNode(string.Format(StringTable.zZJ3KV6DU5(12740), StringTable.zZJ3KV6DU5(12854)));
-                    XmlNodeList ae = null;
-                    ae = ad.SelectNodes(string.Format(StringTable.zZJ3KV6DU5(12740), StringTable.zZJ3KV6DU5(12878)));
-                    foreach (XmlNode aj in ae)
+                    XmlNode itemsNode = root.SelectSingleNode(string.Format(StringTable.zZJ3KV6DU5(12740), StringTable.zZJ3KV6DU5(12854)));
+                    XmlNodeList itemNodes = null;
+                    itemNodes = itemsNode.SelectNodes(string.Format(StringTable.zZJ3KV6DU5(12740), StringTable.zZJ3KV6DU5(12878)));
+                    foreach (XmlNode itemNode in itemNodes)
                     {
-                        XmlNode ak = aj.SelectSingleNode(string.Format(StringTable.zZJ3KV6DU5(12740), StringTable.zZJ3KV6DU5(12902)));
-                        string al = ak.InnerText;
+                        XmlNode typeNode = itemNode.SelectSingleNode(string.Format(StringTable.zZJ3KV6DU5(12740), StringTable.zZJ3KV6DU5(12902)));
+                        string itemType = typeNode.InnerText;
                         // The first failing item closes the output and returns false, leaving a
                         // partly written file on disk.
-                        if (!WriteItem(al, aj, z))
+                        if (!WriteItem(itemType, itemNode, writer))
                         {
-                            z.Close(); y.Close(); return false;
+                            writer.Close(); fileStream.Close(); return false;
                         }
                     }
-                    z.Close();
-                    y.Close();
+                    writer.Close();
+                    fileStream.Close();
                 }
             }
             catch (Exception)
