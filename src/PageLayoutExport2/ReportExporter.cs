@@ -95,11 +95,11 @@ namespace PageLayoutExport2
                         font = XmlDocumentHelper.ReadFont2Xml(itemNode, StringTable.zZJ3KV6DU5(13002));
                         // Converts point size to pixels at 96 dpi. For example, 9 pt gives 9 / 72
                         // * 96 = 12.
-                        int fontSize = (int)(font.Size / 72.0f * 96.0f);
+                        int fontSize = (int)(font.Size / 72.0f * XmlDocumentHelper.Dpi);
                         string textKind = XmlDocumentHelper.ReadXmlElement(itemNode, StringTable.zZJ3KV6DU5(13926));
                         // Small horizontal offset that grows with font size. Rounding happens
                         // before the int cast, so 12 pt gives 1.2, which becomes 1, and then 2.
-                        int xOffset = (int)Math.Round((double)(font.Size / 10.0f), 2) + 1;
+                        int xOffset = (int)Math.Round(font.Size / 10.0f, 2) + 1;
 
                         if (textKind == StringTable.zZJ3KV6DU5(1452))
                         {
@@ -158,7 +158,7 @@ namespace PageLayoutExport2
                         // so 1 or 2 gives 0.
                         int moduleWidth = Convert.ToInt16(XmlDocumentHelper.ReadXmlElement(itemNode, StringTable.zZJ3KV6DU5(13086))) / 3;
                         string barcodeType = GetBarcodeType(XmlDocumentHelper.ReadXmlElement(itemNode, StringTable.zZJ3KV6DU5(13098)));
-                        int textSize = (int)(font.Size / 72.0f * 96.0f);
+                        int textSize = (int)(font.Size / 72.0f * XmlDocumentHelper.Dpi);
                         int barHeight = 0;
                         
                         // Barcode anchor and height depend on rotation. At 90 and 180 the anchor
@@ -392,8 +392,8 @@ namespace PageLayoutExport2
                 // The source layout sits in the startup folder with its extension swapped for the
                 // language suffix. The output keeps only the given file name and goes to the same
                 // folder.
-                string layoutPath = Application.StartupPath.ToString() + StringTable.zZJ3KV6DU5(2992) + Path.GetFileName(fileName.Replace(StringTable.zZJ3KV6DU5(2980), MultiLingual.Default.Suffix));
-                fileName = Application.StartupPath.ToString() + StringTable.zZJ3KV6DU5(2992) + Path.GetFileName(fileName);
+                string layoutPath = Application.StartupPath + StringTable.zZJ3KV6DU5(2992) + Path.GetFileName(fileName.Replace(StringTable.zZJ3KV6DU5(2980), MultiLingual.Default.Suffix));
+                fileName = Application.StartupPath + StringTable.zZJ3KV6DU5(2992) + Path.GetFileName(fileName);
                 using (Stream stream = new FileStream(layoutPath, FileMode.Open, FileAccess.Read))
                 {
                     // Any earlier output is removed before writing.
