@@ -19,12 +19,12 @@ namespace LabelPrinting
         /// <summary>
         /// Wrapper that holds the native SDK handle object for this printer instance.
         /// </summary>
-        private NorviTra.Hepler.zpl_dll zplll;
+        private NorviTra.Hepler.zpl_dll zplSdk;
 
         int printer = 0;
         public LabelPrinter()
         {
-            zplll = new zpl_dll();
+            zplSdk = new zpl_dll();
             printer = 0;
         }
 
@@ -51,8 +51,8 @@ namespace LabelPrinting
                 szPrintString.CopyTo(sendhex, 2);
 
                 // A negative value from the call is a failed write.
-                int ssss = WindowsAPI.WriteDataToPrinter(PrinterName, sendhex, sendhex.Length);
-                return ssss >= 0;
+                int written = WindowsAPI.WriteDataToPrinter(PrinterName, sendhex, sendhex.Length);
+                return written >= 0;
             }
             catch
             {
@@ -60,13 +60,13 @@ namespace LabelPrinting
             }
         }
 
-        public byte[] BuildLabelCommand(string xValue, string yValue, string fntNam, string fntacb, string fntwid, string fnthei, string labelLength, string printText, int quantity)
+        public byte[] BuildLabelCommand(string xValue, string yValue, string fntNam, string fntori, string fntwid, string fnthei, string labelLength, string printText, int quantity)
         {
             string s_zpl = @"^XA^CI28^LL{6}^FO{0},{1}^A{2}{3},{5},{4}^FD{7}^FS^PQ{8}^XZ";
             s_zpl = string.Format(s_zpl, xValue,
                 yValue,
                 fntNam,
-                fntacb,
+                fntori,
                 fntwid,
                 fnthei,
                 labelLength,
@@ -104,7 +104,7 @@ namespace LabelPrinting
         /// </summary>
         public byte[] ConvertBitmapToZpl(Bitmap bitmap)
         {
-            int width = 0, heigth = 0;
+            int width = 0, height = 0;
             Bitmap bmap = new Bitmap(886, 532);
             bmap.SetResolution(300, 300);
             Graphics gT = Graphics.FromImage(bmap);
@@ -114,8 +114,8 @@ namespace LabelPrinting
             gT.Dispose();
             bmap.Dispose();
             // The width produced here is in bytes a row; the ^PW print-width command takes dots.
-            byte[] CmdContend = PrinterManager.ZPL.ZebraUnity.BitmapToHex(bitmap, out width, out heigth);
-            string CmdString = string.Format(@"~DGR:TEMP.GRF,{1},{0},", width, width * heigth);
+            byte[] ImageHex = PrinterManager.ZPL.ZebraUnity.BitmapToHex(bitmap, out width, out height);
+            string CmdString = string.Format(@"~DGR:TEMP.GRF,{1},{0},", width, width * height);
             string EndString = string.Format(@"
 	                                                        ^XA
 	                                                        ^PW{0}
@@ -125,13 +125,13 @@ namespace LabelPrinting
 	                                                        ^PQ1
 	                                                        ^XZ
 	                                                        ^XA^IDR:TEMP.GRF^FS^XZ", width * 8);
-            byte[] cmdString = System.Text.Encoding.ASCII.GetBytes(CmdString);
-            byte[] endString = System.Text.Encoding.ASCII.GetBytes(EndString);
-            byte[] DataString = new byte[cmdString.Length + CmdContend.Length + endString.Length];
-            cmdString.CopyTo(DataString, 0);
-            CmdContend.CopyTo(DataString, cmdString.Length);
-            endString.CopyTo(DataString, cmdString.Length + CmdContend.Length);
-            return DataString;
+            byte[] cmdBytes = System.Text.Encoding.ASCII.GetBytes(CmdString);
+            byte[] endBytes = System.Text.Encoding.ASCII.GetBytes(EndString);
+            byte[] DataBytes = new byte[cmdBytes.Length + ImageHex.Length + endBytes.Length];
+            cmdBytes.CopyTo(DataBytes, 0);
+            ImageHex.CopyTo(DataBytes, cmdBytes.Length);
+            endBytes.CopyTo(DataBytes, cmdBytes.Length + ImageHex.Length);
+            return DataBytes;
         }
 
         public byte[] BuildLabelText(LabelTextOptions options)
@@ -185,10 +185,10 @@ namespace LabelPrinting
         /// Removes encoded carriage returns, then writes each byte as two lowercase hex digits; for
         /// example, byte 10 becomes "0a".
         /// </summary>
-        public String ToHexString(String strFeild, System.Text.Encoding enc)
+        public String ToHexString(String strField, System.Text.Encoding enc)
         {
-            strFeild = strFeild.Replace("&#x0D;", "");
-            byte[] data = enc.GetBytes(strFeild);
+            strField = strField.Replace("&#x0D;", "");
+            byte[] data = enc.GetBytes(strField);
             String result = String.Empty;
             for (int i = 0; i < data.Length; i++)
             {
