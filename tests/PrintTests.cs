@@ -153,8 +153,8 @@ public class PrintTests
     public void CommandBuildersAndHexString()
     {
         LabelPrinter printer = new LabelPrinter();
-        Assert.Equal("PRINT 3,2", Encoding.ASCII.GetString(printer.BuildLabelText(new LabelTextOptions { Quantity = 3, Copies = 2 })));
-        Assert.Equal("DIRECTION 1,0", Encoding.ASCII.GetString(printer.BuildNamedField("1", "0")));
+        Assert.Equal("PRINT 3,2", Encoding.ASCII.GetString(printer.BuildPrintCommand(new LabelTextOptions { Quantity = 3, Copies = 2 })));
+        Assert.Equal("DIRECTION 1,0", Encoding.ASCII.GetString(printer.BuildDirectionCommand("1", "0")));
         Assert.Equal("^XA^CI28^LL80^FO1,2^ADN,30,20^FDGr\u00fc\u00dfe^FS^PQ2^XZ", Encoding.UTF8.GetString(printer.BuildLabelCommand("1", "2", "D", "N", "20", "30", "80", "Gr\u00fc\u00dfe", 2)));
         Assert.Equal("410a", printer.ToHexString("A&#x0D;\n", Encoding.ASCII));
     }

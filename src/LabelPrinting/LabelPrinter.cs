@@ -134,14 +134,14 @@ namespace LabelPrinting
             return DataBytes;
         }
 
-        public byte[] BuildLabelText(LabelTextOptions options)
+        public byte[] BuildPrintCommand(LabelTextOptions options)
         {
             string tmCmdString = "PRINT {0},{1}";
             tmCmdString = string.Format(tmCmdString, options.Quantity, options.Copies);
             return System.Text.Encoding.ASCII.GetBytes(tmCmdString);
         }
 
-        public byte[] BuildNamedField(string PrinterDir, string CutterDir)
+        public byte[] BuildDirectionCommand(string PrinterDir, string CutterDir)
         {
             string CmdString = "DIRECTION {0},{1}";
             CmdString = string.Format(CmdString, PrinterDir, CutterDir);

@@ -1,7 +1,7 @@
 namespace LabelPrinting
 {
     /// <summary>
-    /// 打印数量选项（LabelPrinter.BuildLabelText）
+    /// 打印数量选项（LabelPrinter.BuildPrintCommand）
     /// </summary>
     public class LabelTextOptions
     {
