@@ -65,8 +65,8 @@ namespace PageLayoutExport
                     try
                     {
                         XmlNode element = entityNode.SelectSingleNode(string.Format(StringLookup.StringTable.zZJ3KV6DU5(12740), StringLookup.StringTable.zZJ3KV6DU5(12902)));
-                        String s = element.InnerText;
-                        ReportConverter.WriteEntity(s, entityNode, sw);
+                        String entityType = element.InnerText;
+                        ReportConverter.WriteEntity(entityType, entityNode, sw);
                     }
                     catch (Exception)
                     {
