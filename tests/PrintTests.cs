@@ -177,9 +177,9 @@ public class PrintTests
         Assert.True(new LabelPrinter().SendToPrinter(Encoding.ASCII.GetBytes("^XA^XZ"), "Label Printer"));
         Assert.Equal(new byte[] { 6, 0 }.Concat(Encoding.ASCII.GetBytes("^XA^XZ")), File.ReadAllBytes(Path.Combine(dir, "Label Printer.spool")));
         int handle = 0, read = 0;
-        Assert.Equal(0, zpl_dll.PrinterCreator(ref handle, "ZT410"));
-        Assert.Equal(0, zpl_dll.PortOpen(handle, "USB001"));
-        Assert.Equal(0, zpl_dll.DirectIO(handle, new byte[] { 1, 2 }, 2, new byte[4], 4, ref read));
+        Assert.Equal(0, ZPL_SDK.PrinterCreator(ref handle, "ZT410"));
+        Assert.Equal(0, ZPL_SDK.PortOpen(handle, "USB001"));
+        Assert.Equal(0, ZPL_SDK.DirectIO(handle, new byte[] { 1, 2 }, 2, new byte[4], 4, ref read));
         Assert.Equal(new byte[] { 1, 2 }, File.ReadAllBytes(Path.Combine(dir, "USB001.spool")));
     }
 

@@ -19,12 +19,12 @@ namespace LabelPrinting
         /// <summary>
         /// Wrapper that holds the native SDK handle object for this printer instance.
         /// </summary>
-        private NorviTra.Hepler.zpl_dll zplll;
+        private NorviTra.Hepler.ZPL_SDK zplll;
 
         int printer = 0;
         public LabelPrinter()
         {
-            zplll = new zpl_dll();
+            zplll = new ZPL_SDK();
             printer = 0;
         }
 

@@ -1,4 +1,4 @@
-/* Stand-in for ZPL_SDK.dll, the printer maker's ZPL SDK (NorviTra.Hepler.zpl_dll). There is no label printer here:
+/* Stand-in for ZPL_SDK.dll, the printer maker's ZPL SDK (NorviTra.Hepler.ZPL_SDK). There is no label printer here:
    PrinterCreator hands out a handle, PortOpen names the printer (its port setting), and DirectIO appends the bytes
    it is given to $NORVITRA_SPOOL/<printer>.spool (default directory /tmp). Every call answers 0, success.
    Build: gcc -shared -fPIC -o data/libZPL_SDK.so stubs/native/ZPL_SDK.c */

@@ -6,7 +6,7 @@ namespace NorviTra.Hepler
     /// <summary>
     /// Native bindings to ZPL_SDK.dll; the printer value is the handle that every later call takes.
     /// </summary>
-    public class zpl_dll
+    public class ZPL_SDK
     {
         /// <summary>
         /// 0 means no handle yet; PrinterCreator fills the handle through its ref argument.
