@@ -20,10 +20,10 @@ namespace NorviTra.AidForm
     {
         #region  字段、属性
         [System.Runtime.InteropServices.DllImport("user32.dll", EntryPoint = "GetForegroundWindow", ExactSpelling = true, CharSet = System.Runtime.InteropServices.CharSet.Auto)]
-        public static extern IntPtr GetF();
+        public static extern IntPtr GetForegroundWindow();
 
         [System.Runtime.InteropServices.DllImport("user32.dll", EntryPoint = "SetForegroundWindow")]
-        public static extern bool SetF(IntPtr hWnd);
+        public static extern bool SetForegroundWindow(IntPtr hWnd);
 
         /// <summary>
         /// 默认颜色(白色)
@@ -592,9 +592,9 @@ namespace NorviTra.AidForm
         {
             try
             {
-                if (this.Handle != GetF())
+                if (this.Handle != GetForegroundWindow())
                 {
-                    SetF(this.Handle);
+                    SetForegroundWindow(this.Handle);
                 }
             }
             catch (Exception ex) when (ex is EntryPointNotFoundException || ex is DllNotFoundException) { }
