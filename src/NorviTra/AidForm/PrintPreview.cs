@@ -416,8 +416,8 @@ namespace NorviTra.AidForm
             Graphics g = Graphics.FromImage(bitmap);
             g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SingleBitPerPixelGridFit;
 
-            Pen yellowPen = new Pen(Color.Red);
-            yellowPen.DashStyle = DashStyle.Dash;
+            Pen framePen = new Pen(Color.Red);
+            framePen.DashStyle = DashStyle.Dash;
             for (int i = 1; i <= Columns; i++)
             {
                 for (int j = 1; j <= Rows; j++)
@@ -435,7 +435,7 @@ namespace NorviTra.AidForm
                     {
                         _CurrentDrawArea.GraphicsList.Draw1(g, 1, NorviTra.Hepler.DBdata.dicprt, p, allDatas, new Point(left, top));
                     }
-                    g.DrawRectangle(yellowPen, left, top, this._DrawAreaSize.Width - 1, this._DrawAreaSize.Height - 1);
+                    g.DrawRectangle(framePen, left, top, this._DrawAreaSize.Width - 1, this._DrawAreaSize.Height - 1);
 
                 }
             }
@@ -449,7 +449,7 @@ namespace NorviTra.AidForm
             // Applies the current zoom after the panel was set to the bitmap's own size.
             ImgPanel.Size = new Size((int)(ImgPanel.Width * _Scale), (int)(ImgPanel.Height * _Scale));
             g.Dispose();
-            yellowPen.Dispose();
+            framePen.Dispose();
             CenterShow();
 
 
