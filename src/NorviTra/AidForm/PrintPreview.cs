@@ -352,7 +352,7 @@ namespace NorviTra.AidForm
             numCopies.Text = mCopies.ToString();
             lb_number.Text = string.Format("{0}-{1}", 1, PageCount);
 
-            num_Click(null, null);
+            ShowPage(null, null);
         }
 
         /// <summary>
@@ -406,7 +406,7 @@ namespace NorviTra.AidForm
         /// <summary>
         /// 显示指定页图像
         /// </summary>
-        public void num_Click(object sender, EventArgs e)
+        public void ShowPage(object sender, EventArgs e)
         {
             // The bitmap is full size at scale 1. Zoom only resizes ImgPanel, and PicPreview shows
             // the bitmap as its background.
@@ -488,7 +488,7 @@ namespace NorviTra.AidForm
         private void btn_firstpage_Click(object sender, EventArgs e)
         {
             _CurrentPage = 1;
-            num_Click(null, null);
+            ShowPage(null, null);
         }
         /// <summary>
         /// 上一页
@@ -498,7 +498,7 @@ namespace NorviTra.AidForm
             _CurrentPage--;
             // Never goes below page 1.
             _CurrentPage = _CurrentPage > 1 ? _CurrentPage : 1;
-            num_Click(null, null);
+            ShowPage(null, null);
         }
         /// <summary>
         /// 下一页
@@ -508,7 +508,7 @@ namespace NorviTra.AidForm
             _CurrentPage += 1;
             // Clamped to PageCount.
             _CurrentPage = _CurrentPage + 1 > PageCount ? PageCount : _CurrentPage;
-            num_Click(null, null);
+            ShowPage(null, null);
         }
 
         /// <summary>
@@ -517,14 +517,14 @@ namespace NorviTra.AidForm
         private void btn_lastpage_Click(object sender, EventArgs e)
         {
             _CurrentPage = PageCount;
-            num_Click(null, null);
+            ShowPage(null, null);
         }
 
         /// <summary>
         /// 单页打印份数（数组XXX=1）
         /// </summary>
         /// <returns></returns>
-        private List<int> pki_repeatCopies()
+        private List<int> GetRepeatCopies()
         {
             // Built lazily with one repeat per page. After the first call it keeps its length even
             // if PageCount later changes, unless the data-select dialog replaces it.
@@ -656,7 +656,7 @@ namespace NorviTra.AidForm
                 // Page numbers outside 1..PageCount, such as typed ones beyond the last page, are
                 // dropped: they add nothing to the total and are not printed.
                 if (tmpRepeatCopies[i] < 1 || tmpRepeatCopies[i] > PageCount) { tmpRepeatCopies.RemoveAt(i--); continue; }
-                count += pki_repeatCopies()[tmpRepeatCopies[i] - 1];
+                count += GetRepeatCopies()[tmpRepeatCopies[i] - 1];
             }
 
             // Total labels shown = the sum of per-page repeats over the selected pages, times the
