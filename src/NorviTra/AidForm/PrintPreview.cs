@@ -458,7 +458,7 @@ namespace NorviTra.AidForm
         /// <summary>
         /// 放大、缩小按钮事件
         /// </summary>
-        private void MaxScale(object sender, EventArgs e)
+        private void ScaleButton_Click(object sender, EventArgs e)
         {
             if (sender.Equals(maxScale)) { _Scale += 0.1f; }
             else
@@ -677,7 +677,7 @@ namespace NorviTra.AidForm
             }
         }
 
-        private void choboxkind3_Click(object sender, EventArgs e)
+        private void td_pagewidth_TextChanged(object sender, EventArgs e)
         {
             choboxkind3.Checked = true;
             Checked_Count();
@@ -699,7 +699,7 @@ namespace NorviTra.AidForm
         /// <summary>
         /// 打印份数的值小于1或无法转换为数字时则设置为1
         /// </summary>
-        private void numcopy_TextChanged(object sender, EventArgs e)
+        private void numCopies_TextChanged(object sender, EventArgs e)
         {
             try
             {
@@ -723,14 +723,14 @@ namespace NorviTra.AidForm
         /// <summary>
         /// 图片面板拖拽事件
         /// </summary>
-        private void ylpic_MouseDown(object sender, MouseEventArgs e)
+        private void PicPreview_MouseDown(object sender, MouseEventArgs e)
         {
             MousePoint = Cursor.Position;
         }
         /// <summary>
         /// 图片面板拖拽
         /// </summary>
-        private void ylpic_MouseMove(object sender, MouseEventArgs e)
+        private void PicPreview_MouseMove(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Left)
             {
@@ -746,7 +746,7 @@ namespace NorviTra.AidForm
 
 
 
-        private void btnClose_Paint(object sender, PaintEventArgs e)
+        private void PrintPreview_Paint(object sender, PaintEventArgs e)
         {
             using (Pen p = new Pen(Brushes.Black, 3))
                 e.Graphics.DrawLine(p, 0, 0, 0, 100);
@@ -754,7 +754,7 @@ namespace NorviTra.AidForm
 
 
 
-        private void td_con_KeyPress(object sender, KeyPressEventArgs e)
+        private void numCopies_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Only digits and Backspace (8) are accepted.
             if (!((e.KeyChar == (char)8) || (e.KeyChar >= '0' && e.KeyChar <= '9')))//输入值不是数字或Back键时，不允许输入
@@ -1070,7 +1070,7 @@ namespace NorviTra.AidForm
             this.minScale.Image = NorviTra.Properties.Resources.zoom_out;
             this.minScale.Name = "minScale";
             this.minScale.UseVisualStyleBackColor = false;
-            this.minScale.Click += new System.EventHandler(this.MaxScale);
+            this.minScale.Click += new System.EventHandler(this.ScaleButton_Click);
             // 
             // maxScale
             // 
@@ -1080,7 +1080,7 @@ namespace NorviTra.AidForm
             this.maxScale.Image = NorviTra.Properties.Resources.zoom_in;
             this.maxScale.Name = "maxScale";
             this.maxScale.UseVisualStyleBackColor = false;
-            this.maxScale.Click += new System.EventHandler(this.MaxScale);
+            this.maxScale.Click += new System.EventHandler(this.ScaleButton_Click);
             // 
             // panel1
             // 
@@ -1158,7 +1158,7 @@ namespace NorviTra.AidForm
             this.td_pagewidth.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             resources.ApplyResources(this.td_pagewidth, "td_pagewidth");
             this.td_pagewidth.Name = "td_pagewidth";
-            this.td_pagewidth.TextChanged += new System.EventHandler(this.choboxkind3_Click);
+            this.td_pagewidth.TextChanged += new System.EventHandler(this.td_pagewidth_TextChanged);
             // 
             // choboxkind3
             // 
@@ -1271,8 +1271,8 @@ namespace NorviTra.AidForm
             this.numCopies.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             resources.ApplyResources(this.numCopies, "numCopies");
             this.numCopies.Name = "numCopies";
-            this.numCopies.TextChanged += new System.EventHandler(this.numcopy_TextChanged);
-            this.numCopies.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.td_con_KeyPress);
+            this.numCopies.TextChanged += new System.EventHandler(this.numCopies_TextChanged);
+            this.numCopies.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.numCopies_KeyPress);
             // 
             // label15
             // 
@@ -1319,8 +1319,8 @@ namespace NorviTra.AidForm
             resources.ApplyResources(this.PicPreview, "PicPreview");
             this.PicPreview.Name = "PicPreview";
             this.PicPreview.TabStop = false;
-            this.PicPreview.MouseDown += new System.Windows.Forms.MouseEventHandler(this.ylpic_MouseDown);
-            this.PicPreview.MouseMove += new System.Windows.Forms.MouseEventHandler(this.ylpic_MouseMove);
+            this.PicPreview.MouseDown += new System.Windows.Forms.MouseEventHandler(this.PicPreview_MouseDown);
+            this.PicPreview.MouseMove += new System.Windows.Forms.MouseEventHandler(this.PicPreview_MouseMove);
             // 
             // FImg_PrintCheckBox
             // 
@@ -1386,7 +1386,7 @@ namespace NorviTra.AidForm
             this.Name = "PrintPreview";
             this.Activated += new System.EventHandler(this.PrintPreview_Activated);
             this.Load += new System.EventHandler(this.PrintPreview_Load);
-            this.Paint += new System.Windows.Forms.PaintEventHandler(this.btnClose_Paint);
+            this.Paint += new System.Windows.Forms.PaintEventHandler(this.PrintPreview_Paint);
             this.Controls.SetChildIndex(this.panelMain, 0);
             this.panel1.ResumeLayout(false);
             this.panelMain.ResumeLayout(false);
