@@ -50,7 +50,7 @@ namespace NorviTra.AidForm
         /// 主面板显示比例
         /// </summary>
         private float _Scale = 1;
-        private float temScale = 1;
+        private float fitScale = 1;
 
         /// <summary>
         /// 总数据量
@@ -297,8 +297,8 @@ namespace NorviTra.AidForm
                     // further 0.1, and is rounded to one decimal. Example: width 850 and edge 1600
                     // gives 0.5 - 0.1 = 0.4. It is floored at 0.1 so the image never shrinks to
                     // nothing.
-                    _Scale = temScale = float.Parse(((DrawArea.Width - 50.0) / maxEdge - 0.1f).ToString("F1"));
-                    if (_Scale < 0.1f) { _Scale = temScale = 0.1f; }
+                    _Scale = fitScale = float.Parse(((DrawArea.Width - 50.0) / maxEdge - 0.1f).ToString("F1"));
+                    if (_Scale < 0.1f) { _Scale = fitScale = 0.1f; }
                     //根据显示比例重新显示尺寸
                     ImgPanel.Size = new Size((int)(ImgPanel.Width * _Scale), (int)(ImgPanel.Height * _Scale));
                 }
@@ -316,11 +316,11 @@ namespace NorviTra.AidForm
         {
             try
             {
-                string Print = XmlHelper<object>.Read(AppDomain.CurrentDomain.BaseDirectory + "configuration.xml", "PrinterSet", "");
+                string savedPrinter = XmlHelper<object>.Read(AppDomain.CurrentDomain.BaseDirectory + "configuration.xml", "PrinterSet", "");
                 foreach (string printer in PrinterSettings.InstalledPrinters)
                 {
                     printerList.Items.Add(printer);
-                    if (Print == printer)
+                    if (savedPrinter == printer)
                     {
                         printerList.SelectedItem = printer;
                     }
@@ -639,8 +639,8 @@ namespace NorviTra.AidForm
                     {
                         if (pages[i].Contains("-"))
                         {
-                            string[] pagenum = pages[i].Split('-');
-                            for (int j = int.Parse(pagenum[0]); j <= Math.Min(int.Parse(pagenum[1]), PageCount); j++)
+                            string[] range = pages[i].Split('-');
+                            for (int j = int.Parse(range[0]); j <= Math.Min(int.Parse(range[1]), PageCount); j++)
                             { tmpRepeatCopies.Add(j); }
                         }
                         else
@@ -736,10 +736,10 @@ namespace NorviTra.AidForm
             {
                 // The offset is measured in screen coordinates from the last position, so the
                 // panel follows the cursor step by step.
-                int a = Cursor.Position.X - MousePoint.X;
-                int b = Cursor.Position.Y - MousePoint.Y;
+                int dx = Cursor.Position.X - MousePoint.X;
+                int dy = Cursor.Position.Y - MousePoint.Y;
 
-                ImgPanel.Location = new Point(ImgPanel.Location.X + a, ImgPanel.Location.Y + b);
+                ImgPanel.Location = new Point(ImgPanel.Location.X + dx, ImgPanel.Location.Y + dy);
                 MousePoint = Cursor.Position;
             }
         }
@@ -844,7 +844,7 @@ namespace NorviTra.AidForm
         private void refresh(object sender, EventArgs e)
         {
             // Resets to the scale worked out in the constructor, not to 1.
-            _Scale = temScale;
+            _Scale = fitScale;
             ImgPanel.Size = new Size((int)(imgWidth * _Scale), (int)(imgHeight * _Scale));
             CenterShow();
         }
