@@ -143,7 +143,7 @@ namespace NorviTra.AidForm
         /// <summary>
         /// 寸
         /// </summary>
-        public decimal inch = (decimal)25.4;
+        public decimal inch = 25.4m;
 
         private LabelPage LabelPage;
 
