@@ -26,9 +26,9 @@ namespace NorviTra.Hepler
             XmlTables.Clear();
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.Load(path);
-            XmlElement a = xmlDoc.DocumentElement;
-            XmlNodeList b = a.SelectNodes("GoodsInfo");
-            int i = 0; foreach (XmlNode item in b)
+            XmlElement root = xmlDoc.DocumentElement;
+            XmlNodeList goodsNodes = root.SelectNodes("GoodsInfo");
+            int i = 0; foreach (XmlNode item in goodsNodes)
             {
                 i++;
                 listxml = new Dictionary<string, string>();
@@ -58,11 +58,11 @@ namespace NorviTra.Hepler
                 dicprt.Clear();
                 XmlDocument xmlDoc = new XmlDocument();
                 xmlDoc.Load(path);
-                XmlElement a = xmlDoc.DocumentElement;
-                XmlNodeList b = a.SelectNodes("NiceLabel");
-                int i = 0; foreach (XmlNode item in b)
+                XmlElement root = xmlDoc.DocumentElement;
+                XmlNodeList layoutNodes = root.SelectNodes("NiceLabel");
+                int i = 0; foreach (XmlNode item in layoutNodes)
                 {
-                    bool flag = false;
+                    bool directionKnown = false;
                     listprt = new Dictionary<string, object>();
                     for (int j = 0; j < item.ChildNodes.Count; j++)
                     {
@@ -107,12 +107,12 @@ namespace NorviTra.Hepler
                                 listprt["DrawTable"] = new DrawToolLib.DrawTable().
                                     ReadDictionaryXml(item, "DrawTable");
                             }
-                            flag = true;
+                            directionKnown = true;
                         }
                     }
                     // Numbering counts accepted layouts only, so keys stay contiguous from 1 even
                     // when layouts are skipped.
-                    if (flag)
+                    if (directionKnown)
                     {
                         i++;
                         dicprt.Add(i, listprt);
