@@ -17,7 +17,7 @@ namespace NorviTra.SplashScreen
         #region field
 
         private static Form _frmSplash;
-        private static ISplashForm _iFspSplash;
+        private static ISplashForm _iSplashForm;
         private static Thread _ThrSplash;
         private static string _sStatus = string.Empty;
         #endregion
@@ -41,7 +41,7 @@ namespace NorviTra.SplashScreen
             }
             _ThrSplash = new Thread(() =>
                                     {
-                                        EsSplash(splashFormType);
+                                        CreateSplash(splashFormType);
                                         Application.Run(_frmSplash);
                                     })
                          {IsBackground = true};
@@ -63,12 +63,12 @@ namespace NorviTra.SplashScreen
         {
             set
             {
-                // Before the form exists the text is kept and applied by EsSplash once the form is
+                // Before the form exists the text is kept and applied by CreateSplash once the form is
                 // created; afterwards it is marshalled to the splash thread.
-                if (_iFspSplash == null || _frmSplash == null) _sStatus = value;
+                if (_iSplashForm == null || _frmSplash == null) _sStatus = value;
                 else
                 {
-                    _frmSplash.Invoke(new StatusUpdateHandler(info => _iFspSplash.SetStatusInfo(info)), value);
+                    _frmSplash.Invoke(new StatusUpdateHandler(info => _iSplashForm.SetStatusInfo(info)), value);
                     // Blocks the caller for 500 ms on every update after the form exists, so each
                     // message stays visible.
                     Thread.Sleep(500);
@@ -100,12 +100,12 @@ namespace NorviTra.SplashScreen
         ///     创建闪示类
         /// 代理将匿名函数委托给创建线程的call back中执行。
         /// </summary>
-        /// <param name="typeOfDoEvents"></param>
-        private static void EsSplash(Type typeOfDoEvents)
+        /// <param name="splashFormType"></param>
+        private static void CreateSplash(Type splashFormType)
         {
             // Creates the form through any declared instance constructor, public or not, with no
             // arguments.
-            object obj = typeOfDoEvents.InvokeMember(null,
+            object obj = splashFormType.InvokeMember(null,
                                                      System.Reflection.BindingFlags.DeclaredOnly |
                                                      System.Reflection.BindingFlags.NonPublic |
                                                      System.Reflection.BindingFlags.Public |
@@ -113,18 +113,18 @@ namespace NorviTra.SplashScreen
                                                      System.Reflection.BindingFlags.CreateInstance, null,
                                                      null, null);
             _frmSplash = obj as Form;
-            _iFspSplash = obj as ISplashForm;
+            _iSplashForm = obj as ISplashForm;
             if (_frmSplash == null)
             {
                 throw new Exception("DoEvents类不是派生自Form.");
             }
-            if (_iFspSplash == null)
+            if (_iSplashForm == null)
             {
                 throw new
                     Exception("接口没有实现: ISplashForm ");
             }
             if (!String.IsNullOrEmpty(_sStatus))
-                _iFspSplash.SetStatusInfo(_sStatus);
+                _iSplashForm.SetStatusInfo(_sStatus);
         }
         #endregion
     }
