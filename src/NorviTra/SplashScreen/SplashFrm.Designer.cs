@@ -103,7 +103,7 @@ namespace NorviTra.SplashScreen
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "SplashScreen";
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.SplashFrm_FormClosed);
-            this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.frmStart_MouseUp);
+            this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.frmStart_MouseDown);
             this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.frmStart_MouseMove);
             this.ResumeLayout(false);
             this.PerformLayout();

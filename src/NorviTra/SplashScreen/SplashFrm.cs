@@ -107,7 +107,7 @@ namespace NorviTra.SplashScreen
         #endregion
 
         #region 拖动窗体移动图片事件
-        private void frmStart_MouseUp(Object e, MouseEventArgs m)
+        private void frmStart_MouseDown(Object e, MouseEventArgs m)
         {
         }
 
