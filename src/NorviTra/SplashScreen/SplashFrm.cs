@@ -32,7 +32,7 @@ namespace NorviTra.SplashScreen
         /// <summary>
         ///     关闭
         /// </summary>
-        private void Exit_Click(Object e, EventArgs m)
+        private void Exit_Click(Object sender, EventArgs e)
         {
             Application.Exit();
         }
@@ -41,28 +41,28 @@ namespace NorviTra.SplashScreen
         /// Records the minimized state so that frmNewFormThread can open the main window minimized
         /// as well.
         /// </summary>
-        private void Minimized_Click(Object e, EventArgs m)
+        private void Minimized_Click(Object sender, EventArgs e)
         {
             WindowState = FormWindowState.Minimized;
             Isminimized = true;
         }
 
-        private void Exit_MouseEnter(Object e, EventArgs m)
+        private void Exit_MouseEnter(Object sender, EventArgs e)
         {
             Exit.ForeColor = System.Drawing.Color.Silver;
         }
 
-        private void Exit_MouseLeave(Object e, EventArgs m)
+        private void Exit_MouseLeave(Object sender, EventArgs e)
         {
             Exit.ForeColor = System.Drawing.Color.White;
         }
 
-        private void Minimized_MouseEnter(Object e, EventArgs m)
+        private void Minimized_MouseEnter(Object sender, EventArgs e)
         {
             Minimized.ForeColor = System.Drawing.Color.Silver;
         }
 
-        private void Minimized_MouseLeave(Object e, EventArgs m)
+        private void Minimized_MouseLeave(Object sender, EventArgs e)
         {
             Minimized.ForeColor = System.Drawing.Color.White;
         }
@@ -93,7 +93,7 @@ namespace NorviTra.SplashScreen
         /// <summary>
         ///     点击窗体
         /// </summary>
-        private void frmStart_Click(Object e, EventArgs m)
+        private void frmStart_Click(Object sender, EventArgs e)
         {
             // MaxTimer's Tick is also wired here, so a click or the 1600 ms tick both stop the
             // timer before closing; otherwise it would tick again on a closed form.
@@ -107,11 +107,11 @@ namespace NorviTra.SplashScreen
         #endregion
 
         #region 拖动窗体移动图片事件
-        private void frmStart_MouseDown(Object e, MouseEventArgs m)
+        private void frmStart_MouseDown(Object sender, MouseEventArgs e)
         {
         }
 
-        private void frmStart_MouseMove(Object e, MouseEventArgs m)
+        private void frmStart_MouseMove(Object sender, MouseEventArgs e)
         {
         }
         #endregion
