@@ -434,7 +434,7 @@ namespace NorviTra
                 // use, so no file from an earlier run is picked up.
                 string filedirectory = AppDomain.CurrentDomain.BaseDirectory + "\\temp&recov_DAT\\";
                 Directory.CreateDirectory(filedirectory);
-                Preview.DelectDir(filedirectory);
+                Preview.ClearDir(filedirectory);
                 LabelDoc doc = (LabelDoc)this.dockPanel.ActiveDocument;
                 string filename = doc.FileName;
                 string openfilepath = doc.OpentFilePath;
@@ -477,7 +477,7 @@ namespace NorviTra
             {
                 string filedirectory = AppDomain.CurrentDomain.BaseDirectory + "\\temp&recov_DAT\\";
                 Directory.CreateDirectory(filedirectory);
-                Preview.DelectDir(filedirectory);
+                Preview.ClearDir(filedirectory);
                 LabelDoc doc = (LabelDoc)this.dockPanel.ActiveDocument;
                 string filename = doc.FileName;
                 string openfilepath = doc.OpentFilePath;

@@ -451,7 +451,7 @@ namespace NorviTra
                 // The Temp folder is created and then emptied, so that earlier export leftovers do
                 // not end up in this conversion.
                 Directory.CreateDirectory(AppDomain.CurrentDomain.BaseDirectory + "Temp\\");
-                NorviTra.Hepler.Preview.DelectDir(AppDomain.CurrentDomain.BaseDirectory + "Temp\\");
+                NorviTra.Hepler.Preview.ClearDir(AppDomain.CurrentDomain.BaseDirectory + "Temp\\");
                 // SaveDocumen below writes the label into the scratch folder first.
                 Directory.CreateDirectory(AppDomain.CurrentDomain.BaseDirectory + Common.Globals.ListFile);
                 // The cast throws if the active document is not a LabelDoc or is missing. The

@@ -79,7 +79,7 @@ namespace NorviTra
             // writes and not one left by an earlier save.
             string path = AppDomain.CurrentDomain.BaseDirectory + Common.Globals.ListFile;
             Directory.CreateDirectory(path);
-            NorviTra.Hepler.Preview.DelectDir(path);
+            NorviTra.Hepler.Preview.ClearDir(path);
             LabelDoc ld = (LabelDoc)dockPanel.ActiveDocument;
             string fileName = ld.FileName;
             string opentFilePath = ld.OpentFilePath;

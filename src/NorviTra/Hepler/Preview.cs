@@ -15,7 +15,7 @@ namespace NorviTra.Hepler
         /// <summary>
         /// 清空文件夹内的文件与子文件夹，保留文件夹本身
         /// </summary>
-        public static void DelectDir(string dir)
+        public static void ClearDir(string dir)
         {
             DirectoryInfo di = new DirectoryInfo(dir);
             if (!di.Exists) return;
