@@ -19,12 +19,12 @@ namespace LabelPrinting
         /// <summary>
         /// Wrapper that holds the native SDK handle object for this printer instance.
         /// </summary>
-        private NorviTra.Hepler.zpl_dll zplSdk;
+        private NorviTra.Hepler.ZPL_SDK zplSdk;
 
         int printer = 0;
         public LabelPrinter()
         {
-            zplSdk = new zpl_dll();
+            zplSdk = new ZPL_SDK();
             printer = 0;
         }
 

@@ -20,10 +20,10 @@ namespace NorviTra.AidForm
     {
         #region  字段、属性
         [System.Runtime.InteropServices.DllImport("user32.dll", EntryPoint = "GetForegroundWindow", ExactSpelling = true, CharSet = System.Runtime.InteropServices.CharSet.Auto)]
-        public static extern IntPtr GetF();
+        public static extern IntPtr GetForegroundWindow();
 
         [System.Runtime.InteropServices.DllImport("user32.dll", EntryPoint = "SetForegroundWindow")]
-        public static extern bool SetF(IntPtr hWnd);
+        public static extern bool SetForegroundWindow(IntPtr hWnd);
 
         /// <summary>
         /// 默认颜色(白色)
@@ -50,7 +50,7 @@ namespace NorviTra.AidForm
         /// 主面板显示比例
         /// </summary>
         private float _Scale = 1;
-        private float temScale = 1;
+        private float fitScale = 1;
 
         /// <summary>
         /// 总数据量
@@ -143,7 +143,7 @@ namespace NorviTra.AidForm
         /// <summary>
         /// 寸
         /// </summary>
-        public decimal inch = (decimal)25.4;
+        public decimal inch = 25.4m;
 
         private LabelPage LabelPage;
 
@@ -297,8 +297,8 @@ namespace NorviTra.AidForm
                     // further 0.1, and is rounded to one decimal. Example: width 850 and edge 1600
                     // gives 0.5 - 0.1 = 0.4. It is floored at 0.1 so the image never shrinks to
                     // nothing.
-                    _Scale = temScale = float.Parse(((DrawArea.Width - 50.0) / maxEdge - 0.1f).ToString("F1"));
-                    if (_Scale < 0.1f) { _Scale = temScale = 0.1f; }
+                    _Scale = fitScale = float.Parse(((DrawArea.Width - 50.0) / maxEdge - 0.1f).ToString("F1"));
+                    if (_Scale < 0.1f) { _Scale = fitScale = 0.1f; }
                     //根据显示比例重新显示尺寸
                     ImgPanel.Size = new Size((int)(ImgPanel.Width * _Scale), (int)(ImgPanel.Height * _Scale));
                 }
@@ -316,11 +316,11 @@ namespace NorviTra.AidForm
         {
             try
             {
-                string Print = XmlHelper<object>.Read(AppDomain.CurrentDomain.BaseDirectory + "configuration.xml", "PrinterSet", "");
+                string savedPrinter = XmlHelper<object>.Read(AppDomain.CurrentDomain.BaseDirectory + "configuration.xml", "PrinterSet", "");
                 foreach (string printer in PrinterSettings.InstalledPrinters)
                 {
                     printerList.Items.Add(printer);
-                    if (Print == printer)
+                    if (savedPrinter == printer)
                     {
                         printerList.SelectedItem = printer;
                     }
@@ -352,7 +352,7 @@ namespace NorviTra.AidForm
             numCopies.Text = mCopies.ToString();
             lb_number.Text = string.Format("{0}-{1}", 1, PageCount);
 
-            num_Click(null, null);
+            ShowPage(null, null);
         }
 
         /// <summary>
@@ -406,7 +406,7 @@ namespace NorviTra.AidForm
         /// <summary>
         /// 显示指定页图像
         /// </summary>
-        public void num_Click(object sender, EventArgs e)
+        public void ShowPage(object sender, EventArgs e)
         {
             // The bitmap is full size at scale 1. Zoom only resizes ImgPanel, and PicPreview shows
             // the bitmap as its background.
@@ -416,8 +416,8 @@ namespace NorviTra.AidForm
             Graphics g = Graphics.FromImage(bitmap);
             g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SingleBitPerPixelGridFit;
 
-            Pen yellowPen = new Pen(Color.Red);
-            yellowPen.DashStyle = DashStyle.Dash;
+            Pen framePen = new Pen(Color.Red);
+            framePen.DashStyle = DashStyle.Dash;
             for (int i = 1; i <= Columns; i++)
             {
                 for (int j = 1; j <= Rows; j++)
@@ -435,7 +435,7 @@ namespace NorviTra.AidForm
                     {
                         _CurrentDrawArea.GraphicsList.Draw1(g, 1, NorviTra.Hepler.DBdata.dicprt, p, allDatas, new Point(left, top));
                     }
-                    g.DrawRectangle(yellowPen, left, top, this._DrawAreaSize.Width - 1, this._DrawAreaSize.Height - 1);
+                    g.DrawRectangle(framePen, left, top, this._DrawAreaSize.Width - 1, this._DrawAreaSize.Height - 1);
 
                 }
             }
@@ -449,7 +449,7 @@ namespace NorviTra.AidForm
             // Applies the current zoom after the panel was set to the bitmap's own size.
             ImgPanel.Size = new Size((int)(ImgPanel.Width * _Scale), (int)(ImgPanel.Height * _Scale));
             g.Dispose();
-            yellowPen.Dispose();
+            framePen.Dispose();
             CenterShow();
 
 
@@ -458,7 +458,7 @@ namespace NorviTra.AidForm
         /// <summary>
         /// 放大、缩小按钮事件
         /// </summary>
-        private void MaxScale(object sender, EventArgs e)
+        private void ScaleButton_Click(object sender, EventArgs e)
         {
             if (sender.Equals(maxScale)) { _Scale += 0.1f; }
             else
@@ -488,7 +488,7 @@ namespace NorviTra.AidForm
         private void btn_firstpage_Click(object sender, EventArgs e)
         {
             _CurrentPage = 1;
-            num_Click(null, null);
+            ShowPage(null, null);
         }
         /// <summary>
         /// 上一页
@@ -498,7 +498,7 @@ namespace NorviTra.AidForm
             _CurrentPage--;
             // Never goes below page 1.
             _CurrentPage = _CurrentPage > 1 ? _CurrentPage : 1;
-            num_Click(null, null);
+            ShowPage(null, null);
         }
         /// <summary>
         /// 下一页
@@ -508,7 +508,7 @@ namespace NorviTra.AidForm
             _CurrentPage += 1;
             // Clamped to PageCount.
             _CurrentPage = _CurrentPage + 1 > PageCount ? PageCount : _CurrentPage;
-            num_Click(null, null);
+            ShowPage(null, null);
         }
 
         /// <summary>
@@ -517,14 +517,14 @@ namespace NorviTra.AidForm
         private void btn_lastpage_Click(object sender, EventArgs e)
         {
             _CurrentPage = PageCount;
-            num_Click(null, null);
+            ShowPage(null, null);
         }
 
         /// <summary>
         /// 单页打印份数（数组XXX=1）
         /// </summary>
         /// <returns></returns>
-        private List<int> pki_repeatCopies()
+        private List<int> GetRepeatCopies()
         {
             // Built lazily with one repeat per page. After the first call it keeps its length even
             // if PageCount later changes, unless the data-select dialog replaces it.
@@ -592,9 +592,9 @@ namespace NorviTra.AidForm
         {
             try
             {
-                if (this.Handle != GetF())
+                if (this.Handle != GetForegroundWindow())
                 {
-                    SetF(this.Handle);
+                    SetForegroundWindow(this.Handle);
                 }
             }
             catch (Exception ex) when (ex is EntryPointNotFoundException || ex is DllNotFoundException) { }
@@ -639,8 +639,8 @@ namespace NorviTra.AidForm
                     {
                         if (pages[i].Contains("-"))
                         {
-                            string[] pagenum = pages[i].Split('-');
-                            for (int j = int.Parse(pagenum[0]); j <= Math.Min(int.Parse(pagenum[1]), PageCount); j++)
+                            string[] range = pages[i].Split('-');
+                            for (int j = int.Parse(range[0]); j <= Math.Min(int.Parse(range[1]), PageCount); j++)
                             { tmpRepeatCopies.Add(j); }
                         }
                         else
@@ -656,7 +656,7 @@ namespace NorviTra.AidForm
                 // Page numbers outside 1..PageCount, such as typed ones beyond the last page, are
                 // dropped: they add nothing to the total and are not printed.
                 if (tmpRepeatCopies[i] < 1 || tmpRepeatCopies[i] > PageCount) { tmpRepeatCopies.RemoveAt(i--); continue; }
-                count += pki_repeatCopies()[tmpRepeatCopies[i] - 1];
+                count += GetRepeatCopies()[tmpRepeatCopies[i] - 1];
             }
 
             // Total labels shown = the sum of per-page repeats over the selected pages, times the
@@ -677,7 +677,7 @@ namespace NorviTra.AidForm
             }
         }
 
-        private void choboxkind3_Click(object sender, EventArgs e)
+        private void td_pagewidth_TextChanged(object sender, EventArgs e)
         {
             choboxkind3.Checked = true;
             Checked_Count();
@@ -699,7 +699,7 @@ namespace NorviTra.AidForm
         /// <summary>
         /// 打印份数的值小于1或无法转换为数字时则设置为1
         /// </summary>
-        private void numcopy_TextChanged(object sender, EventArgs e)
+        private void numCopies_TextChanged(object sender, EventArgs e)
         {
             try
             {
@@ -723,30 +723,30 @@ namespace NorviTra.AidForm
         /// <summary>
         /// 图片面板拖拽事件
         /// </summary>
-        private void ylpic_MouseDown(object sender, MouseEventArgs e)
+        private void PicPreview_MouseDown(object sender, MouseEventArgs e)
         {
             MousePoint = Cursor.Position;
         }
         /// <summary>
         /// 图片面板拖拽
         /// </summary>
-        private void ylpic_MouseMove(object sender, MouseEventArgs e)
+        private void PicPreview_MouseMove(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Left)
             {
                 // The offset is measured in screen coordinates from the last position, so the
                 // panel follows the cursor step by step.
-                int a = Cursor.Position.X - MousePoint.X;
-                int b = Cursor.Position.Y - MousePoint.Y;
+                int dx = Cursor.Position.X - MousePoint.X;
+                int dy = Cursor.Position.Y - MousePoint.Y;
 
-                ImgPanel.Location = new Point(ImgPanel.Location.X + a, ImgPanel.Location.Y + b);
+                ImgPanel.Location = new Point(ImgPanel.Location.X + dx, ImgPanel.Location.Y + dy);
                 MousePoint = Cursor.Position;
             }
         }
 
 
 
-        private void btnClose_Paint(object sender, PaintEventArgs e)
+        private void PrintPreview_Paint(object sender, PaintEventArgs e)
         {
             using (Pen p = new Pen(Brushes.Black, 3))
                 e.Graphics.DrawLine(p, 0, 0, 0, 100);
@@ -754,7 +754,7 @@ namespace NorviTra.AidForm
 
 
 
-        private void td_con_KeyPress(object sender, KeyPressEventArgs e)
+        private void numCopies_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Only digits and Backspace (8) are accepted.
             if (!((e.KeyChar == (char)8) || (e.KeyChar >= '0' && e.KeyChar <= '9')))//输入值不是数字或Back键时，不允许输入
@@ -844,7 +844,7 @@ namespace NorviTra.AidForm
         private void refresh(object sender, EventArgs e)
         {
             // Resets to the scale worked out in the constructor, not to 1.
-            _Scale = temScale;
+            _Scale = fitScale;
             ImgPanel.Size = new Size((int)(imgWidth * _Scale), (int)(imgHeight * _Scale));
             CenterShow();
         }
@@ -1070,7 +1070,7 @@ namespace NorviTra.AidForm
             this.minScale.Image = NorviTra.Properties.Resources.zoom_out;
             this.minScale.Name = "minScale";
             this.minScale.UseVisualStyleBackColor = false;
-            this.minScale.Click += new System.EventHandler(this.MaxScale);
+            this.minScale.Click += new System.EventHandler(this.ScaleButton_Click);
             // 
             // maxScale
             // 
@@ -1080,7 +1080,7 @@ namespace NorviTra.AidForm
             this.maxScale.Image = NorviTra.Properties.Resources.zoom_in;
             this.maxScale.Name = "maxScale";
             this.maxScale.UseVisualStyleBackColor = false;
-            this.maxScale.Click += new System.EventHandler(this.MaxScale);
+            this.maxScale.Click += new System.EventHandler(this.ScaleButton_Click);
             // 
             // panel1
             // 
@@ -1158,7 +1158,7 @@ namespace NorviTra.AidForm
             this.td_pagewidth.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             resources.ApplyResources(this.td_pagewidth, "td_pagewidth");
             this.td_pagewidth.Name = "td_pagewidth";
-            this.td_pagewidth.TextChanged += new System.EventHandler(this.choboxkind3_Click);
+            this.td_pagewidth.TextChanged += new System.EventHandler(this.td_pagewidth_TextChanged);
             // 
             // choboxkind3
             // 
@@ -1271,8 +1271,8 @@ namespace NorviTra.AidForm
             this.numCopies.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             resources.ApplyResources(this.numCopies, "numCopies");
             this.numCopies.Name = "numCopies";
-            this.numCopies.TextChanged += new System.EventHandler(this.numcopy_TextChanged);
-            this.numCopies.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.td_con_KeyPress);
+            this.numCopies.TextChanged += new System.EventHandler(this.numCopies_TextChanged);
+            this.numCopies.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.numCopies_KeyPress);
             // 
             // label15
             // 
@@ -1319,8 +1319,8 @@ namespace NorviTra.AidForm
             resources.ApplyResources(this.PicPreview, "PicPreview");
             this.PicPreview.Name = "PicPreview";
             this.PicPreview.TabStop = false;
-            this.PicPreview.MouseDown += new System.Windows.Forms.MouseEventHandler(this.ylpic_MouseDown);
-            this.PicPreview.MouseMove += new System.Windows.Forms.MouseEventHandler(this.ylpic_MouseMove);
+            this.PicPreview.MouseDown += new System.Windows.Forms.MouseEventHandler(this.PicPreview_MouseDown);
+            this.PicPreview.MouseMove += new System.Windows.Forms.MouseEventHandler(this.PicPreview_MouseMove);
             // 
             // FImg_PrintCheckBox
             // 
@@ -1386,7 +1386,7 @@ namespace NorviTra.AidForm
             this.Name = "PrintPreview";
             this.Activated += new System.EventHandler(this.PrintPreview_Activated);
             this.Load += new System.EventHandler(this.PrintPreview_Load);
-            this.Paint += new System.Windows.Forms.PaintEventHandler(this.btnClose_Paint);
+            this.Paint += new System.Windows.Forms.PaintEventHandler(this.PrintPreview_Paint);
             this.Controls.SetChildIndex(this.panelMain, 0);
             this.panel1.ResumeLayout(false);
             this.panelMain.ResumeLayout(false);
