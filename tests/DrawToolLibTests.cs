@@ -171,8 +171,8 @@ public class DrawToolLibTests
         Assert.Equal(new Size(360, 480), area.PictureArea.AreaSize);
         Assert.Equal(1, area.GraphicsList.Count);
         area.Undo();
-        Assert.Equal(720, area.pictureArea.Width);
-        Assert.Equal(1, area.pictureArea.PageSetting.Rows);
+        Assert.Equal(720, area.PictureArea.Width);
+        Assert.Equal(1, area.PictureArea.PageSetting.Rows);
     }
 
     [Fact]

@@ -74,7 +74,6 @@ namespace DrawToolLib
 
         public EventManager EventManager { get; set; }
         public PictureArea PictureArea { get { return area; } }
-        public PictureArea pictureArea { get { return area; } }
         public GraphicsList GraphicsList { get { return graphicsList; } }
         public LabelFileInfo fileInfo { get; private set; }
         public PrinterManager.Printer CurrentPrinter { get; set; }

@@ -304,7 +304,7 @@ namespace NorviTra
             bool isresult = NorviTra.Hepler.Preview.Save(docManager, labelDoc.FileName, labelDoc.OpentFilePath, labelDoc);
             if (isresult)
             {
-                Bitmap bitmap = new Bitmap(drawArea.pictureArea.AreaSize.Width, drawArea.pictureArea.AreaSize.Height);
+                Bitmap bitmap = new Bitmap(drawArea.PictureArea.AreaSize.Width, drawArea.PictureArea.AreaSize.Height);
                 Graphics graphics = Graphics.FromImage(bitmap);
                 // The background is filled white so areas the cards leave undrawn do not stay
                 // transparent in the saved picture.
@@ -319,8 +319,8 @@ namespace NorviTra
                 // × 8 ÷ Note ÷ Dpi. For example, 800 px × 8 ÷ 8 ÷ 100 = 8. Convert.ToInt32 rounds
                 // the decimal to the nearest integer, with halves going to even. A Note or Dpi of
                 // zero throws DivideByZeroException.
-                Size _size = new Size(Convert.ToInt32((decimal)(drawArea.pictureArea.AreaSize.Width * 8) / drawArea.pictureArea.PageSetting.Note / XmlDocumentHelper.Dpi),
-                                    Convert.ToInt32((decimal)(drawArea.pictureArea.AreaSize.Height * 8) / drawArea.pictureArea.PageSetting.Note / XmlDocumentHelper.Dpi));
+                Size _size = new Size(Convert.ToInt32((decimal)(drawArea.PictureArea.AreaSize.Width * 8) / drawArea.PictureArea.PageSetting.Note / XmlDocumentHelper.Dpi),
+                                    Convert.ToInt32((decimal)(drawArea.PictureArea.AreaSize.Height * 8) / drawArea.PictureArea.PageSetting.Note / XmlDocumentHelper.Dpi));
                 //上传模板
                 if (UploadTemplate.Upload(this, currentLanguage, Post.CloudUserid, labelDoc.FileName, _size))
                     MessageBoxEx.Show(this, MultiLingual.PublicLanguage._UploadSucceeded);

@@ -260,10 +260,10 @@ namespace NorviTra.AidForm
                 this.lb_uncape.Text = filename;
 
                 //计算打印图像尺寸
-                ImgPanel.Size = this._DrawAreaSize = currentDrawArea.pictureArea.AreaSize;
+                ImgPanel.Size = this._DrawAreaSize = currentDrawArea.PictureArea.AreaSize;
 
                 //绘图区域
-                LabelPage p = currentDrawArea.pictureArea.PageSetting;
+                LabelPage p = currentDrawArea.PictureArea.PageSetting;
                 this.LabelPage = p;
                 Rows = p.Rows;
                 Columns = p.Columns;
