@@ -140,7 +140,7 @@ public class DrawToolLibTests
         Assert.True(((DrawLine)area.GraphicsList[0]).Rising);
         area.ClearSelection();
         Assert.Same(area, last.DrawArea);
-        Assert.False(last.IsRightMenu || area.CanAlign1);
+        Assert.False(last.IsRightMenu || area.HasSelection);
     }
 
     [Fact]

@@ -81,7 +81,7 @@ namespace DrawToolLib
         public bool CanUndo { get { return undo.Count > 0; } }
         public bool CanRedo { get { return redo.Count > 0; } }
         public bool CanAlign { get { return graphicsList.SelectionCount >= 2; } }
-        public bool CanAlign1 { get { return graphicsList.SelectionCount >= 1; } }
+        public bool HasSelection { get { return graphicsList.SelectionCount >= 1; } }
 
         /// <summary>
         /// Grid spacing in page pixels; null hides the grid.
@@ -248,7 +248,7 @@ namespace DrawToolLib
 
         public void DeleteSelection()
         {
-            if (CanAlign1)
+            if (HasSelection)
             {
                 Change(() => graphicsList.Items.RemoveAll(o => o.Selected));
                 RaiseSelection(false);
@@ -257,7 +257,7 @@ namespace DrawToolLib
 
         public void CopySelection()
         {
-            if (CanAlign1)
+            if (HasSelection)
                 clipboard = graphicsList.Selection.Select(o => o.Clone()).ToList();
         }
 
@@ -283,7 +283,7 @@ namespace DrawToolLib
 
         public void MoveObject(int dx, int dy)
         {
-            if (CanAlign1)
+            if (HasSelection)
                 Change(() => Arrange(o => o.Bounds = new Rectangle(o.X + dx, o.Y + dy, o.Width, o.Height)));
         }
 
@@ -375,7 +375,7 @@ namespace DrawToolLib
         /// </summary>
         public void AlignHorizontally()
         {
-            if (!CanAlign1)
+            if (!HasSelection)
                 return;
             Rectangle box = SelectionBox();
             MoveObject((area.AreaSize.Width - box.Width) / 2 - box.X, 0);
@@ -386,7 +386,7 @@ namespace DrawToolLib
         /// </summary>
         public void AlignVerticalCenter()
         {
-            if (!CanAlign1)
+            if (!HasSelection)
                 return;
             Rectangle box = SelectionBox();
             MoveObject(0, (area.AreaSize.Height - box.Height) / 2 - box.Y);

@@ -892,7 +892,7 @@ namespace NorviTra
             this.pageContextMenu.Name = "docImageEditMenu";
             resources.ApplyResources(this.pageContextMenu, "docMarkEditMenu");
             // On the page only: a right-click on an element selects it and shows the element's own menu.
-            this.pageContextMenu.Opening += (s, e) => e.Cancel = this.drawArea != null && this.drawArea.CanAlign1;
+            this.pageContextMenu.Opening += (s, e) => e.Cancel = this.drawArea != null && this.drawArea.HasSelection;
             // 
             // pageSetupMenuItem
             // 

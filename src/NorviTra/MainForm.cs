@@ -305,8 +305,8 @@ namespace NorviTra
                 CanUndo = drawArea.CanUndo;
                 CanRedo = drawArea.CanRedo;
                 CanAlign = drawArea.CanAlign;
-                // The two zoom buttons follow CanAlign1, not zoom state.
-                CanText = drawArea.CanAlign1;
+                // The two zoom buttons follow HasSelection, not zoom state.
+                CanText = drawArea.HasSelection;
             }
             undoButton.Enabled = CanUndo;
             redoButton.Enabled = CanRedo;
