@@ -225,7 +225,7 @@ public class DrawToolLibTests
         using (Graphics g = Graphics.FromImage(bmp))
         {
             g.Clear(Color.White);
-            area.GraphicsList.Draw1(g, 1, dicprt, p, datas, new Point(0, 0));
+            area.GraphicsList.DrawRecord(g, 1, dicprt, p, datas, new Point(0, 0));
         }
         return bmp;
     }
@@ -240,7 +240,7 @@ public class DrawToolLibTests
     }
 
     [Fact]
-    public void Draw1PrintsTheRecordsValueWhereGiven()
+    public void DrawRecordPrintsTheRecordsValueWhereGiven()
     {
         Area area = new Area();
         area.Make("Text", 10, 10, 200, 60);
@@ -251,7 +251,7 @@ public class DrawToolLibTests
     }
 
     [Fact]
-    public void Draw1TurnsTheLabelAndFillsTheTableFromReadPrtLayouts()
+    public void DrawRecordTurnsTheLabelAndFillsTheTableFromReadPrtLayouts()
     {
         string path = Path.GetTempFileName();
         File.WriteAllText(path, "<Root><NiceLabel><PrintDirection>Reverse</PrintDirection><DataSourceList><S>a</S><S>b</S></DataSourceList>"

@@ -32,16 +32,16 @@ namespace DrawToolLib
         }
 
         /// <summary>
-        /// Draws label record p (from 1) at offset, scaled. allDatas[p-1].Values[i], where given,
-        /// replaces element i's content. When dicprt holds record p, its PrintDirection turns the
+        /// Draws label record recordNumber (from 1) at offset, scaled. allDatas[recordNumber-1].Values[i], where given,
+        /// replaces element i's content. When layouts holds record recordNumber, its PrintDirection turns the
         /// label about its centre and its DrawTable entry fills the table elements.
         /// </summary>
-        public void Draw1(Graphics g, float scale, Dictionary<int, Dictionary<string, object>> dicprt, int p, List<AllData> allDatas, Point offset)
+        public void DrawRecord(Graphics g, float scale, Dictionary<int, Dictionary<string, object>> layouts, int recordNumber, List<AllData> allDatas, Point offset)
         {
             Dictionary<string, object> layout = null;
-            if (dicprt != null)
-                dicprt.TryGetValue(p, out layout);
-            AllData data = allDatas != null && p >= 1 && p <= allDatas.Count ? allDatas[p - 1] : null;
+            if (layouts != null)
+                layouts.TryGetValue(recordNumber, out layout);
+            AllData data = allDatas != null && recordNumber >= 1 && recordNumber <= allDatas.Count ? allDatas[recordNumber - 1] : null;
             Size size = Area.AreaSize;
             var state = g.Save();
             g.TranslateTransform(offset.X, offset.Y);

@@ -433,7 +433,7 @@ namespace NorviTra.AidForm
                     // and only the dashed frame is drawn.
                     if (p <= dataVolume || dataVolume == 1)
                     {
-                        _CurrentDrawArea.GraphicsList.Draw1(g, 1, NorviTra.Hepler.DBdata.dicprt, p, allDatas, new Point(left, top));
+                        _CurrentDrawArea.GraphicsList.DrawRecord(g, 1, NorviTra.Hepler.DBdata.dicprt, p, allDatas, new Point(left, top));
                     }
                     g.DrawRectangle(yellowPen, left, top, this._DrawAreaSize.Width - 1, this._DrawAreaSize.Height - 1);
 
@@ -889,7 +889,7 @@ namespace NorviTra.AidForm
                     // past dataVolume stay blank.
                     if (p <= dataVolume || dataVolume == 1)
                     {
-                        _CurrentDrawArea.GraphicsList.Draw1(pageGraphics, 1, NorviTra.Hepler.DBdata.dicprt, p, allDatas, new Point(left, top));
+                        _CurrentDrawArea.GraphicsList.DrawRecord(pageGraphics, 1, NorviTra.Hepler.DBdata.dicprt, p, allDatas, new Point(left, top));
                     }
 
                 }
