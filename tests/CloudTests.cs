@@ -240,7 +240,7 @@ public class CloudTests : IClassFixture<StubServerFixture>
             login.Stop();
             Assert.NotEqual("", PublicTool.HeplerClass.Post.CloudUserid);
             string name = "label" + Guid.NewGuid().ToString("N").Substring(0, 6);
-            string folder = AppDomain.CurrentDomain.BaseDirectory + Common.Globals.ListFile;
+            string folder = AppDomain.CurrentDomain.BaseDirectory + Common.Globals.ScratchFolder;
             Directory.CreateDirectory(folder);
             File.WriteAllBytes(folder + name + Common.Globals.PicExtension, new byte[] { 1, 2, 3 });
             File.WriteAllText(folder + name + MultiLingual.Default.Suffix, "<label/>");

@@ -176,7 +176,7 @@ public class DockFormsTests
     public void SavedLabelOpensAgainAndANonLabelFileClosesItsTab()
     {
         MainForm form = Start();
-        string text = Path.GetTempFileName(), saved = AppDomain.CurrentDomain.BaseDirectory + Common.Globals.ListFile + MultiLingual.PublicLanguage._label + "1" + MultiLingual.Default.Suffix, folder = AppDomain.CurrentDomain.BaseDirectory + Common.Globals.ListFile + "folder" + MultiLingual.Default.Suffix;
+        string text = Path.GetTempFileName(), saved = AppDomain.CurrentDomain.BaseDirectory + Common.Globals.ScratchFolder + MultiLingual.PublicLanguage._label + "1" + MultiLingual.Default.Suffix, folder = AppDomain.CurrentDomain.BaseDirectory + Common.Globals.ScratchFolder + "folder" + MultiLingual.Default.Suffix;
         try
         {
             LabelDoc doc = NewLabel(form);

@@ -191,7 +191,7 @@ public class MenusTests : IDisposable
         ContextMenuStrip page = Field<ContextMenuStrip>("pageContextMenu");
         Assert.Same(page, doc.GetDrawArea().ContextMenuStrip);
         Assert.Same(Field<ContextMenuStrip>("tabContextMenu"), doc.TabPageContextMenuStrip);
-        string scratch = AppDomain.CurrentDomain.BaseDirectory + Common.Globals.ListFile;
+        string scratch = AppDomain.CurrentDomain.BaseDirectory + Common.Globals.ScratchFolder;
         if (Directory.Exists(scratch))
             Directory.Delete(scratch, true);
         // With its layout present, the picture export opens its output before it fails; the failure closes it.

@@ -164,7 +164,7 @@ public class StartupTests
     [Fact]
     public void CleanupRemovesLeftoverPreviewAndTemporaryFiles()
     {
-        string scratch = PublicTool.CleanupTasks.Folder(Common.Globals.ListFile), temp = PublicTool.CleanupTasks.Folder("Temp");
+        string scratch = PublicTool.CleanupTasks.Folder(Common.Globals.ScratchFolder), temp = PublicTool.CleanupTasks.Folder("Temp");
         Directory.CreateDirectory(scratch);
         Directory.CreateDirectory(temp);
         string[] files = { Path.Combine(scratch, "a" + Common.Globals.PicExtension), Path.Combine(scratch, "a" + Default.Suffix), Path.Combine(temp, "a.png") };

@@ -5,7 +5,7 @@ namespace Common
     /// </summary>
     public static class Globals
     {
-        public static string ListFile = "\\temp&recov_DAT\\";
+        public static string ScratchFolder = "\\temp&recov_DAT\\";
         public static string PicExtension = ".net";
     }
 }

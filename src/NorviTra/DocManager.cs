@@ -479,7 +479,7 @@ namespace NorviTra
                         savename = RecordFileName + MultiLingual.Default.Suffix;
                         break;
                 }
-                using (Stream stream = new FileStream(AppDomain.CurrentDomain.BaseDirectory + Common.Globals.ListFile + savename, FileMode.Create, FileAccess.Write))
+                using (Stream stream = new FileStream(AppDomain.CurrentDomain.BaseDirectory + Common.Globals.ScratchFolder + savename, FileMode.Create, FileAccess.Write))
                 {
                     IFormatter fmt = new BinaryFormatter();
                     //  引发序列化事件

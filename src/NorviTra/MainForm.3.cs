@@ -453,7 +453,7 @@ namespace NorviTra
                 Directory.CreateDirectory(AppDomain.CurrentDomain.BaseDirectory + "Temp\\");
                 NorviTra.Hepler.Preview.DelectDir(AppDomain.CurrentDomain.BaseDirectory + "Temp\\");
                 // SaveDocumen below writes the label into the scratch folder first.
-                Directory.CreateDirectory(AppDomain.CurrentDomain.BaseDirectory + Common.Globals.ListFile);
+                Directory.CreateDirectory(AppDomain.CurrentDomain.BaseDirectory + Common.Globals.ScratchFolder);
                 // The cast throws if the active document is not a LabelDoc or is missing. The
                 // catch then shows the export failure message.
                 var frmdoc = (LabelDoc)this.dockPanel.ActiveDocument;

@@ -77,7 +77,7 @@ namespace NorviTra
         {
             // Clears the list folder first, so the record file copied below is the one this save
             // writes and not one left by an earlier save.
-            string path = AppDomain.CurrentDomain.BaseDirectory + Common.Globals.ListFile;
+            string path = AppDomain.CurrentDomain.BaseDirectory + Common.Globals.ScratchFolder;
             Directory.CreateDirectory(path);
             NorviTra.Hepler.Preview.DelectDir(path);
             LabelDoc ld = (LabelDoc)dockPanel.ActiveDocument;
@@ -312,7 +312,7 @@ namespace NorviTra
                     bitmap.Width, bitmap.Height));
                 drawArea.GraphicsList.CardsDraw(graphics);
                 // 保存图片文件
-                bitmap.Save((AppDomain.CurrentDomain.BaseDirectory + Common.Globals.ListFile + Path.GetFileNameWithoutExtension(labelDoc.FileName) + Common.Globals.PicExtension).Replace('\\', Path.DirectorySeparatorChar));
+                bitmap.Save((AppDomain.CurrentDomain.BaseDirectory + Common.Globals.ScratchFolder + Path.GetFileNameWithoutExtension(labelDoc.FileName) + Common.Globals.PicExtension).Replace('\\', Path.DirectorySeparatorChar));
                 graphics.Dispose();
                 bitmap.Dispose();
                 // Converts the drawing area's pixel size to the size sent with the upload: pixels

@@ -33,7 +33,7 @@ namespace PublicTool
         /// </summary>
         public void DeletePreviewFile()
         {
-            Delete(Folder(Common.Globals.ListFile), "*" + Common.Globals.PicExtension);
+            Delete(Folder(Common.Globals.ScratchFolder), "*" + Common.Globals.PicExtension);
         }
 
         /// <summary>
@@ -41,7 +41,7 @@ namespace PublicTool
         /// </summary>
         public void DeleteTempFile()
         {
-            Delete(Folder(Common.Globals.ListFile), "*" + MultiLingual.Default.Suffix);
+            Delete(Folder(Common.Globals.ScratchFolder), "*" + MultiLingual.Default.Suffix);
             Delete(Folder("Temp"), "*");
         }
 

@@ -32,7 +32,7 @@ namespace NorviTra.Hepler
         {
             try
             {
-                string folder = AppDomain.CurrentDomain.BaseDirectory + Common.Globals.ListFile;
+                string folder = AppDomain.CurrentDomain.BaseDirectory + Common.Globals.ScratchFolder;
                 Directory.CreateDirectory(folder);
                 string name = folder + Path.GetFileNameWithoutExtension(fileName) + MultiLingual.Default.Suffix;
                 // ".tprt" saves without a dialog, under the name given.

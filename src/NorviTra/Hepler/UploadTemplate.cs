@@ -32,11 +32,11 @@ namespace NorviTra.Hepler
             try
             {
                 //模板路径
-                string sFilepath = AppDomain.CurrentDomain.BaseDirectory + Common.Globals.ListFile + Path.GetFileNameWithoutExtension(imagename) + Common.Globals.PicExtension;    //背景模板
+                string sFilepath = AppDomain.CurrentDomain.BaseDirectory + Common.Globals.ScratchFolder + Path.GetFileNameWithoutExtension(imagename) + Common.Globals.PicExtension;    //背景模板
 
                 // The personalised file shares the background template's base name and differs
                 // only by the language suffix.
-                string sMarkFile = AppDomain.CurrentDomain.BaseDirectory + Common.Globals.ListFile + Path.GetFileNameWithoutExtension(imagename) + MultiLingual.Default.Suffix; //个性化模板
+                string sMarkFile = AppDomain.CurrentDomain.BaseDirectory + Common.Globals.ScratchFolder + Path.GetFileNameWithoutExtension(imagename) + MultiLingual.Default.Suffix; //个性化模板
 
                 using (var sFolderDialog = new SelectFolderDialog(currentlang, userid))
                 {
