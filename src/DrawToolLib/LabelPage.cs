@@ -86,7 +86,7 @@ namespace DrawToolLib
         /// <summary>
         /// Turn of the page for layout export, in degrees: pages are not turned.
         /// </summary>
-        public int rotion { get { return 0; } }
+        public int Rotation { get { return 0; } }
     }
 
     /// <summary>

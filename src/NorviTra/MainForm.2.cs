@@ -487,7 +487,7 @@ namespace NorviTra
                     // Converts the layout, using the picture area rotation, and writes a .box
                     // record file in the scratch folder. That file is then copied to the chosen
                     // path.
-                    if (!ReportExporter.ConvertLayoutFile(filename, drawArea.PictureArea.rotion))
+                    if (!ReportExporter.ConvertLayoutFile(filename, drawArea.PictureArea.Rotation))
                     {
                         MessageBoxEx.Show(this, MultiLingual.PublicLanguage._SaveFailed);
                         return;
