@@ -51,7 +51,7 @@ namespace DrawToolLib
         List<State> undo = new List<State>(), redo = new List<State>();
         string tool = "Pointer", unit;
         float zoom = 1f;
-        int? grids;
+        int? gridSpacing;
         Mode mode;
         Point start, current;
         DrawObject target;
@@ -88,8 +88,8 @@ namespace DrawToolLib
         /// </summary>
         public int? GridsVisible
         {
-            get { return grids; }
-            set { grids = value; Invalidate(); }
+            get { return gridSpacing; }
+            set { gridSpacing = value; Invalidate(); }
         }
 
         public float Zoom
@@ -761,12 +761,12 @@ namespace DrawToolLib
             DrawRulers(g, size);
             g.ScaleTransform(zoom, zoom);
             g.FillRectangle(Brushes.White, 0, 0, size.Width, size.Height);
-            if (grids.HasValue && grids.Value > 1)
+            if (gridSpacing.HasValue && gridSpacing.Value > 1)
                 using (Pen pen = new Pen(Color.FromArgb(220, 220, 220), 1 / zoom))
                 {
-                    for (int x = grids.Value; x < size.Width; x += grids.Value)
+                    for (int x = gridSpacing.Value; x < size.Width; x += gridSpacing.Value)
                         g.DrawLine(pen, x, 0, x, size.Height);
-                    for (int y = grids.Value; y < size.Height; y += grids.Value)
+                    for (int y = gridSpacing.Value; y < size.Height; y += gridSpacing.Value)
                         g.DrawLine(pen, 0, y, size.Width, y);
                 }
             g.SmoothingMode = SmoothingMode.AntiAlias;

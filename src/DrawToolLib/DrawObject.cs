@@ -153,10 +153,10 @@ namespace DrawToolLib
 
         public override void Draw(Graphics g)
         {
-            int text = Math.Min(Font.Height, Height);
-            DrawCode(g, BarcodeFormat.CODE_128, Content, new Rectangle(X, Y, Width, Height - text));
+            int textHeight = Math.Min(Font.Height, Height);
+            DrawCode(g, BarcodeFormat.CODE_128, Content, new Rectangle(X, Y, Width, Height - textHeight));
             using (StringFormat sf = new StringFormat { Alignment = StringAlignment.Center })
-                g.DrawString(Content, Font, Brushes.Black, new RectangleF(X, Y + Height - text, Width, text), sf);
+                g.DrawString(Content, Font, Brushes.Black, new RectangleF(X, Y + Height - textHeight, Width, textHeight), sf);
         }
     }
 
