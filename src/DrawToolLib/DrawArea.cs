@@ -51,7 +51,7 @@ namespace DrawToolLib
         List<State> undo = new List<State>(), redo = new List<State>();
         string tool = "Pointer", unit;
         float zoom = 1f;
-        int? grids;
+        int? gridSpacing;
         Mode mode;
         Point start, current;
         DrawObject target;
@@ -74,7 +74,6 @@ namespace DrawToolLib
 
         public EventManager EventManager { get; set; }
         public PictureArea PictureArea { get { return area; } }
-        public PictureArea pictureArea { get { return area; } }
         public GraphicsList GraphicsList { get { return graphicsList; } }
         public LabelFileInfo fileInfo { get; private set; }
         public PrinterManager.Printer CurrentPrinter { get; set; }
@@ -82,15 +81,15 @@ namespace DrawToolLib
         public bool CanUndo { get { return undo.Count > 0; } }
         public bool CanRedo { get { return redo.Count > 0; } }
         public bool CanAlign { get { return graphicsList.SelectionCount >= 2; } }
-        public bool CanAlign1 { get { return graphicsList.SelectionCount >= 1; } }
+        public bool HasSelection { get { return graphicsList.SelectionCount >= 1; } }
 
         /// <summary>
         /// Grid spacing in page pixels; null hides the grid.
         /// </summary>
         public int? GridsVisible
         {
-            get { return grids; }
-            set { grids = value; Invalidate(); }
+            get { return gridSpacing; }
+            set { gridSpacing = value; Invalidate(); }
         }
 
         public float Zoom
@@ -249,7 +248,7 @@ namespace DrawToolLib
 
         public void DeleteSelection()
         {
-            if (CanAlign1)
+            if (HasSelection)
             {
                 Change(() => graphicsList.Items.RemoveAll(o => o.Selected));
                 RaiseSelection(false);
@@ -258,7 +257,7 @@ namespace DrawToolLib
 
         public void CopySelection()
         {
-            if (CanAlign1)
+            if (HasSelection)
                 clipboard = graphicsList.Selection.Select(o => o.Clone()).ToList();
         }
 
@@ -284,7 +283,7 @@ namespace DrawToolLib
 
         public void MoveObject(int dx, int dy)
         {
-            if (CanAlign1)
+            if (HasSelection)
                 Change(() => Arrange(o => o.Bounds = new Rectangle(o.X + dx, o.Y + dy, o.Width, o.Height)));
         }
 
@@ -376,7 +375,7 @@ namespace DrawToolLib
         /// </summary>
         public void AlignHorizontally()
         {
-            if (!CanAlign1)
+            if (!HasSelection)
                 return;
             Rectangle box = SelectionBox();
             MoveObject((area.AreaSize.Width - box.Width) / 2 - box.X, 0);
@@ -387,7 +386,7 @@ namespace DrawToolLib
         /// </summary>
         public void AlignVerticalCenter()
         {
-            if (!CanAlign1)
+            if (!HasSelection)
                 return;
             Rectangle box = SelectionBox();
             MoveObject(0, (area.AreaSize.Height - box.Height) / 2 - box.Y);
@@ -762,12 +761,12 @@ namespace DrawToolLib
             DrawRulers(g, size);
             g.ScaleTransform(zoom, zoom);
             g.FillRectangle(Brushes.White, 0, 0, size.Width, size.Height);
-            if (grids.HasValue && grids.Value > 1)
+            if (gridSpacing.HasValue && gridSpacing.Value > 1)
                 using (Pen pen = new Pen(Color.FromArgb(220, 220, 220), 1 / zoom))
                 {
-                    for (int x = grids.Value; x < size.Width; x += grids.Value)
+                    for (int x = gridSpacing.Value; x < size.Width; x += gridSpacing.Value)
                         g.DrawLine(pen, x, 0, x, size.Height);
-                    for (int y = grids.Value; y < size.Height; y += grids.Value)
+                    for (int y = gridSpacing.Value; y < size.Height; y += gridSpacing.Value)
                         g.DrawLine(pen, 0, y, size.Width, y);
                 }
             g.SmoothingMode = SmoothingMode.AntiAlias;
