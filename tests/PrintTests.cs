@@ -187,7 +187,7 @@ public class PrintTests
     public void RegistryValueIsWrittenAndReadBackAndMissingWmiGivesEmpty()
     {
         string key = "NorviTraTest" + Guid.NewGuid().ToString("N");
-        new RegistryHelper().SetValue2(RegistryHive.CurrentUser, key, "Serial", "A1");
+        new RegistryHelper().SetValue(RegistryHive.CurrentUser, key, "Serial", "A1");
         Assert.Equal("A1", RegistryHelper.FindValueData(RegistryHive.CurrentUser, key, "Serial"));
         Assert.Equal("", RegistryHelper.FindValueData(RegistryHive.CurrentUser, key, "Other"));
         new RegistryHelper().DeleteSubKeyTree(RegistryHive.CurrentUser, key);

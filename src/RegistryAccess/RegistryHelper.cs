@@ -108,7 +108,7 @@ namespace RegistryAccess
         /// <param name="strKey">路径</param>
         /// <param name="name">键名</param>
         /// <param name="value">新值</param>
-        public void SetValue2(RegistryHive rootKey, string strKey, string name, string value)
+        public void SetValue(RegistryHive rootKey, string strKey, string name, string value)
         {
             // HKEY_LOCAL_MACHINE\\SOFTWARE\\
             RegistryKey hkeyRoot = (RegistryKey)GetRoot(rootKey);
@@ -305,7 +305,7 @@ namespace RegistryAccess
                             continue;
                         }
                         // 把数据项写入注册表
-                        SetValue2(rootKey, strKey, strPropertyName, objPropertyValue.ToString());
+                        SetValue(rootKey, strKey, strPropertyName, objPropertyValue.ToString());
                     }
                 }
             }
