@@ -195,7 +195,7 @@ public class PrintTests
         // The disk serial is read from the hardware device map under LocalMachine.
         RegistryKey disk = Registry.LocalMachine.CreateSubKey(@"HARDWARE\DEVICEMAP\Scsi\Scsi Port 1\Scsi Bus 0\Target Id 0\Logical Unit Id 0");
         disk.SetValue("SerialNumber", "WD-A1");
-        Assert.Equal("WD-A1", RegistryHelper.ReadCurrentUserValue());
+        Assert.Equal("WD-A1", RegistryHelper.ReadDiskSerialNumber());
         disk.DeleteValue("SerialNumber");
         Assert.Equal("", RegistryHelper.QueryWmiProperty("Win32_Processor", "ProcessorId"));
     }

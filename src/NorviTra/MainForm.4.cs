@@ -349,7 +349,7 @@ namespace NorviTra
                 visitor.requestType = VisitorRequestType;
                 visitor.appId = CloudAppId;
                 visitor.timestamp = SignInHelper.Public.GettimeStamp(DateTime.Now);
-                visitor.tourist_num = TouristPrefix + RegistryAccess.RegistryHelper.ReadCurrentUserValue();
+                visitor.tourist_num = TouristPrefix + RegistryAccess.RegistryHelper.ReadDiskSerialNumber();
                 // Parameters are kept sorted by key, so the signed content has a fixed order no
                 // matter what order GetFields returns.
                 IDictionary<string, string> signParams = new SortedDictionary<string, string>();

@@ -71,7 +71,7 @@ namespace RegistryAccess
         /// 读取本机硬件设备表中磁盘的序列号
         /// </summary>
         /// <returns></returns>
-        public static string ReadCurrentUserValue()
+        public static string ReadDiskSerialNumber()
         {
             // The hardware device map lives directly under LocalMachine (not below "Software\",
             // where FindValueData looks); when any part of the path or the value is missing an
