@@ -111,7 +111,7 @@ namespace RegistryAccess
         public void SetValue(RegistryHive rootKey, string strKey, string name, string value)
         {
             // HKEY_LOCAL_MACHINE\\SOFTWARE\\
-            RegistryKey hkeyRoot = (RegistryKey)GetRoot(rootKey);
+            RegistryKey hkeyRoot = GetRoot(rootKey);
             // Opening with write access is needed because CreateSubKey is called on this key; if
             // the key is missing or access is refused, the null flows through the null-conditional
             // calls and nothing is written, with no error raised.
@@ -134,7 +134,7 @@ namespace RegistryAccess
             //实例化key中的值。
             string val = null;
             //取得Key的根值。
-            RegistryKey hkeyRoot = (RegistryKey)GetRoot(rootKey);
+            RegistryKey hkeyRoot = GetRoot(rootKey);
             // OpenSubKey returns null when "Software\" is missing under the hive, and the null
             // flows through the null-conditional call, so an empty string is returned.
             using (RegistryKey hkeyRegister = hkeyRoot.OpenSubKey(RegisterPath))
@@ -161,7 +161,7 @@ namespace RegistryAccess
         /// <param name="name">键名</param>
         public void DeleteValue(RegistryHive rootKey, string strKeyname, string name)
         {
-            RegistryKey hkeyRoot = (RegistryKey)GetRoot(rootKey);
+            RegistryKey hkeyRoot = GetRoot(rootKey);
             // This opens with write access, but the subkey on the next line is also opened
             // writable, and that is the key the deletion acts on.
             RegistryKey hkeyRegister = hkeyRoot.OpenSubKey(RegisterPath, true);
@@ -180,7 +180,7 @@ namespace RegistryAccess
         /// <param name="strKey">路径</param>
         public void DeleteSubKeyTree(RegistryHive rootKey, string strKey)
         {
-            RegistryKey hkeyRoot = (RegistryKey)GetRoot(rootKey);
+            RegistryKey hkeyRoot = GetRoot(rootKey);
             RegistryKey subKey = hkeyRoot.OpenSubKey(RegisterPath, true);
             if (subKey != null)
             {
@@ -197,7 +197,7 @@ namespace RegistryAccess
         /// <returns></returns>
         public bool SubKeyExists(RegistryHive rootKey, string strKey)
         {
-            RegistryKey hkeyRoot = (RegistryKey)GetRoot(rootKey);
+            RegistryKey hkeyRoot = GetRoot(rootKey);
             RegistryKey hkeyRegister = hkeyRoot.OpenSubKey(RegisterPath);
             // hkeyRegister is null when RegisterPath is missing, and the null-conditional call
             // then gives a null subKey, so false is returned.
@@ -222,14 +222,13 @@ namespace RegistryAccess
         /// <returns></returns>
         public bool ValueDataExists(RegistryHive rootKey, string strKeyname, string name)
         {
-            RegistryKey hkeyRoot = (RegistryKey)GetRoot(rootKey);
+            RegistryKey hkeyRoot = GetRoot(rootKey);
             RegistryKey hkeyRegister = hkeyRoot.OpenSubKey(RegisterPath);
             RegistryKey subKey = hkeyRegister?.OpenSubKey(strKeyname);
             if (subKey != null)
             {
                 // Value names compare case-insensitively, as registry names do.
-                List<string> Value = subKey.GetValueNames().ToList();
-                return Value.Any(key => string.Equals(key, name, StringComparison.OrdinalIgnoreCase));
+                return subKey.GetValueNames().Any(key => string.Equals(key, name, StringComparison.OrdinalIgnoreCase));
             }
             else
             {
@@ -245,7 +244,7 @@ namespace RegistryAccess
         public string[] GetValueStrings(RegistryHive rootKey, string strKeyname)
         {
             //取得Key的根值。
-            RegistryKey hkeyRoot = (RegistryKey)GetRoot(rootKey);
+            RegistryKey hkeyRoot = GetRoot(rootKey);
             RegistryKey hkeyRegister = hkeyRoot.OpenSubKey(RegisterPath);
             RegistryKey hkey = hkeyRegister?.OpenSubKey(strKeyname);
             // hkey is null when strKeyname is missing, and then an empty array is returned.
@@ -321,7 +320,7 @@ namespace RegistryAccess
         /// </summary>
         /// <param name="rootKey">注册表根键</param>
         /// <returns></returns>
-        private static object GetRoot(RegistryHive rootKey)
+        private static RegistryKey GetRoot(RegistryHive rootKey)
         {
 
             RegistryKey rk=null;
