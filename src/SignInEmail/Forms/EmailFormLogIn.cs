@@ -172,18 +172,18 @@ namespace SignInEmail.Forms
                     WebClientPost.Headers.Add("Accept-Language", LanguageAdmin.LanguageMappingTable(LanguageAdmin._DefaultLanguage));
                     Byte[] ResultByte = WebClientPost.UploadValues(Public.GeturlRegister, "POST", Data);
                     jsonString = System.Text.Encoding.UTF8.GetString(ResultByte);
-                    RegistrationReturn1 a2 = JsonConvert.DeserializeObject<RegistrationReturn1>(jsonString);
+                    RegistrationReturn1 reply = JsonConvert.DeserializeObject<RegistrationReturn1>(jsonString);
                     #endregion
-                    if (a2.Success.ToLower() == "true")
+                    if (reply.Success.ToLower() == "true")
                     {
                         //登陆成功 赋值
                         #region 登陆成功 赋值
-                        Public.userId = a2.data.userid;
-                        Public.head_pic = a2.data.head_pic;
-                        Public.token = a2.data.token;
-                        Public.phone = a2.data.phone;
-                        Public.email = a2.data.email;
-                        Public.userName = a2.data.username;
+                        Public.userId = reply.data.userid;
+                        Public.head_pic = reply.data.head_pic;
+                        Public.token = reply.data.token;
+                        Public.phone = reply.data.phone;
+                        Public.email = reply.data.email;
+                        Public.userName = reply.data.username;
                         if (rememberMeCheckBox.Checked)
                             SaveUserInfo("true", signInEmail.email, signInEmail.password);
                         else
@@ -198,7 +198,7 @@ namespace SignInEmail.Forms
                     else
                     {
                         Struct.accountNumber = string.Empty;
-                        MessageBox.Show(a2.Reason);
+                        MessageBox.Show(reply.Reason);
                     }
                     #endregion
                 }
@@ -251,19 +251,19 @@ namespace SignInEmail.Forms
                     WebClientPost.Headers.Add("Accept-Language", LanguageAdmin.LanguageMappingTable(LanguageAdmin._DefaultLanguage));
                     Byte[] ResultByte = WebClientPost.UploadValues(Public.GeturlRegister, "POST", Data);
                     jsonString = System.Text.Encoding.UTF8.GetString(ResultByte);
-                    RegistrationReturn1 a2 = JsonConvert.DeserializeObject<RegistrationReturn1>(jsonString);
+                    RegistrationReturn1 reply = JsonConvert.DeserializeObject<RegistrationReturn1>(jsonString);
                     #endregion
 
-                    if (a2.Success.ToLower() == "true")
+                    if (reply.Success.ToLower() == "true")
                     {
                         #region 赋值
                         //登陆成功 赋值
-                        Public.userId = a2.data.userid;
-                        Public.head_pic = a2.data.head_pic;
-                        Public.token = a2.data.token;
-                        Public.phone = a2.data.phone;
-                        Public.email = a2.data.email;
-                        Public.userName = a2.data.username;
+                        Public.userId = reply.data.userid;
+                        Public.head_pic = reply.data.head_pic;
+                        Public.token = reply.data.token;
+                        Public.phone = reply.data.phone;
+                        Public.email = reply.data.email;
+                        Public.userName = reply.data.username;
                         if (rememberMeCheckBox.Checked)
                             SaveUserInfo("true", accountTextBox.Text, passwordTextBox.Text);
                         else
@@ -277,7 +277,7 @@ namespace SignInEmail.Forms
                     }
                     else
                     {
-                        MessageBox.Show(a2.Reason);
+                        MessageBox.Show(reply.Reason);
                     }
                     #endregion
                 }
@@ -317,10 +317,10 @@ namespace SignInEmail.Forms
         /// <param name="e"></param>
         private void Register_Click(object sender, EventArgs e)
         {
-            using (EmailFormRegister a2 = new EmailFormRegister())
+            using (EmailFormRegister registerForm = new EmailFormRegister())
             {
-                a2.StartPosition = FormStartPosition.CenterParent;
-                if (a2.ShowDialog() == DialogResult.OK)
+                registerForm.StartPosition = FormStartPosition.CenterParent;
+                if (registerForm.ShowDialog() == DialogResult.OK)
                 {
                 }
             }
@@ -334,10 +334,10 @@ namespace SignInEmail.Forms
         /// <param name="e"></param>
         private void ResetPassword_Click(object sender, EventArgs e)
         {
-            using (EmailFormResetPassword a3 = new EmailFormResetPassword())
+            using (EmailFormResetPassword resetPasswordForm = new EmailFormResetPassword())
             {
-                a3.StartPosition = FormStartPosition.CenterParent;
-                if (a3.ShowDialog() == DialogResult.OK)
+                resetPasswordForm.StartPosition = FormStartPosition.CenterParent;
+                if (resetPasswordForm.ShowDialog() == DialogResult.OK)
                 {
 
                 }
@@ -448,10 +448,10 @@ namespace SignInEmail.Forms
                 Byte[] ResultByte = WebClientPost.UploadValues(WebUrl, "POST", Data);
                 jsonString = System.Text.Encoding.UTF8.GetString(ResultByte);
 
-                RegistrationReturn1 a2 = JsonConvert.DeserializeObject<RegistrationReturn1>(jsonString);
-                if (a2.Success.ToLower() == "true")
+                RegistrationReturn1 reply = JsonConvert.DeserializeObject<RegistrationReturn1>(jsonString);
+                if (reply.Success.ToLower() == "true")
                 {
-                    string nickname = a2.data.nickname;
+                    string nickname = reply.data.nickname;
 
                     if (!string.IsNullOrEmpty(nickname))
                     {
