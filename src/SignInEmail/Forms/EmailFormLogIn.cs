@@ -300,11 +300,11 @@ namespace SignInEmail.Forms
         #endregion
 
         #region 保存登录信息
-        private void SaveUserInfo(string _remember, string _psw, string _username)
+        private void SaveUserInfo(string remember, string userName, string password)
         {
-            LanguageAdmin.updateinfo("rememberme", "checked", "", _remember);
-            LanguageAdmin.updateinfo("rememberme", "username", "", _psw);
-            LanguageAdmin.updateinfo("rememberme", "psw", "", _username);
+            LanguageAdmin.updateinfo("rememberme", "checked", "", remember);
+            LanguageAdmin.updateinfo("rememberme", "username", "", userName);
+            LanguageAdmin.updateinfo("rememberme", "psw", "", password);
         }
         #endregion
 
