@@ -417,7 +417,6 @@ namespace SignInEmail.Forms
             try
             {
                 string jsonString = "";
-                string WebUrl = Public.urlRegister;
                 ServicePointManager.Expect100Continue = true;
                 ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
                 getUser.timestamp = Public.GettimeStamp(DateTime.Now);
@@ -445,7 +444,7 @@ namespace SignInEmail.Forms
 
 
                 WebClient WebClientPost = new WebClient();
-                Byte[] ResultByte = WebClientPost.UploadValues(WebUrl, "POST", Data);
+                Byte[] ResultByte = WebClientPost.UploadValues(Public.urlRegister, "POST", Data);
                 jsonString = System.Text.Encoding.UTF8.GetString(ResultByte);
 
                 RegistrationReturn1 reply = JsonConvert.DeserializeObject<RegistrationReturn1>(jsonString);
