@@ -81,7 +81,7 @@ namespace SignInHelper
             public string bd_remark { get; set; }
         }
 
-        public class Root1
+        public class DataItemRoot
         {
             public int code { get; set; }
 
@@ -102,10 +102,10 @@ namespace SignInHelper
             /// </summary>
             public string code { get; set; }
             public string message { get; set; }
-            public Data5 data { get; set; }
+            public LinkData data { get; set; }
         }
 
-        public class Data5
+        public class LinkData
         {
             public string url { get; set; }
         }
@@ -205,7 +205,7 @@ namespace SignInHelper
         }
 
         //用户信息10
-        public class RegistrationReturn1
+        public class UserInfoReturn
         {
             /// <summary>
             /// Success and ResultCode are strings in every reply shape under this member, so a JSON
@@ -214,10 +214,10 @@ namespace SignInHelper
             public string Success { get; set; }
             public string ResultCode { get; set; }
             public string Reason { get; set; }
-            public Data2 data { get; set; }
+            public UserInfo data { get; set; }
         }
 
-        public class Data2
+        public class UserInfo
         {
             public string code { get; set; }
 
@@ -271,10 +271,10 @@ namespace SignInHelper
             public string Success { get; set; }
             public string ResultCode { get; set; }
             public string Reason { get; set; }
-            public List<Data1> data { get; set; }
+            public List<Province> data { get; set; }
         }
 
-        public class Data1
+        public class Province
         {
             public int id { get; set; }
 
@@ -289,9 +289,9 @@ namespace SignInHelper
             public string Success { get; set; }
             public string ResultCode { get; set; }
             public string Reason { get; set; }
-            public List<Data3> data { get; set; }
+            public List<FeedbackRecord> data { get; set; }
         }
-        public class Data3
+        public class FeedbackRecord
         {
             /// <summary>
             /// 2

@@ -172,7 +172,7 @@ namespace SignInEmail.Forms
                     WebClientPost.Headers.Add("Accept-Language", LanguageAdmin.LanguageMappingTable(LanguageAdmin._DefaultLanguage));
                     Byte[] ResultByte = WebClientPost.UploadValues(Public.GeturlRegister, "POST", Data);
                     jsonString = System.Text.Encoding.UTF8.GetString(ResultByte);
-                    RegistrationReturn1 reply = JsonConvert.DeserializeObject<RegistrationReturn1>(jsonString);
+                    UserInfoReturn reply = JsonConvert.DeserializeObject<UserInfoReturn>(jsonString);
                     #endregion
                     if (reply.Success.ToLower() == "true")
                     {
@@ -251,7 +251,7 @@ namespace SignInEmail.Forms
                     WebClientPost.Headers.Add("Accept-Language", LanguageAdmin.LanguageMappingTable(LanguageAdmin._DefaultLanguage));
                     Byte[] ResultByte = WebClientPost.UploadValues(Public.GeturlRegister, "POST", Data);
                     jsonString = System.Text.Encoding.UTF8.GetString(ResultByte);
-                    RegistrationReturn1 reply = JsonConvert.DeserializeObject<RegistrationReturn1>(jsonString);
+                    UserInfoReturn reply = JsonConvert.DeserializeObject<UserInfoReturn>(jsonString);
                     #endregion
 
                     if (reply.Success.ToLower() == "true")
@@ -447,7 +447,7 @@ namespace SignInEmail.Forms
                 Byte[] ResultByte = WebClientPost.UploadValues(Public.urlRegister, "POST", Data);
                 jsonString = System.Text.Encoding.UTF8.GetString(ResultByte);
 
-                RegistrationReturn1 reply = JsonConvert.DeserializeObject<RegistrationReturn1>(jsonString);
+                UserInfoReturn reply = JsonConvert.DeserializeObject<UserInfoReturn>(jsonString);
                 if (reply.Success.ToLower() == "true")
                 {
                     string nickname = reply.data.nickname;
