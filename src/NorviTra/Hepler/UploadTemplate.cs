@@ -91,7 +91,7 @@ namespace NorviTra.Hepler
 
                         string retString = Encoding.UTF8.GetString(retBytes);
 
-                        var sRoot1 = JsonConvert.DeserializeObject<Post.Root1>(retString);
+                        var sRoot1 = JsonConvert.DeserializeObject<Post.CloudReply>(retString);
 
                         // Code 200 means the template was added. Code 405 means the name already
                         // exists in the chosen folder.
@@ -110,7 +110,7 @@ namespace NorviTra.Hepler
 
                                 retString = Encoding.UTF8.GetString(retBytes);
 
-                                var sRoot2 = JsonConvert.DeserializeObject<Post.Root1>(retString);
+                                var sRoot2 = JsonConvert.DeserializeObject<Post.CloudReply>(retString);
                                 if (sRoot2 != null && sRoot2.code == 200)
                                     return true;
                                 else

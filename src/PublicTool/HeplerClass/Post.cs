@@ -81,7 +81,7 @@ namespace PublicTool.HeplerClass
             public string time_stamp, appid, signature;
         }
 
-        public class Root1
+        public class CloudReply
         {
             public int code { get; set; }
             public string message { get; set; }
