@@ -68,10 +68,8 @@ namespace SignInEmail.Forms
             Thread.CurrentThread.CurrentUICulture = new CultureInfo(LanguageAdmin._DefaultLanguage);
             InitializeComponent();
             Localization.RefreshFormLanguage(this);
-            FlatButtonAppearance obj = btn_sendVerificationCode.FlatAppearance;
             // One chained assignment gives all three colours the shared background colour.
-            Color mouseDownBackColor = (btn_point.FlatAppearance.MouseDownBackColor = (btn_register.BackColor = Struct.BackgroundColor));
-            obj.MouseDownBackColor = mouseDownBackColor;
+            btn_sendVerificationCode.FlatAppearance.MouseDownBackColor = btn_point.FlatAppearance.MouseDownBackColor = btn_register.BackColor = Struct.BackgroundColor;
             ShowInTaskbar = false;
             InitRequests();
         }
@@ -118,22 +116,9 @@ namespace SignInEmail.Forms
             txt_identifyingCode.Text = MultiLingual.PublicLanguage._IdentifyingCode;
             txt_password.Text = MultiLingual.PublicLanguage._Password;
             txt_confirmPassword.Text = MultiLingual.PublicLanguage._ConfirmPassword;
-            TextBox textBox = txt_Account;
-            TextBox textBox2 = txt_identifyingCode;
-            Color foreColor3 = (txt_password.ForeColor = (txt_confirmPassword.ForeColor = Color.LightGray));
-            textBox.ForeColor = (textBox2.ForeColor = foreColor3);
-            TextBox textBox3 = txt_Account;
-            TextBox textBox4 = txt_identifyingCode;
-            TextBox textBox5 = txt_password;
-            TextBox textBox6 = txt_confirmPassword;
-            string text = StringLookup.StringTable.zZJ3KV6DU5(1376);
-            object text3;
-            object text5;
+            txt_Account.ForeColor = txt_identifyingCode.ForeColor = txt_password.ForeColor = txt_confirmPassword.ForeColor = Color.LightGray;
             // All four boxes start in placeholder state.
-            object text7 = (textBox6.Tag = text);
-            textBox5.Tag = (text5 = text7);
-            textBox4.Tag = (text3 = text5);
-            textBox3.Tag = text3;
+            txt_Account.Tag = txt_identifyingCode.Tag = txt_password.Tag = txt_confirmPassword.Tag = StringLookup.StringTable.zZJ3KV6DU5(1376);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
