@@ -199,8 +199,7 @@ namespace SignInEmail.Forms
                 // by lookup entry 1458 is the exception: in its place, the app key goes in under
                 // the name from entry 1480. Dictionary.Add throws on a duplicate key, so that name
                 // must never match another field's name.
-                FieldInfo[] fields = ((object)registerRequest).GetType().GetFields();
-                foreach (FieldInfo fieldInfo in fields)
+                foreach (FieldInfo fieldInfo in registerRequest.GetType().GetFields())
                 {
                     if (fieldInfo.Name == StringLookup.StringTable.zZJ3KV6DU5(1458))
                     {
@@ -218,15 +217,14 @@ namespace SignInEmail.Forms
                 // collected after this line, so the posted body carries the fresh signature.
                 registerRequest.signature = Public.SHA(Public.GetSignContent(dictionary));
                 NameValueCollection nameValueCollection = new NameValueCollection();
-                FieldInfo[] fields2 = ((object)registerRequest).GetType().GetFields();
-                foreach (FieldInfo fieldInfo2 in fields2)
+                foreach (FieldInfo fieldInfo in registerRequest.GetType().GetFields())
                 {
-                    nameValueCollection.Add(fieldInfo2.Name, fieldInfo2.GetValue(registerRequest).ToString());
+                    nameValueCollection.Add(fieldInfo.Name, fieldInfo.GetValue(registerRequest).ToString());
                 }
 
                 byte[] bytes = webClient.UploadValues(Public.GeturlRegister, StringLookup.StringTable.zZJ3KV6DU5(216), nameValueCollection);
-                string @string = Encoding.UTF8.GetString(bytes);
-                SignInHelper.Json.RegistrationReturn registrationReturn = JsonConvert.DeserializeObject<SignInHelper.Json.RegistrationReturn>(@string);
+                string reply = Encoding.UTF8.GetString(bytes);
+                SignInHelper.Json.RegistrationReturn registrationReturn = JsonConvert.DeserializeObject<SignInHelper.Json.RegistrationReturn>(reply);
                 MessageBox.Show(registrationReturn.Reason);
                 // ToLower makes the comparison case-insensitive. The server's Reason is shown in
                 // every case, but the dialog closes only on success. A missing Success value
@@ -279,8 +277,7 @@ namespace SignInEmail.Forms
                     mailboxRequest.timestamp = Public.GettimeStamp(DateTime.Now);
                     mailboxRequest.signature = "";
                     IDictionary<string, string> dictionary = new SortedDictionary<string, string>();
-                    FieldInfo[] fields = ((object)mailboxRequest).GetType().GetFields();
-                    foreach (FieldInfo fieldInfo in fields)
+                    foreach (FieldInfo fieldInfo in mailboxRequest.GetType().GetFields())
                     {
                         if (fieldInfo.Name == StringLookup.StringTable.zZJ3KV6DU5(1458))
                         {
@@ -303,16 +300,15 @@ namespace SignInEmail.Forms
 
                     mailboxRequest.signature = Public.SHA(Public.GetSignContent(dictionary));
                     NameValueCollection nameValueCollection = new NameValueCollection();
-                    FieldInfo[] fields2 = ((object)mailboxRequest).GetType().GetFields();
-                    foreach (FieldInfo fieldInfo2 in fields2)
+                    foreach (FieldInfo fieldInfo in mailboxRequest.GetType().GetFields())
                     {
-                        if (fieldInfo2.Name == StringLookup.StringTable.zZJ3KV6DU5(1980))
+                        if (fieldInfo.Name == StringLookup.StringTable.zZJ3KV6DU5(1980))
                         {
-                            nameValueCollection.Add(StringLookup.StringTable.zZJ3KV6DU5(1996), fieldInfo2.GetValue(mailboxRequest).ToString());
+                            nameValueCollection.Add(StringLookup.StringTable.zZJ3KV6DU5(1996), fieldInfo.GetValue(mailboxRequest).ToString());
                         }
                         else
                         {
-                            nameValueCollection.Add(fieldInfo2.Name, fieldInfo2.GetValue(mailboxRequest).ToString());
+                            nameValueCollection.Add(fieldInfo.Name, fieldInfo.GetValue(mailboxRequest).ToString());
                         }
                     }
 
@@ -330,37 +326,34 @@ namespace SignInEmail.Forms
                     smsRequest.phone = txt_Account.Text.Replace(StringLookup.StringTable.zZJ3KV6DU5(1426), "");
                     // SMS codes are posted to the same register URL as the mail request; the fun
                     // value set in InitRequests tells them apart.
-                    string geturlRegister = Public.GeturlRegister;
-                    using WebClient webClient2 = new WebClient();
+                    using WebClient webClient = new WebClient();
                     ServicePointManager.Expect100Continue = true;
                     ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-                    webClient2.Headers.Add(StringLookup.StringTable.zZJ3KV6DU5(1496), LanguageAdmin.LanguageMappingTable(LanguageAdmin._DefaultLanguage));
+                    webClient.Headers.Add(StringLookup.StringTable.zZJ3KV6DU5(1496), LanguageAdmin.LanguageMappingTable(LanguageAdmin._DefaultLanguage));
                     smsRequest.timestamp = Public.GettimeStamp(DateTime.Now);
                     smsRequest.signature = "";
-                    IDictionary<string, string> dictionary2 = new SortedDictionary<string, string>();
-                    FieldInfo[] fields3 = ((object)smsRequest).GetType().GetFields();
-                    foreach (FieldInfo fieldInfo3 in fields3)
+                    IDictionary<string, string> dictionary = new SortedDictionary<string, string>();
+                    foreach (FieldInfo fieldInfo in smsRequest.GetType().GetFields())
                     {
-                        if (fieldInfo3.Name == StringLookup.StringTable.zZJ3KV6DU5(1458))
+                        if (fieldInfo.Name == StringLookup.StringTable.zZJ3KV6DU5(1458))
                         {
-                            dictionary2.Add(StringLookup.StringTable.zZJ3KV6DU5(1480), Struct.appKey);
+                            dictionary.Add(StringLookup.StringTable.zZJ3KV6DU5(1480), Struct.appKey);
                         }
                         else
                         {
-                            dictionary2.Add(fieldInfo3.Name, fieldInfo3.GetValue(smsRequest).ToString());
+                            dictionary.Add(fieldInfo.Name, fieldInfo.GetValue(smsRequest).ToString());
                         }
                     }
 
-                    smsRequest.signature = Public.SHA(Public.GetSignContent(dictionary2));
-                    NameValueCollection nameValueCollection2 = new NameValueCollection();
-                    FieldInfo[] fields4 = ((object)smsRequest).GetType().GetFields();
-                    foreach (FieldInfo fieldInfo4 in fields4)
+                    smsRequest.signature = Public.SHA(Public.GetSignContent(dictionary));
+                    NameValueCollection nameValueCollection = new NameValueCollection();
+                    foreach (FieldInfo fieldInfo in smsRequest.GetType().GetFields())
                     {
-                        nameValueCollection2.Add(fieldInfo4.Name, fieldInfo4.GetValue(smsRequest).ToString());
+                        nameValueCollection.Add(fieldInfo.Name, fieldInfo.GetValue(smsRequest).ToString());
                     }
 
-                    byte[] bytes2 = webClient2.UploadValues(geturlRegister, StringLookup.StringTable.zZJ3KV6DU5(216), nameValueCollection2);
-                    s = Encoding.UTF8.GetString(bytes2);
+                    byte[] bytes = webClient.UploadValues(Public.GeturlRegister, StringLookup.StringTable.zZJ3KV6DU5(216), nameValueCollection);
+                    s = Encoding.UTF8.GetString(bytes);
                 }
 
                 // Both branches leave the reply in s. The early return for an invalid account
