@@ -122,7 +122,7 @@ namespace SignInEmail.Forms
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void button1_Click(object sender, EventArgs e)
+        private void Close_Click(object sender, EventArgs e)
         {
             // Wired to both btn_point and panel1, so either one closes the dialog.
             Close();
@@ -591,7 +591,7 @@ namespace SignInEmail.Forms
             componentResourceManager.ApplyResources(btn_point, StringLookup.StringTable.zZJ3KV6DU5(2130));
             btn_point.Name = StringLookup.StringTable.zZJ3KV6DU5(2130);
             btn_point.UseVisualStyleBackColor = true;
-            btn_point.Click += new EventHandler(button1_Click);
+            btn_point.Click += new EventHandler(Close_Click);
             componentResourceManager.ApplyResources(label1, StringLookup.StringTable.zZJ3KV6DU5(1716));
             label1.Name = StringLookup.StringTable.zZJ3KV6DU5(1716);
             panel5.BackgroundImage = NorviTra.Properties.Resources.eYv4nIvRWW;
@@ -654,7 +654,7 @@ namespace SignInEmail.Forms
             panel1.BackgroundImage = NorviTra.Properties.Resources.uWN4jTbUij;
             componentResourceManager.ApplyResources(panel1, StringLookup.StringTable.zZJ3KV6DU5(1732));
             panel1.Name = StringLookup.StringTable.zZJ3KV6DU5(1732);
-            panel1.Click += new EventHandler(button1_Click);
+            panel1.Click += new EventHandler(Close_Click);
             panel1.MouseEnter += new EventHandler(panel1_MouseEnter);
             panel1.MouseLeave += new EventHandler(panel1_MouseLeave);
             panel9.BackgroundImage = NorviTra.Properties.Resources.eYv4nIvRWW;
