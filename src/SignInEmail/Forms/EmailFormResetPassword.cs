@@ -50,7 +50,7 @@ namespace SignInEmail.Forms
             // Both buttons' pressed color and the submit button's fill come from one shared color,
             // so they stay consistent.
             buttonGetRegiste.FlatAppearance.MouseDownBackColor = button2.FlatAppearance.MouseDownBackColor = buttonChangePassword.BackColor = Struct.BackgroundColor;
-            Register();
+            InitRequests();
             this.ShowInTaskbar = false;
         }
         #endregion
@@ -88,7 +88,7 @@ namespace SignInEmail.Forms
                 if (Public.IsEmail(textBoxAccount.Text.Replace("@NorviTraEmail.com", "")))
                 {
                     // accountType "2" marks an email account and "1" a phone account, matching the
-                    // values set up in Register.
+                    // values set up in InitRequests.
                     resetPassword.accountType = "2";
                     resetPassword.email = textBoxAccount.Text.Replace("@NorviTraEmail.com", "");
                     ServicePointManager.Expect100Continue = true;
@@ -406,7 +406,7 @@ namespace SignInEmail.Forms
         /// Fills the fixed fields of the three request structs and puts the placeholder text into
         /// the boxes.
         /// </summary>
-        private void Register()
+        private void InitRequests()
         {
             {//重置密码
                 resetPassword = new Struct.ResetPassword();
