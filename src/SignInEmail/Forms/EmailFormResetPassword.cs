@@ -170,9 +170,9 @@ namespace SignInEmail.Forms
                 // Success arrives as text, so it is compared case-insensitively against "true";
                 // the dialog closes only on success and otherwise stays open with the reason
                 // shown.
-                Json.RegistrationReturn retst = JsonConvert.DeserializeObject<Json.RegistrationReturn>(content);
-                MessageBox.Show(retst.Reason);
-                if (retst.Success.ToLower() == "true")
+                Json.RegistrationReturn reply = JsonConvert.DeserializeObject<Json.RegistrationReturn>(content);
+                MessageBox.Show(reply.Reason);
+                if (reply.Success.ToLower() == "true")
                 {
                     this.Close();
                 }
@@ -275,10 +275,10 @@ namespace SignInEmail.Forms
                         MessageBox.Show(PublicLanguage._Petca);
                         return;
                     }
-                    Json.RegistrationReturn retst = JsonConvert.DeserializeObject<Json.RegistrationReturn>(content);
+                    Json.RegistrationReturn reply = JsonConvert.DeserializeObject<Json.RegistrationReturn>(content);
                     // The countdown starts only after the service confirms the code was sent; on
                     // failure the button stays usable and the reason is shown.
-                    if (retst.Success.ToLower() == "true")
+                    if (reply.Success.ToLower() == "true")
                     {
                         //开启获取验证码倒数
                         Thread threadTime = new Thread(new ParameterizedThreadStart(UpdateGetRegistion));
@@ -288,7 +288,7 @@ namespace SignInEmail.Forms
                     }
                     else
                     {
-                        MessageBox.Show(retst.Reason);
+                        MessageBox.Show(reply.Reason);
                     }
                 }
                 catch (Exception ex)
