@@ -281,7 +281,7 @@ namespace SignInEmail.Forms
                     if (reply.Success.ToLower() == "true")
                     {
                         //开启获取验证码倒数
-                        Thread threadTime = new Thread(new ParameterizedThreadStart(UpdateGetRegistion));
+                        Thread threadTime = new Thread(new ParameterizedThreadStart(CountDown));
                         // A worker thread runs the countdown so the one-second sleeps do not block
                         // the UI thread.
                         threadTime.Start(60);
@@ -355,7 +355,7 @@ namespace SignInEmail.Forms
         /// 
         /// </summary>
         /// <param name="overTime"></param>
-        private void UpdateGetRegistion(object overTime)
+        private void CountDown(object overTime)
         {
             try
             {
