@@ -396,7 +396,7 @@ namespace SignInEmail.Forms
                 SimpleLog.Log(ex.Message);
             }
         }
-        private void lblPic_Click(object sender, EventArgs e)
+        private void BackToSignIn_Click(object sender, EventArgs e)
         {
             this.Close();
         }
@@ -576,7 +576,7 @@ namespace SignInEmail.Forms
             resources.ApplyResources(this.button2, "button2");
             this.button2.Name = "button2";
             this.button2.UseVisualStyleBackColor = true;
-            this.button2.Click += new System.EventHandler(this.lblPic_Click);
+            this.button2.Click += new System.EventHandler(this.BackToSignIn_Click);
             // 
             // panelConfirmPassword
             // 
