@@ -397,11 +397,11 @@ namespace SignInEmail.Forms
                     // btn_sendVerificationCode_Click.
                     if (btn_sendVerificationCode.InvokeRequired)
                     {
-                        Action<string> method = delegate (string j)
+                        Action<string> showCount = delegate (string j)
                         {
                             btn_sendVerificationCode.Text = MultiLingual.PublicLanguage._RIS.Replace(StringLookup.StringTable.zZJ3KV6DU5(2010), j.ToString());
                         };
-                        btn_sendVerificationCode.Invoke(method, i.ToString());
+                        btn_sendVerificationCode.Invoke(showCount, i.ToString());
                     }
                     else
                     {
@@ -411,14 +411,14 @@ namespace SignInEmail.Forms
                     Thread.Sleep(1000);
                 }
 
-                Action method2 = delegate
+                Action restore = delegate
                 {
                     btn_sendVerificationCode.Text = MultiLingual.PublicLanguage._SendVerificationCode;
                     btn_sendVerificationCode.Tag = StringLookup.StringTable.zZJ3KV6DU5(1364);
                 };
                 // Restoring text and Tag always goes through the form's Invoke. If the form has
                 // closed by then, Invoke throws, and the catch below logs it.
-                Invoke(method2);
+                Invoke(restore);
             }
             catch (Exception ex)
             {
