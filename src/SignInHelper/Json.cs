@@ -352,9 +352,9 @@ namespace SignInHelper
             string jsonText = HttpDownloadText(url);
             // DeserializeObject returns null when the reply text is empty or the literal null; the
             // next line then throws NullReferenceException before the static list is touched.
-            Root myDeserializedClass = JsonConvert.DeserializeObject<Root>(jsonText);
+            Root reply = JsonConvert.DeserializeObject<Root>(jsonText);
             //赋值
-            data = myDeserializedClass.data;
+            data = reply.data;
         }
 
         /// <summary>
