@@ -163,14 +163,14 @@ namespace SignInEmail.Forms
                     }
                     signInEmail.signature = Public.SHA(Public.GetSignContent(sPara));
                     #endregion
-                    var Data = new NameValueCollection();
+                    var values = new NameValueCollection();
                     foreach (var p in signInEmail.GetType().GetFields())
                     {
-                        Data.Add(p.Name, p.GetValue(signInEmail).ToString());
+                        values.Add(p.Name, p.GetValue(signInEmail).ToString());
                     }
                     WebClient WebClientPost = new WebClient();
                     WebClientPost.Headers.Add("Accept-Language", LanguageAdmin.LanguageMappingTable(LanguageAdmin._DefaultLanguage));
-                    Byte[] ResultByte = WebClientPost.UploadValues(Public.GeturlRegister, "POST", Data);
+                    Byte[] ResultByte = WebClientPost.UploadValues(Public.GeturlRegister, "POST", values);
                     jsonString = System.Text.Encoding.UTF8.GetString(ResultByte);
                     UserInfoReturn reply = JsonConvert.DeserializeObject<UserInfoReturn>(jsonString);
                     #endregion
@@ -238,10 +238,10 @@ namespace SignInEmail.Forms
                     signInphone.signature = Public.SHA(Public.GetSignContent(sPara));
                     #endregion
 
-                    var Data = new NameValueCollection();
+                    var values = new NameValueCollection();
                     foreach (var p in signInphone.GetType().GetFields())
                     {
-                        Data.Add(p.Name, p.GetValue(signInphone).ToString());
+                        values.Add(p.Name, p.GetValue(signInphone).ToString());
                     }
 
                     WebClient WebClientPost = new WebClient();
@@ -249,7 +249,7 @@ namespace SignInEmail.Forms
                     ServicePointManager.Expect100Continue = true;
                     ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
                     WebClientPost.Headers.Add("Accept-Language", LanguageAdmin.LanguageMappingTable(LanguageAdmin._DefaultLanguage));
-                    Byte[] ResultByte = WebClientPost.UploadValues(Public.GeturlRegister, "POST", Data);
+                    Byte[] ResultByte = WebClientPost.UploadValues(Public.GeturlRegister, "POST", values);
                     jsonString = System.Text.Encoding.UTF8.GetString(ResultByte);
                     UserInfoReturn reply = JsonConvert.DeserializeObject<UserInfoReturn>(jsonString);
                     #endregion
@@ -434,17 +434,17 @@ namespace SignInEmail.Forms
                     }
                 }
                 getUser.signature = Public.SHA(Public.GetSignContent(sPara));
-                var Data = new NameValueCollection();
+                var values = new NameValueCollection();
 
                 foreach (var p in getUser.GetType().GetFields())
                 {
-                    Data.Add(p.Name, p.GetValue(getUser).ToString());
+                    values.Add(p.Name, p.GetValue(getUser).ToString());
                 }
 
 
 
                 WebClient WebClientPost = new WebClient();
-                Byte[] ResultByte = WebClientPost.UploadValues(Public.urlRegister, "POST", Data);
+                Byte[] ResultByte = WebClientPost.UploadValues(Public.urlRegister, "POST", values);
                 jsonString = System.Text.Encoding.UTF8.GetString(ResultByte);
 
                 UserInfoReturn reply = JsonConvert.DeserializeObject<UserInfoReturn>(jsonString);
