@@ -118,7 +118,7 @@ namespace SignInHelper
         /// public properties either way.
         /// </summary>
         [Serializable]
-        public class Person
+        public class FeedbackRequest
         {
             /// <summary>
             /// 请求类型
