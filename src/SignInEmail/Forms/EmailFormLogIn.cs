@@ -163,27 +163,27 @@ namespace SignInEmail.Forms
                     }
                     signInEmail.signature = Public.SHA(Public.GetSignContent(sPara));
                     #endregion
-                    var Data = new NameValueCollection();
+                    var values = new NameValueCollection();
                     foreach (var p in signInEmail.GetType().GetFields())
                     {
-                        Data.Add(p.Name, p.GetValue(signInEmail).ToString());
+                        values.Add(p.Name, p.GetValue(signInEmail).ToString());
                     }
                     WebClient WebClientPost = new WebClient();
                     WebClientPost.Headers.Add("Accept-Language", LanguageAdmin.LanguageMappingTable(LanguageAdmin._DefaultLanguage));
-                    Byte[] ResultByte = WebClientPost.UploadValues(Public.GeturlRegister, "POST", Data);
+                    Byte[] ResultByte = WebClientPost.UploadValues(Public.GeturlRegister, "POST", values);
                     jsonString = System.Text.Encoding.UTF8.GetString(ResultByte);
-                    RegistrationReturn1 a2 = JsonConvert.DeserializeObject<RegistrationReturn1>(jsonString);
+                    UserInfoReturn reply = JsonConvert.DeserializeObject<UserInfoReturn>(jsonString);
                     #endregion
-                    if (a2.Success.ToLower() == "true")
+                    if (reply.Success.ToLower() == "true")
                     {
                         //登陆成功 赋值
                         #region 登陆成功 赋值
-                        Public.userId = a2.data.userid;
-                        Public.head_pic = a2.data.head_pic;
-                        Public.token = a2.data.token;
-                        Public.phone = a2.data.phone;
-                        Public.email = a2.data.email;
-                        Public.userName = a2.data.username;
+                        Public.userId = reply.data.userid;
+                        Public.head_pic = reply.data.head_pic;
+                        Public.token = reply.data.token;
+                        Public.phone = reply.data.phone;
+                        Public.email = reply.data.email;
+                        Public.userName = reply.data.username;
                         if (rememberMeCheckBox.Checked)
                             SaveUserInfo("true", signInEmail.email, signInEmail.password);
                         else
@@ -198,7 +198,7 @@ namespace SignInEmail.Forms
                     else
                     {
                         Struct.accountNumber = string.Empty;
-                        MessageBox.Show(a2.Reason);
+                        MessageBox.Show(reply.Reason);
                     }
                     #endregion
                 }
@@ -238,10 +238,10 @@ namespace SignInEmail.Forms
                     signInphone.signature = Public.SHA(Public.GetSignContent(sPara));
                     #endregion
 
-                    var Data = new NameValueCollection();
+                    var values = new NameValueCollection();
                     foreach (var p in signInphone.GetType().GetFields())
                     {
-                        Data.Add(p.Name, p.GetValue(signInphone).ToString());
+                        values.Add(p.Name, p.GetValue(signInphone).ToString());
                     }
 
                     WebClient WebClientPost = new WebClient();
@@ -249,21 +249,21 @@ namespace SignInEmail.Forms
                     ServicePointManager.Expect100Continue = true;
                     ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
                     WebClientPost.Headers.Add("Accept-Language", LanguageAdmin.LanguageMappingTable(LanguageAdmin._DefaultLanguage));
-                    Byte[] ResultByte = WebClientPost.UploadValues(Public.GeturlRegister, "POST", Data);
+                    Byte[] ResultByte = WebClientPost.UploadValues(Public.GeturlRegister, "POST", values);
                     jsonString = System.Text.Encoding.UTF8.GetString(ResultByte);
-                    RegistrationReturn1 a2 = JsonConvert.DeserializeObject<RegistrationReturn1>(jsonString);
+                    UserInfoReturn reply = JsonConvert.DeserializeObject<UserInfoReturn>(jsonString);
                     #endregion
 
-                    if (a2.Success.ToLower() == "true")
+                    if (reply.Success.ToLower() == "true")
                     {
                         #region 赋值
                         //登陆成功 赋值
-                        Public.userId = a2.data.userid;
-                        Public.head_pic = a2.data.head_pic;
-                        Public.token = a2.data.token;
-                        Public.phone = a2.data.phone;
-                        Public.email = a2.data.email;
-                        Public.userName = a2.data.username;
+                        Public.userId = reply.data.userid;
+                        Public.head_pic = reply.data.head_pic;
+                        Public.token = reply.data.token;
+                        Public.phone = reply.data.phone;
+                        Public.email = reply.data.email;
+                        Public.userName = reply.data.username;
                         if (rememberMeCheckBox.Checked)
                             SaveUserInfo("true", accountTextBox.Text, passwordTextBox.Text);
                         else
@@ -277,7 +277,7 @@ namespace SignInEmail.Forms
                     }
                     else
                     {
-                        MessageBox.Show(a2.Reason);
+                        MessageBox.Show(reply.Reason);
                     }
                     #endregion
                 }
@@ -300,11 +300,11 @@ namespace SignInEmail.Forms
         #endregion
 
         #region 保存登录信息
-        private void SaveUserInfo(string _remember, string _psw, string _username)
+        private void SaveUserInfo(string remember, string userName, string password)
         {
-            LanguageAdmin.updateinfo("rememberme", "checked", "", _remember);
-            LanguageAdmin.updateinfo("rememberme", "username", "", _psw);
-            LanguageAdmin.updateinfo("rememberme", "psw", "", _username);
+            LanguageAdmin.updateinfo("rememberme", "checked", "", remember);
+            LanguageAdmin.updateinfo("rememberme", "username", "", userName);
+            LanguageAdmin.updateinfo("rememberme", "psw", "", password);
         }
         #endregion
 
@@ -317,10 +317,10 @@ namespace SignInEmail.Forms
         /// <param name="e"></param>
         private void Register_Click(object sender, EventArgs e)
         {
-            using (EmailFormRegister a2 = new EmailFormRegister())
+            using (EmailFormRegister registerForm = new EmailFormRegister())
             {
-                a2.StartPosition = FormStartPosition.CenterParent;
-                if (a2.ShowDialog() == DialogResult.OK)
+                registerForm.StartPosition = FormStartPosition.CenterParent;
+                if (registerForm.ShowDialog() == DialogResult.OK)
                 {
                 }
             }
@@ -334,10 +334,10 @@ namespace SignInEmail.Forms
         /// <param name="e"></param>
         private void ResetPassword_Click(object sender, EventArgs e)
         {
-            using (EmailFormResetPassword a3 = new EmailFormResetPassword())
+            using (EmailFormResetPassword resetPasswordForm = new EmailFormResetPassword())
             {
-                a3.StartPosition = FormStartPosition.CenterParent;
-                if (a3.ShowDialog() == DialogResult.OK)
+                resetPasswordForm.StartPosition = FormStartPosition.CenterParent;
+                if (resetPasswordForm.ShowDialog() == DialogResult.OK)
                 {
 
                 }
@@ -417,7 +417,6 @@ namespace SignInEmail.Forms
             try
             {
                 string jsonString = "";
-                string WebUrl = Public.urlRegister;
                 ServicePointManager.Expect100Continue = true;
                 ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
                 getUser.timestamp = Public.GettimeStamp(DateTime.Now);
@@ -435,23 +434,23 @@ namespace SignInEmail.Forms
                     }
                 }
                 getUser.signature = Public.SHA(Public.GetSignContent(sPara));
-                var Data = new NameValueCollection();
+                var values = new NameValueCollection();
 
                 foreach (var p in getUser.GetType().GetFields())
                 {
-                    Data.Add(p.Name, p.GetValue(getUser).ToString());
+                    values.Add(p.Name, p.GetValue(getUser).ToString());
                 }
 
 
 
                 WebClient WebClientPost = new WebClient();
-                Byte[] ResultByte = WebClientPost.UploadValues(WebUrl, "POST", Data);
+                Byte[] ResultByte = WebClientPost.UploadValues(Public.urlRegister, "POST", values);
                 jsonString = System.Text.Encoding.UTF8.GetString(ResultByte);
 
-                RegistrationReturn1 a2 = JsonConvert.DeserializeObject<RegistrationReturn1>(jsonString);
-                if (a2.Success.ToLower() == "true")
+                UserInfoReturn reply = JsonConvert.DeserializeObject<UserInfoReturn>(jsonString);
+                if (reply.Success.ToLower() == "true")
                 {
-                    string nickname = a2.data.nickname;
+                    string nickname = reply.data.nickname;
 
                     if (!string.IsNullOrEmpty(nickname))
                     {

@@ -68,10 +68,8 @@ namespace SignInEmail.Forms
             Thread.CurrentThread.CurrentUICulture = new CultureInfo(LanguageAdmin._DefaultLanguage);
             InitializeComponent();
             Localization.RefreshFormLanguage(this);
-            FlatButtonAppearance obj = btn_sendVerificationCode.FlatAppearance;
             // One chained assignment gives all three colours the shared background colour.
-            Color mouseDownBackColor = (btn_point.FlatAppearance.MouseDownBackColor = (btn_register.BackColor = Struct.BackgroundColor));
-            obj.MouseDownBackColor = mouseDownBackColor;
+            btn_sendVerificationCode.FlatAppearance.MouseDownBackColor = btn_point.FlatAppearance.MouseDownBackColor = btn_register.BackColor = Struct.BackgroundColor;
             ShowInTaskbar = false;
             InitRequests();
         }
@@ -118,26 +116,13 @@ namespace SignInEmail.Forms
             txt_identifyingCode.Text = MultiLingual.PublicLanguage._IdentifyingCode;
             txt_password.Text = MultiLingual.PublicLanguage._Password;
             txt_confirmPassword.Text = MultiLingual.PublicLanguage._ConfirmPassword;
-            TextBox textBox = txt_Account;
-            TextBox textBox2 = txt_identifyingCode;
-            Color foreColor3 = (txt_password.ForeColor = (txt_confirmPassword.ForeColor = Color.LightGray));
-            textBox.ForeColor = (textBox2.ForeColor = foreColor3);
-            TextBox textBox3 = txt_Account;
-            TextBox textBox4 = txt_identifyingCode;
-            TextBox textBox5 = txt_password;
-            TextBox textBox6 = txt_confirmPassword;
-            string text = StringLookup.StringTable.zZJ3KV6DU5(1376);
-            object text3;
-            object text5;
+            txt_Account.ForeColor = txt_identifyingCode.ForeColor = txt_password.ForeColor = txt_confirmPassword.ForeColor = Color.LightGray;
             // All four boxes start in placeholder state.
-            object text7 = (textBox6.Tag = text);
-            textBox5.Tag = (text5 = text7);
-            textBox4.Tag = (text3 = text5);
-            textBox3.Tag = text3;
+            txt_Account.Tag = txt_identifyingCode.Tag = txt_password.Tag = txt_confirmPassword.Tag = StringLookup.StringTable.zZJ3KV6DU5(1376);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void button1_Click(object sender, EventArgs e)
+        private void Close_Click(object sender, EventArgs e)
         {
             // Wired to both btn_point and panel1, so either one closes the dialog.
             Close();
@@ -214,8 +199,7 @@ namespace SignInEmail.Forms
                 // by lookup entry 1458 is the exception: in its place, the app key goes in under
                 // the name from entry 1480. Dictionary.Add throws on a duplicate key, so that name
                 // must never match another field's name.
-                FieldInfo[] fields = ((object)registerRequest).GetType().GetFields();
-                foreach (FieldInfo fieldInfo in fields)
+                foreach (FieldInfo fieldInfo in registerRequest.GetType().GetFields())
                 {
                     if (fieldInfo.Name == StringLookup.StringTable.zZJ3KV6DU5(1458))
                     {
@@ -233,15 +217,14 @@ namespace SignInEmail.Forms
                 // collected after this line, so the posted body carries the fresh signature.
                 registerRequest.signature = Public.SHA(Public.GetSignContent(dictionary));
                 NameValueCollection nameValueCollection = new NameValueCollection();
-                FieldInfo[] fields2 = ((object)registerRequest).GetType().GetFields();
-                foreach (FieldInfo fieldInfo2 in fields2)
+                foreach (FieldInfo fieldInfo in registerRequest.GetType().GetFields())
                 {
-                    nameValueCollection.Add(fieldInfo2.Name, fieldInfo2.GetValue(registerRequest).ToString());
+                    nameValueCollection.Add(fieldInfo.Name, fieldInfo.GetValue(registerRequest).ToString());
                 }
 
                 byte[] bytes = webClient.UploadValues(Public.GeturlRegister, StringLookup.StringTable.zZJ3KV6DU5(216), nameValueCollection);
-                string @string = Encoding.UTF8.GetString(bytes);
-                SignInHelper.Json.RegistrationReturn registrationReturn = JsonConvert.DeserializeObject<SignInHelper.Json.RegistrationReturn>(@string);
+                string reply = Encoding.UTF8.GetString(bytes);
+                SignInHelper.Json.RegistrationReturn registrationReturn = JsonConvert.DeserializeObject<SignInHelper.Json.RegistrationReturn>(reply);
                 MessageBox.Show(registrationReturn.Reason);
                 // ToLower makes the comparison case-insensitive. The server's Reason is shown in
                 // every case, but the dialog closes only on success. A missing Success value
@@ -294,8 +277,7 @@ namespace SignInEmail.Forms
                     mailboxRequest.timestamp = Public.GettimeStamp(DateTime.Now);
                     mailboxRequest.signature = "";
                     IDictionary<string, string> dictionary = new SortedDictionary<string, string>();
-                    FieldInfo[] fields = ((object)mailboxRequest).GetType().GetFields();
-                    foreach (FieldInfo fieldInfo in fields)
+                    foreach (FieldInfo fieldInfo in mailboxRequest.GetType().GetFields())
                     {
                         if (fieldInfo.Name == StringLookup.StringTable.zZJ3KV6DU5(1458))
                         {
@@ -318,16 +300,15 @@ namespace SignInEmail.Forms
 
                     mailboxRequest.signature = Public.SHA(Public.GetSignContent(dictionary));
                     NameValueCollection nameValueCollection = new NameValueCollection();
-                    FieldInfo[] fields2 = ((object)mailboxRequest).GetType().GetFields();
-                    foreach (FieldInfo fieldInfo2 in fields2)
+                    foreach (FieldInfo fieldInfo in mailboxRequest.GetType().GetFields())
                     {
-                        if (fieldInfo2.Name == StringLookup.StringTable.zZJ3KV6DU5(1980))
+                        if (fieldInfo.Name == StringLookup.StringTable.zZJ3KV6DU5(1980))
                         {
-                            nameValueCollection.Add(StringLookup.StringTable.zZJ3KV6DU5(1996), fieldInfo2.GetValue(mailboxRequest).ToString());
+                            nameValueCollection.Add(StringLookup.StringTable.zZJ3KV6DU5(1996), fieldInfo.GetValue(mailboxRequest).ToString());
                         }
                         else
                         {
-                            nameValueCollection.Add(fieldInfo2.Name, fieldInfo2.GetValue(mailboxRequest).ToString());
+                            nameValueCollection.Add(fieldInfo.Name, fieldInfo.GetValue(mailboxRequest).ToString());
                         }
                     }
 
@@ -345,37 +326,34 @@ namespace SignInEmail.Forms
                     smsRequest.phone = txt_Account.Text.Replace(StringLookup.StringTable.zZJ3KV6DU5(1426), "");
                     // SMS codes are posted to the same register URL as the mail request; the fun
                     // value set in InitRequests tells them apart.
-                    string geturlRegister = Public.GeturlRegister;
-                    using WebClient webClient2 = new WebClient();
+                    using WebClient webClient = new WebClient();
                     ServicePointManager.Expect100Continue = true;
                     ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-                    webClient2.Headers.Add(StringLookup.StringTable.zZJ3KV6DU5(1496), LanguageAdmin.LanguageMappingTable(LanguageAdmin._DefaultLanguage));
+                    webClient.Headers.Add(StringLookup.StringTable.zZJ3KV6DU5(1496), LanguageAdmin.LanguageMappingTable(LanguageAdmin._DefaultLanguage));
                     smsRequest.timestamp = Public.GettimeStamp(DateTime.Now);
                     smsRequest.signature = "";
-                    IDictionary<string, string> dictionary2 = new SortedDictionary<string, string>();
-                    FieldInfo[] fields3 = ((object)smsRequest).GetType().GetFields();
-                    foreach (FieldInfo fieldInfo3 in fields3)
+                    IDictionary<string, string> dictionary = new SortedDictionary<string, string>();
+                    foreach (FieldInfo fieldInfo in smsRequest.GetType().GetFields())
                     {
-                        if (fieldInfo3.Name == StringLookup.StringTable.zZJ3KV6DU5(1458))
+                        if (fieldInfo.Name == StringLookup.StringTable.zZJ3KV6DU5(1458))
                         {
-                            dictionary2.Add(StringLookup.StringTable.zZJ3KV6DU5(1480), Struct.appKey);
+                            dictionary.Add(StringLookup.StringTable.zZJ3KV6DU5(1480), Struct.appKey);
                         }
                         else
                         {
-                            dictionary2.Add(fieldInfo3.Name, fieldInfo3.GetValue(smsRequest).ToString());
+                            dictionary.Add(fieldInfo.Name, fieldInfo.GetValue(smsRequest).ToString());
                         }
                     }
 
-                    smsRequest.signature = Public.SHA(Public.GetSignContent(dictionary2));
-                    NameValueCollection nameValueCollection2 = new NameValueCollection();
-                    FieldInfo[] fields4 = ((object)smsRequest).GetType().GetFields();
-                    foreach (FieldInfo fieldInfo4 in fields4)
+                    smsRequest.signature = Public.SHA(Public.GetSignContent(dictionary));
+                    NameValueCollection nameValueCollection = new NameValueCollection();
+                    foreach (FieldInfo fieldInfo in smsRequest.GetType().GetFields())
                     {
-                        nameValueCollection2.Add(fieldInfo4.Name, fieldInfo4.GetValue(smsRequest).ToString());
+                        nameValueCollection.Add(fieldInfo.Name, fieldInfo.GetValue(smsRequest).ToString());
                     }
 
-                    byte[] bytes2 = webClient2.UploadValues(geturlRegister, StringLookup.StringTable.zZJ3KV6DU5(216), nameValueCollection2);
-                    s = Encoding.UTF8.GetString(bytes2);
+                    byte[] bytes = webClient.UploadValues(Public.GeturlRegister, StringLookup.StringTable.zZJ3KV6DU5(216), nameValueCollection);
+                    s = Encoding.UTF8.GetString(bytes);
                 }
 
                 // Both branches leave the reply in s. The early return for an invalid account
@@ -419,11 +397,11 @@ namespace SignInEmail.Forms
                     // btn_sendVerificationCode_Click.
                     if (btn_sendVerificationCode.InvokeRequired)
                     {
-                        Action<string> method = delegate (string j)
+                        Action<string> showCount = delegate (string j)
                         {
                             btn_sendVerificationCode.Text = MultiLingual.PublicLanguage._RIS.Replace(StringLookup.StringTable.zZJ3KV6DU5(2010), j.ToString());
                         };
-                        btn_sendVerificationCode.Invoke(method, i.ToString());
+                        btn_sendVerificationCode.Invoke(showCount, i.ToString());
                     }
                     else
                     {
@@ -433,14 +411,14 @@ namespace SignInEmail.Forms
                     Thread.Sleep(1000);
                 }
 
-                Action method2 = delegate
+                Action restore = delegate
                 {
                     btn_sendVerificationCode.Text = MultiLingual.PublicLanguage._SendVerificationCode;
                     btn_sendVerificationCode.Tag = StringLookup.StringTable.zZJ3KV6DU5(1364);
                 };
                 // Restoring text and Tag always goes through the form's Invoke. If the form has
                 // closed by then, Invoke throws, and the catch below logs it.
-                Invoke(method2);
+                Invoke(restore);
             }
             catch (Exception ex)
             {
@@ -613,7 +591,7 @@ namespace SignInEmail.Forms
             componentResourceManager.ApplyResources(btn_point, StringLookup.StringTable.zZJ3KV6DU5(2130));
             btn_point.Name = StringLookup.StringTable.zZJ3KV6DU5(2130);
             btn_point.UseVisualStyleBackColor = true;
-            btn_point.Click += new EventHandler(button1_Click);
+            btn_point.Click += new EventHandler(Close_Click);
             componentResourceManager.ApplyResources(label1, StringLookup.StringTable.zZJ3KV6DU5(1716));
             label1.Name = StringLookup.StringTable.zZJ3KV6DU5(1716);
             panel5.BackgroundImage = NorviTra.Properties.Resources.eYv4nIvRWW;
@@ -676,7 +654,7 @@ namespace SignInEmail.Forms
             panel1.BackgroundImage = NorviTra.Properties.Resources.uWN4jTbUij;
             componentResourceManager.ApplyResources(panel1, StringLookup.StringTable.zZJ3KV6DU5(1732));
             panel1.Name = StringLookup.StringTable.zZJ3KV6DU5(1732);
-            panel1.Click += new EventHandler(button1_Click);
+            panel1.Click += new EventHandler(Close_Click);
             panel1.MouseEnter += new EventHandler(panel1_MouseEnter);
             panel1.MouseLeave += new EventHandler(panel1_MouseLeave);
             panel9.BackgroundImage = NorviTra.Properties.Resources.eYv4nIvRWW;

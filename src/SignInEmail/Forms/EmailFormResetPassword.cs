@@ -50,7 +50,7 @@ namespace SignInEmail.Forms
             // Both buttons' pressed color and the submit button's fill come from one shared color,
             // so they stay consistent.
             buttonGetRegiste.FlatAppearance.MouseDownBackColor = button2.FlatAppearance.MouseDownBackColor = buttonChangePassword.BackColor = Struct.BackgroundColor;
-            Register();
+            InitRequests();
             this.ShowInTaskbar = false;
         }
         #endregion
@@ -88,7 +88,7 @@ namespace SignInEmail.Forms
                 if (Public.IsEmail(textBoxAccount.Text.Replace("@NorviTraEmail.com", "")))
                 {
                     // accountType "2" marks an email account and "1" a phone account, matching the
-                    // values set up in Register.
+                    // values set up in InitRequests.
                     resetPassword.accountType = "2";
                     resetPassword.email = textBoxAccount.Text.Replace("@NorviTraEmail.com", "");
                     ServicePointManager.Expect100Continue = true;
@@ -170,9 +170,9 @@ namespace SignInEmail.Forms
                 // Success arrives as text, so it is compared case-insensitively against "true";
                 // the dialog closes only on success and otherwise stays open with the reason
                 // shown.
-                Json.RegistrationReturn retst = JsonConvert.DeserializeObject<Json.RegistrationReturn>(content);
-                MessageBox.Show(retst.Reason);
-                if (retst.Success.ToLower() == "true")
+                Json.RegistrationReturn reply = JsonConvert.DeserializeObject<Json.RegistrationReturn>(content);
+                MessageBox.Show(reply.Reason);
+                if (reply.Success.ToLower() == "true")
                 {
                     this.Close();
                 }
@@ -275,20 +275,20 @@ namespace SignInEmail.Forms
                         MessageBox.Show(PublicLanguage._Petca);
                         return;
                     }
-                    Json.RegistrationReturn retst = JsonConvert.DeserializeObject<Json.RegistrationReturn>(content);
+                    Json.RegistrationReturn reply = JsonConvert.DeserializeObject<Json.RegistrationReturn>(content);
                     // The countdown starts only after the service confirms the code was sent; on
                     // failure the button stays usable and the reason is shown.
-                    if (retst.Success.ToLower() == "true")
+                    if (reply.Success.ToLower() == "true")
                     {
                         //开启获取验证码倒数
-                        Thread threadTime = new Thread(new ParameterizedThreadStart(UpdateGetRegistion));
+                        Thread threadTime = new Thread(new ParameterizedThreadStart(CountDown));
                         // A worker thread runs the countdown so the one-second sleeps do not block
                         // the UI thread.
                         threadTime.Start(60);
                     }
                     else
                     {
-                        MessageBox.Show(retst.Reason);
+                        MessageBox.Show(reply.Reason);
                     }
                 }
                 catch (Exception ex)
@@ -355,7 +355,7 @@ namespace SignInEmail.Forms
         /// 
         /// </summary>
         /// <param name="overTime"></param>
-        private void UpdateGetRegistion(object overTime)
+        private void CountDown(object overTime)
         {
             try
             {
@@ -396,7 +396,7 @@ namespace SignInEmail.Forms
                 SimpleLog.Log(ex.Message);
             }
         }
-        private void lblPic_Click(object sender, EventArgs e)
+        private void BackToSignIn_Click(object sender, EventArgs e)
         {
             this.Close();
         }
@@ -406,7 +406,7 @@ namespace SignInEmail.Forms
         /// Fills the fixed fields of the three request structs and puts the placeholder text into
         /// the boxes.
         /// </summary>
-        private void Register()
+        private void InitRequests()
         {
             {//重置密码
                 resetPassword = new Struct.ResetPassword();
@@ -576,7 +576,7 @@ namespace SignInEmail.Forms
             resources.ApplyResources(this.button2, "button2");
             this.button2.Name = "button2";
             this.button2.UseVisualStyleBackColor = true;
-            this.button2.Click += new System.EventHandler(this.lblPic_Click);
+            this.button2.Click += new System.EventHandler(this.BackToSignIn_Click);
             // 
             // panelConfirmPassword
             // 
