@@ -114,7 +114,7 @@ namespace NorviTra
         }
 
         //      关闭文件时询问是否保存
-        public string CloseDocument(Form frm, SaveType type, string filename)
+        public string AskSaveBeforeExit(Form frm, SaveType type, string filename)
         {
             //询问是否保存文件
             switch(MessageBox.Show(frm, MultiLingual.PublicLanguage._IsSave ,
@@ -134,7 +134,7 @@ namespace NorviTra
         }
 
         //      关闭文件时询问是否保存
-        public string CloseDocument1(Form frm, SaveType type, string filename)
+        public string AskSaveBeforeTabClose(Form frm, SaveType type, string filename)
         {
             //询问是否保存文件
             switch(MessageBox.Show(frm, MultiLingual.PublicLanguage._IsSave ,
@@ -200,39 +200,39 @@ namespace NorviTra
             //  各种异常，尽管不大可能发生
             catch(ArgumentNullException e)
             {
-                return DealException(e, newFileName);
+                return HandleOpenException(e, newFileName);
             }
             catch (ArgumentOutOfRangeException e)
             {
-                return DealException(e, newFileName);
+                return HandleOpenException(e, newFileName);
             }
             catch (ArgumentException e)
             {
-                return DealException(e, newFileName);
+                return HandleOpenException(e, newFileName);
             }
             catch (System.Security.SecurityException e)
             {
-                return DealException(e, newFileName);
+                return HandleOpenException(e, newFileName);
             }
             catch (FileNotFoundException e)
             {
-                return DealException(e, newFileName);
+                return HandleOpenException(e, newFileName);
             }
             catch (DirectoryNotFoundException e)
             {
-                return DealException(e, newFileName);
+                return HandleOpenException(e, newFileName);
             }
             catch (PathTooLongException e)
             {
-                return DealException(e, newFileName);
+                return HandleOpenException(e, newFileName);
             }
             catch (IOException e)
             {//  IOException及其派生类
-                return DealException(e, newFileName);
+                return HandleOpenException(e, newFileName);
             }
             catch (UnauthorizedAccessException e)
             {
-                return DealException(e, newFileName);
+                return HandleOpenException(e, newFileName);
             }
     
             if(OpenEvent != null)
@@ -274,39 +274,39 @@ namespace NorviTra
             //  各种异常，尽管不大可能发生
             catch(ArgumentNullException e)
             {
-                return DealException(e, newFileName);
+                return HandleOpenException(e, newFileName);
             }
             catch (ArgumentOutOfRangeException e)
             {
-                return DealException(e, newFileName);
+                return HandleOpenException(e, newFileName);
             }
             catch (ArgumentException e)
             {
-                return DealException(e, newFileName);
+                return HandleOpenException(e, newFileName);
             }
             catch (System.Security.SecurityException e)
             {
-                return DealException(e, newFileName);
+                return HandleOpenException(e, newFileName);
             }
             catch (FileNotFoundException e)
             {
-                return DealException(e, newFileName);
+                return HandleOpenException(e, newFileName);
             }
             catch (DirectoryNotFoundException e)
             {
-                return DealException(e, newFileName);
+                return HandleOpenException(e, newFileName);
             }
             catch (PathTooLongException e)
             {
-                return DealException(e, newFileName);
+                return HandleOpenException(e, newFileName);
             }
             catch (IOException e)
             {//  IOException及其派生类
-                return DealException(e, newFileName);
+                return HandleOpenException(e, newFileName);
             }
             catch (UnauthorizedAccessException e)
             {
-                return DealException(e, newFileName);
+                return HandleOpenException(e, newFileName);
             }
 
             if(OpenEvent != null)
@@ -372,7 +372,7 @@ namespace NorviTra
             return SaveFile(newFileName, type, ref filename,"");
         }
         //      保存文件
-        public bool SaveDocumen(SaveType type, ref string filename, string opentfilepath,string suffix)
+        public bool SaveDocumentWithSuffix(SaveType type, ref string filename, string opentfilepath,string suffix)
         {
             string  newFileName = filename;
 
@@ -495,39 +495,39 @@ namespace NorviTra
             //  各种异常，尽管不大可能发生
             catch(ArgumentNullException e)
             {
-                return DealException1(e, newFileName);
+                return HandleSaveException(e, newFileName);
             }
             catch (ArgumentOutOfRangeException e)
             {
-                return DealException1(e, newFileName);
+                return HandleSaveException(e, newFileName);
             }
             catch (ArgumentException e)
             {
-                return DealException1(e, newFileName);
+                return HandleSaveException(e, newFileName);
             }
             catch (System.Security.SecurityException e)
             {
-                return DealException1(e, newFileName);
+                return HandleSaveException(e, newFileName);
             }
             catch (FileNotFoundException e)
             {
-                return DealException1(e, newFileName);
+                return HandleSaveException(e, newFileName);
             }
             catch (DirectoryNotFoundException e)
             {
-                return DealException1(e, newFileName);
+                return HandleSaveException(e, newFileName);
             }
             catch (PathTooLongException e)
             {
-                return DealException1(e, newFileName);
+                return HandleSaveException(e, newFileName);
             }
             catch (IOException e)
             {//  IOException及其派生类
-                return DealException1(e, newFileName);
+                return HandleSaveException(e, newFileName);
             }
             catch (UnauthorizedAccessException e)
             {
-                return DealException1(e, newFileName);
+                return HandleSaveException(e, newFileName);
             }
             
             filename = newFileName;        
@@ -558,7 +558,7 @@ namespace NorviTra
                                            dirty ? @"--*" : "");
         }
         //      处理异常
-        private bool DealException(Exception e, string filename)
+        private bool HandleOpenException(Exception e, string filename)
         {
             MessageBox.Show(hwOwner, MultiLingual.PublicLanguage._ReadIsFault + "  " + filename + Environment.NewLine +e.Message,
                                                 Application.ProductName);
@@ -571,7 +571,7 @@ namespace NorviTra
             return false;
         }
         //      处理异常
-        private bool DealException1(Exception e, string filename)
+        private bool HandleSaveException(Exception e, string filename)
         {
             MessageBox.Show(hwOwner, MultiLingual.PublicLanguage._NotFault + "  " + filename + Environment.NewLine + e.Message,
                                                 Application.ProductName);

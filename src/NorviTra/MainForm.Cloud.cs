@@ -452,7 +452,7 @@ namespace NorviTra
                 // not end up in this conversion.
                 Directory.CreateDirectory(AppDomain.CurrentDomain.BaseDirectory + "Temp\\");
                 NorviTra.Hepler.Preview.DelectDir(AppDomain.CurrentDomain.BaseDirectory + "Temp\\");
-                // SaveDocumen below writes the label into the scratch folder first.
+                // SaveDocumentWithSuffix below writes the label into the scratch folder first.
                 Directory.CreateDirectory(AppDomain.CurrentDomain.BaseDirectory + Common.Globals.ListFile);
                 // The cast throws if the active document is not a LabelDoc or is missing. The
                 // catch then shows the export failure message.
@@ -460,7 +460,7 @@ namespace NorviTra
                 string save = frmdoc.FileName;
                 // save is passed by ref and comes back as the path chosen by the user. The false
                 // result, returned when cancelled, skips conversion.
-                bool labelImages = docManager.SaveDocumen(SaveType.SaveNew, ref save, frmdoc.OpentFilePath, ".png");
+                bool labelImages = docManager.SaveDocumentWithSuffix(SaveType.SaveNew, ref save, frmdoc.OpentFilePath, ".png");
                 if (labelImages)
                 {
                     ReportConverter.ConvertLayoutFile(save);

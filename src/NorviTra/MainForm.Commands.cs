@@ -440,7 +440,7 @@ namespace NorviTra
                 string openfilepath = doc.OpentFilePath;
                 // The dialog gives back the chosen path through filename. Writing the content
                 // itself goes through the scratch folder as a record file.
-                bool issave = this.docManager.SaveDocumen(SaveType.SaveNew, ref filename, "", DocManager.FileDialogFilterNorviTraVol);
+                bool issave = this.docManager.SaveDocumentWithSuffix(SaveType.SaveNew, ref filename, "", DocManager.FileDialogFilterNorviTraVol);
                 if (issave)
                 {
                     doc.UpdateFileName(filename);
@@ -481,7 +481,7 @@ namespace NorviTra
                 LabelDoc doc = (LabelDoc)this.dockPanel.ActiveDocument;
                 string filename = doc.FileName;
                 string openfilepath = doc.OpentFilePath;
-                bool issave = this.docManager.SaveDocumen(SaveType.SaveNew, ref filename, "", DocManager.FileDialogFilterBlock);
+                bool issave = this.docManager.SaveDocumentWithSuffix(SaveType.SaveNew, ref filename, "", DocManager.FileDialogFilterBlock);
                 if (issave)
                 {
                     // Converts the layout, using the picture area rotation, and writes a .box
@@ -823,7 +823,7 @@ namespace NorviTra
                 {
                     // Only the active document, when changed, is offered for saving. The returned
                     // string decides the outcome: "cancel" keeps the window open, "yes" saves first.
-                    string str = this.docManager.CloseDocument(this.GetActiveDocument(), this.GetActiveDocument().IsNewDoc ? SaveType.SaveNew : SaveType.SaveCurrent, this.GetActiveDocument().FileName);
+                    string str = this.docManager.AskSaveBeforeExit(this.GetActiveDocument(), this.GetActiveDocument().IsNewDoc ? SaveType.SaveNew : SaveType.SaveCurrent, this.GetActiveDocument().FileName);
                     if ("cancel".Equals(str))
                     {
                         e.Cancel = true;
@@ -856,7 +856,7 @@ namespace NorviTra
                 // Clean documents, and closes not started by the user, skip the prompt.
                 if (doc.Dirty)
                 {
-                    string str = this.docManager.CloseDocument1(doc, doc.IsNewDoc ? SaveType.SaveNew : SaveType.SaveCurrent, doc.FileName);
+                    string str = this.docManager.AskSaveBeforeTabClose(doc, doc.IsNewDoc ? SaveType.SaveNew : SaveType.SaveCurrent, doc.FileName);
                     if ("cancel".Equals(str))
                     {
                         e.Cancel = true;

@@ -36,7 +36,7 @@ namespace NorviTra.Hepler
                 Directory.CreateDirectory(folder);
                 string name = folder + Path.GetFileNameWithoutExtension(fileName) + MultiLingual.Default.Suffix;
                 // ".tprt" saves without a dialog, under the name given.
-                return docManager.SaveDocumen(SaveType.SaveCurrent, ref name, openFilePath, ".tprt");
+                return docManager.SaveDocumentWithSuffix(SaveType.SaveCurrent, ref name, openFilePath, ".tprt");
             }
             catch (Exception ex)
             {
