@@ -150,7 +150,7 @@ public class CloudTests : IClassFixture<StubServerFixture>
             Assert.Equal(SignInHelper.Public.userId, PublicTool.HeplerClass.Post.CloudUserid);
             Assert.NotEqual("", PublicTool.HeplerClass.Post.CloudUserid);
             Assert.Equal(account.Substring(0, account.IndexOf('@')), Field(main, "accountName"));
-            Assert.Equal(new Size(64, 64), ((Button)Field(main, "closeButton")).BackgroundImage.Size);
+            Assert.Equal(new Size(64, 64), ((Button)Field(main, "avatarButton")).BackgroundImage.Size);
             Assert.False((bool)Field(main, "isMember"));
             Assert.True(((Panel)Field(main, "Langlogin")).Visible);
         }

@@ -110,9 +110,9 @@ public class MenusTests : IDisposable
     public void EachLeftColumnButtonTipsAndArmsItsOwnElement()
     {
         NewDoc();
-        string[,] buttons = { { "alignLeftButton", "Text", "_WinText" }, { "alignRightButton", "Barcode", "_Barcode" },
-            { "alignBottomButton", "QRCode", "_QRCode" }, { "alignTopButton", "Image", "_Image" }, { "printButton", "Table", "_Table" },
-            { "arrangeButton", "Line", "_Line" }, { "groupButton", "Rectangle", "_Rectangle" } };
+        string[,] buttons = { { "textToolButton", "Text", "_WinText" }, { "barcodeToolButton", "Barcode", "_Barcode" },
+            { "qrCodeToolButton", "QRCode", "_QRCode" }, { "imageToolButton", "Image", "_Image" }, { "tableToolButton", "Table", "_Table" },
+            { "lineToolButton", "Line", "_Line" }, { "rectangleToolButton", "Rectangle", "_Rectangle" } };
         for (int i = 0; i < buttons.GetLength(0); i++)
         {
             Button button = Field<Button>(buttons[i, 0]);
@@ -129,21 +129,21 @@ public class MenusTests : IDisposable
     public void RightClickPopupsBelongToTheirButtonsAndThePickerArmsTheChosenTool()
     {
         NewDoc();
-        Click("groupButton", MouseButtons.Right);
-        Assert.True(Field<ContextMenuStrip>("canvasContextMenu").Visible);
-        Click("arrangeButton", MouseButtons.Right);
-        Assert.True(Field<ContextMenuStrip>("canvasContextMenu2").Visible);
-        Click("alignLeftButton", MouseButtons.Right);
+        Click("rectangleToolButton", MouseButtons.Right);
+        Assert.True(Field<ContextMenuStrip>("rectangleToolMenu").Visible);
+        Click("lineToolButton", MouseButtons.Right);
+        Assert.True(Field<ContextMenuStrip>("lineToolMenu").Visible);
+        Click("textToolButton", MouseButtons.Right);
         ContextMenuStrip settings = Field<ContextMenuStrip>("cmsystemSettings");
         System.Drawing.Point first = settings.Location;
         settings.Close();
-        Click("alignLeftButton", MouseButtons.Right);
+        Click("textToolButton", MouseButtons.Right);
         Assert.True(settings.Visible);
         Assert.Equal(first, settings.Location);
         Assert.Equal(new[] { "ctms_Language", "ctms_PropertyWindow", "ctms_ExportPicture" }, settings.Items.Cast<ToolStripItem>().Select(t => t.Name));
         settings.Close();
 
-        Click("alignRightButton", MouseButtons.Right);
+        Click("barcodeToolButton", MouseButtons.Right);
         PublicTool.Forms.FCommonIconsII picker = Field<PublicTool.Forms.FCommonIconsII>("iconSet");
         Assert.True(picker.Visible);
         ((Button)picker.Controls.Find("QRCode", true).Single()).PerformClick();
@@ -204,7 +204,7 @@ public class MenusTests : IDisposable
         Timer timer = Automate(SaveAs("menus.png"), SaveAs("menus.box"));
         try
         {
-            Field<ToolStripMenuItem>("pageSetupMenuItem").PerformClick();
+            Field<ToolStripMenuItem>("exportPictureMenuItem").PerformClick();
             Field<ContextMenuStrip>("cmsystemSettings").Items["ctms_ExportPicture"].PerformClick();
         }
         finally

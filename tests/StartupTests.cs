@@ -73,7 +73,7 @@ public class StartupTests
         try
         {
             System.Drawing.Size size = form.Size;
-            Button maximise = Field<Button>(form, "cancelButton");
+            Button maximise = Field<Button>(form, "maximizeButton");
             maximise.PerformClick();
             Assert.Equal(SystemInformation.WorkingArea.Size, form.Size);
             maximise.PerformClick();

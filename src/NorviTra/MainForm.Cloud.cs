@@ -60,7 +60,7 @@ namespace NorviTra
                         // The panel is placed against the right edge of this form, 214 pixels in
                         // from the width and 73 down. It moves with the window but not with the
                         // button.
-                        var p = PointToScreen(closeButton.Location);
+                        var p = PointToScreen(avatarButton.Location);
                         memberForm = new PublicTool.Forms.frmMenbro(currentLanguage, accountName, isMember, memberExpireTime, avatarUrl)
                         {
                             StartPosition = FormStartPosition.Manual,
@@ -100,18 +100,18 @@ namespace NorviTra
                         // The menu is shown first and moved afterwards, beside its button like
                         // the other popups.
                         cmsystemSettings.Show();
-                        var p_system = this.PointToScreen(alignLeftButton.Location);
+                        var p_system = this.PointToScreen(textToolButton.Location);
                         cmsystemSettings.Location = new Point(p_system.X + 82, p_system.Y + 133);
                         break;
                     case "f04908745e3b4d50b8bd0dc1bec61b37"://帮助
-                        canvasContextMenu2.Show();
-                        var p_Help = this.PointToScreen(arrangeButton.Location);
-                        canvasContextMenu2.Location = new Point(p_Help.X + 82, p_Help.Y + 402);
+                        lineToolMenu.Show();
+                        var p_Help = this.PointToScreen(lineToolButton.Location);
+                        lineToolMenu.Location = new Point(p_Help.X + 82, p_Help.Y + 402);
                         break;
                     case "a9d936e2f6674b3bac571ad9fc1702a7"://工具箱
-                        canvasContextMenu.Show();
-                        var p_ToolBox = this.PointToScreen(groupButton.Location);
-                        canvasContextMenu.Location = new Point(p_ToolBox.X + 82, p_ToolBox.Y + 471);
+                        rectangleToolMenu.Show();
+                        var p_ToolBox = this.PointToScreen(rectangleToolButton.Location);
+                        rectangleToolMenu.Location = new Point(p_ToolBox.X + 82, p_ToolBox.Y + 471);
                         break;
                     case "25e494b9350b4b70855fd1efa1cb7f66"://扫描
                         // The tool picker is recreated on every open. Closing the old one makes
@@ -121,7 +121,7 @@ namespace NorviTra
                             iconSet.Close();
                         if (iconSet == null || (iconSet != null && iconSet.IsDisposed))
                         {
-                            var p_scanning = this.PointToScreen(alignTopButton.Location);
+                            var p_scanning = this.PointToScreen(imageToolButton.Location);
                             iconSet = new PublicTool.Forms.FCommonIconsII
                             {
                                 StartPosition = FormStartPosition.Manual,
@@ -185,7 +185,7 @@ namespace NorviTra
                 // Signing out only clears the user id and resets the avatar and badge. The member
                 // fields isMember and memberExpireTime keep their last values.
                 PublicTool.HeplerClass.Post.CloudUserid = string.Empty;
-                closeButton.BackgroundImage = NorviTra.Properties.Resources.fYMG7PMgCO();
+                avatarButton.BackgroundImage = NorviTra.Properties.Resources.fYMG7PMgCO();
                 if (Langlogin != null)
                 {
                     Langlogin.Visible = false;
@@ -415,25 +415,25 @@ namespace NorviTra
             switch ((sender as System.Windows.Forms.Control).Name)
             {
                 case "cc5f325bac5a4ad9ab6fc107b295bb88":
-                    Mtooltip.SetToolTip(alignLeftButton, MultiLingual.PublicLanguage._WinText);
+                    Mtooltip.SetToolTip(textToolButton, MultiLingual.PublicLanguage._WinText);
                     break;
                 case "25e494b9350b4b70855fd1efa1cb7f66":
-                    Mtooltip.SetToolTip(alignRightButton, MultiLingual.PublicLanguage._Barcode);
+                    Mtooltip.SetToolTip(barcodeToolButton, MultiLingual.PublicLanguage._Barcode);
                     break;
                 case "52e99a2848c94e958e757d2f78da14ca":
-                    Mtooltip.SetToolTip(alignBottomButton, MultiLingual.PublicLanguage._QRCode);
+                    Mtooltip.SetToolTip(qrCodeToolButton, MultiLingual.PublicLanguage._QRCode);
                     break;
                 case "dc6c28fb074f4086b2ed72fab3968f3f":
-                    Mtooltip.SetToolTip(alignTopButton, MultiLingual.PublicLanguage._Image);
+                    Mtooltip.SetToolTip(imageToolButton, MultiLingual.PublicLanguage._Image);
                     break;
                 case "9f21cdbfa87b4714aca5758dc1d5f819":
-                    Mtooltip.SetToolTip(printButton, MultiLingual.PublicLanguage._Table);
+                    Mtooltip.SetToolTip(tableToolButton, MultiLingual.PublicLanguage._Table);
                     break;
                 case "f04908745e3b4d50b8bd0dc1bec61b37":
-                    Mtooltip.SetToolTip(arrangeButton, MultiLingual.PublicLanguage._Line);
+                    Mtooltip.SetToolTip(lineToolButton, MultiLingual.PublicLanguage._Line);
                     break;
                 case "a9d936e2f6674b3bac571ad9fc1702a7":
-                    Mtooltip.SetToolTip(groupButton, MultiLingual.PublicLanguage._Rectangle);
+                    Mtooltip.SetToolTip(rectangleToolButton, MultiLingual.PublicLanguage._Rectangle);
                     break;
                 default:
                     break;
@@ -498,7 +498,7 @@ namespace NorviTra
 
                     if (string.IsNullOrEmpty(avatarUrl))
                     {
-                        closeButton.BackgroundImage = NorviTra.Properties.Resources.CH8pfhnh9Y();
+                        avatarButton.BackgroundImage = NorviTra.Properties.Resources.CH8pfhnh9Y();
                     }
                     else
                     {
@@ -521,7 +521,7 @@ namespace NorviTra
                             // which releases the file lock on portrait.jpg for the next download.
                             System.Drawing.Image ImgPhoto = Image.FromFile(FileName);
                             Image img = new Bitmap(ImgPhoto);
-                            closeButton.BackgroundImage = img;
+                            avatarButton.BackgroundImage = img;
                             ImgPhoto.Dispose();
                         }
                     }

@@ -34,95 +34,95 @@ namespace NorviTra
             this.newButton = new System.Windows.Forms.ToolStripButton();
             this.openButton = new System.Windows.Forms.ToolStripButton();
             this.saveButton = new System.Windows.Forms.ToolStripButton();
-            this.saveAsButton = new System.Windows.Forms.ToolStripButton();
-            this.printToolButton = new System.Windows.Forms.ToolStripButton();
-            this.previewButton = new System.Windows.Forms.ToolStripButton();
-            this.downloadButton = new System.Windows.Forms.ToolStripButton();
-            this.importButton = new System.Windows.Forms.ToolStripButton();
-            this.pageSetupButton = new System.Windows.Forms.ToolStripButton();
+            this.printButton = new System.Windows.Forms.ToolStripButton();
+            this.labelSetupButton = new System.Windows.Forms.ToolStripButton();
+            this.myTemplatesButton = new System.Windows.Forms.ToolStripButton();
+            this.shareButton = new System.Windows.Forms.ToolStripButton();
+            this.communityButton = new System.Windows.Forms.ToolStripButton();
+            this.uploadButton = new System.Windows.Forms.ToolStripButton();
             this.backgroundPanel = new System.Windows.Forms.Panel();
             this.footerPanel = new System.Windows.Forms.Panel();
             this.logoPanel = new System.Windows.Forms.Panel();
-            this.closeButton = new System.Windows.Forms.Button();
+            this.avatarButton = new System.Windows.Forms.Button();
             this.explorerPanel = new System.Windows.Forms.Panel();
             this.propertyPanel = new System.Windows.Forms.Panel();
-            this.buttonLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
+            this.titleBarLayout = new System.Windows.Forms.TableLayoutPanel();
             this.versionLabel = new System.Windows.Forms.Label();
-            this.okButton = new System.Windows.Forms.Button();
-            this.cancelButton = new System.Windows.Forms.Button();
-            this.helpButton = new System.Windows.Forms.Button();
+            this.minimizeButton = new System.Windows.Forms.Button();
+            this.maximizeButton = new System.Windows.Forms.Button();
+            this.exitButton = new System.Windows.Forms.Button();
             this.rightPanel = new System.Windows.Forms.Panel();
             this.previewPanel = new System.Windows.Forms.Panel();
-            this.fileToolLayout = new System.Windows.Forms.TableLayoutPanel();
-            this.editToolLayout = new System.Windows.Forms.TableLayoutPanel();
-            this.groupButton = new System.Windows.Forms.Button();
-            this.alignToolLayout = new System.Windows.Forms.TableLayoutPanel();
-            this.arrangeButton = new System.Windows.Forms.Button();
-            this.viewToolLayout = new System.Windows.Forms.TableLayoutPanel();
-            this.alignTopButton = new System.Windows.Forms.Button();
-            this.insertToolLayout = new System.Windows.Forms.TableLayoutPanel();
-            this.alignRightButton = new System.Windows.Forms.Button();
-            this.formatToolLayout = new System.Windows.Forms.TableLayoutPanel();
-            this.alignBottomButton = new System.Windows.Forms.Button();
-            this.alignLeftButton = new System.Windows.Forms.Button();
-            this.printButton = new System.Windows.Forms.Button();
+            this.toolColumnLayout = new System.Windows.Forms.TableLayoutPanel();
+            this.rectangleToolLayout = new System.Windows.Forms.TableLayoutPanel();
+            this.rectangleToolButton = new System.Windows.Forms.Button();
+            this.lineToolLayout = new System.Windows.Forms.TableLayoutPanel();
+            this.lineToolButton = new System.Windows.Forms.Button();
+            this.imageToolLayout = new System.Windows.Forms.TableLayoutPanel();
+            this.imageToolButton = new System.Windows.Forms.Button();
+            this.barcodeToolLayout = new System.Windows.Forms.TableLayoutPanel();
+            this.barcodeToolButton = new System.Windows.Forms.Button();
+            this.qrCodeToolLayout = new System.Windows.Forms.TableLayoutPanel();
+            this.qrCodeToolButton = new System.Windows.Forms.Button();
+            this.textToolButton = new System.Windows.Forms.Button();
+            this.tableToolButton = new System.Windows.Forms.Button();
             this.topPanel = new System.Windows.Forms.Panel();
             this.drawToolStrip = new System.Windows.Forms.ToolStrip();
             this.undoButton = new System.Windows.Forms.ToolStripButton();
             this.redoButton = new System.Windows.Forms.ToolStripButton();
             this.toolSeparator1 = new System.Windows.Forms.ToolStripSeparator();
-            this.alignButton = new System.Windows.Forms.ToolStripButton();
-            this.distributeButton = new System.Windows.Forms.ToolStripButton();
-            this.sameSizeButton = new System.Windows.Forms.ToolStripButton();
-            this.sameWidthButton = new System.Windows.Forms.ToolStripButton();
-            this.bringToFrontButton = new System.Windows.Forms.ToolStripButton();
-            this.sendToBackButton = new System.Windows.Forms.ToolStripButton();
-            this.bringForwardButton = new System.Windows.Forms.ToolStripButton();
-            this.sendBackwardButton = new System.Windows.Forms.ToolStripButton();
+            this.alignLeftButton = new System.Windows.Forms.ToolStripButton();
+            this.alignVCenterButton = new System.Windows.Forms.ToolStripButton();
+            this.alignRightButton = new System.Windows.Forms.ToolStripButton();
+            this.alignTopButton = new System.Windows.Forms.ToolStripButton();
+            this.alignHCenterButton = new System.Windows.Forms.ToolStripButton();
+            this.alignBottomButton = new System.Windows.Forms.ToolStripButton();
+            this.spaceAcrossButton = new System.Windows.Forms.ToolStripButton();
+            this.spaceDownButton = new System.Windows.Forms.ToolStripButton();
             this.matchWidthButton = new System.Windows.Forms.ToolStripButton();
             this.matchHeightButton = new System.Windows.Forms.ToolStripButton();
             this.toolSeparator2 = new System.Windows.Forms.ToolStripSeparator();
-            this.zoomInButton = new System.Windows.Forms.ToolStripButton();
-            this.zoomOutButton = new System.Windows.Forms.ToolStripButton();
+            this.alignHorizontallyButton = new System.Windows.Forms.ToolStripButton();
+            this.alignVerticalCenterButton = new System.Windows.Forms.ToolStripButton();
             this.pageLabel = new System.Windows.Forms.ToolStripStatusLabel();
             this.statusBar = new System.Windows.Forms.StatusStrip();
             this.snapToggleButton = new System.Windows.Forms.ToolStripDropDownButton();
             this.gridToggleButton = new System.Windows.Forms.ToolStripDropDownButton();
             this.zoomControl = new CustomControls.StatusStripZoomInOut();
-            this.canvasContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.renameMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.deleteMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.moveUpMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.moveDownMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.propertiesMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.saveTabMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.canvasContextMenu2 = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.cutMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.copyMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.pasteMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.rectangleToolMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.rectangleMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.cascadeMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.tileVerticalMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.tileHorizontalMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.arrangeIconsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.closeWindowsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.lineToolMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.lineMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.clearImageMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.cameraImageMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.pageContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.pageSetupMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.exportPictureMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.tabContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.closeTabMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.closeAllTabsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.textMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.pinRecoveryMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.mainLayoutPanel.SuspendLayout();
             this.leftPanel.SuspendLayout();
             this.drawToolLayout.SuspendLayout();
             this.mainToolBar.SuspendLayout();
             this.footerPanel.SuspendLayout();
-            this.buttonLayoutPanel.SuspendLayout();
+            this.titleBarLayout.SuspendLayout();
             this.rightPanel.SuspendLayout();
-            this.fileToolLayout.SuspendLayout();
-            this.editToolLayout.SuspendLayout();
-            this.alignToolLayout.SuspendLayout();
-            this.viewToolLayout.SuspendLayout();
-            this.insertToolLayout.SuspendLayout();
-            this.formatToolLayout.SuspendLayout();
+            this.toolColumnLayout.SuspendLayout();
+            this.rectangleToolLayout.SuspendLayout();
+            this.lineToolLayout.SuspendLayout();
+            this.imageToolLayout.SuspendLayout();
+            this.barcodeToolLayout.SuspendLayout();
+            this.qrCodeToolLayout.SuspendLayout();
             this.topPanel.SuspendLayout();
             this.drawToolStrip.SuspendLayout();
             this.statusBar.SuspendLayout();
-            this.canvasContextMenu.SuspendLayout();
-            this.canvasContextMenu2.SuspendLayout();
+            this.rectangleToolMenu.SuspendLayout();
+            this.lineToolMenu.SuspendLayout();
             this.pageContextMenu.SuspendLayout();
             this.tabContextMenu.SuspendLayout();
             this.SuspendLayout();
@@ -232,7 +232,7 @@ namespace NorviTra
             this.mainLayoutPanel.BackColor = System.Drawing.Color.FromArgb(244, 248, 249);
             resources.ApplyResources(this.mainLayoutPanel, "tableBody");
             this.mainLayoutPanel.Controls.Add(this.leftPanel, 0, 1);
-            this.mainLayoutPanel.Controls.Add(this.buttonLayoutPanel, 0, 0);
+            this.mainLayoutPanel.Controls.Add(this.titleBarLayout, 0, 0);
             this.mainLayoutPanel.Name = "tableBody";
             this.mainLayoutPanel.Tag = "[LKYTAG:TableBody]";
             // 
@@ -264,12 +264,12 @@ namespace NorviTra
             this.newButton,
             this.openButton,
             this.saveButton,
-            this.saveAsButton,
-            this.printToolButton,
-            this.previewButton,
-            this.downloadButton,
-            this.importButton,
-            this.pageSetupButton});
+            this.printButton,
+            this.labelSetupButton,
+            this.myTemplatesButton,
+            this.shareButton,
+            this.communityButton,
+            this.uploadButton});
             this.mainToolBar.Name = "tsToolBar";
             this.mainToolBar.Tag = "[LKYTAG:TS.Alarm.ToolBar]";
             // 
@@ -297,56 +297,56 @@ namespace NorviTra
             this.saveButton.Name = "tbtnSave";
             this.saveButton.Click += new System.EventHandler(this.SaveDocumentAs);
             // 
-            // saveAsButton
+            // printButton
             // 
-            resources.ApplyResources(this.saveAsButton, "tbtnPrintView");
-            this.saveAsButton.ForeColor = System.Drawing.Color.FromArgb(83, 93, 108);
-            this.saveAsButton.Image = global::NorviTra.Properties.Resources.PrintPreview;
-            this.saveAsButton.Name = "tbtnPrintView";
-            this.saveAsButton.Click += new System.EventHandler(this.FileMenuItem_PrintView_Click);
+            resources.ApplyResources(this.printButton, "tbtnPrintView");
+            this.printButton.ForeColor = System.Drawing.Color.FromArgb(83, 93, 108);
+            this.printButton.Image = global::NorviTra.Properties.Resources.PrintPreview;
+            this.printButton.Name = "tbtnPrintView";
+            this.printButton.Click += new System.EventHandler(this.FileMenuItem_PrintView_Click);
             // 
-            // printToolButton
+            // labelSetupButton
             // 
-            resources.ApplyResources(this.printToolButton, "tbtnPrint");
-            this.printToolButton.ForeColor = System.Drawing.Color.FromArgb(83, 93, 108);
-            this.printToolButton.Image = global::NorviTra.Properties.Resources.PrintJob;
-            this.printToolButton.Name = "tbtnPrint";
-            this.printToolButton.Click += new System.EventHandler(this.OnLabelSettingClick);
+            resources.ApplyResources(this.labelSetupButton, "tbtnPrint");
+            this.labelSetupButton.ForeColor = System.Drawing.Color.FromArgb(83, 93, 108);
+            this.labelSetupButton.Image = global::NorviTra.Properties.Resources.PrintJob;
+            this.labelSetupButton.Name = "tbtnPrint";
+            this.labelSetupButton.Click += new System.EventHandler(this.OnLabelSettingClick);
             // 
-            // previewButton
+            // myTemplatesButton
             // 
-            resources.ApplyResources(this.previewButton, "btnAdd");
-            this.previewButton.ForeColor = System.Drawing.Color.FromArgb(83, 93, 108);
-            this.previewButton.Image = global::NorviTra.Properties.Resources.HTH_ZF;
-            this.previewButton.Name = "btnAdd";
-            this.previewButton.Tag = "共享模板";
-            this.previewButton.Click += new System.EventHandler(this.OnCloudToolClick);
+            resources.ApplyResources(this.myTemplatesButton, "btnAdd");
+            this.myTemplatesButton.ForeColor = System.Drawing.Color.FromArgb(83, 93, 108);
+            this.myTemplatesButton.Image = global::NorviTra.Properties.Resources.HTH_ZF;
+            this.myTemplatesButton.Name = "btnAdd";
+            this.myTemplatesButton.Tag = "共享模板";
+            this.myTemplatesButton.Click += new System.EventHandler(this.OnCloudToolClick);
             // 
-            // downloadButton
+            // shareButton
             // 
-            resources.ApplyResources(this.downloadButton, "btnCloudDownload");
-            this.downloadButton.ForeColor = System.Drawing.Color.FromArgb(83, 93, 108);
-            this.downloadButton.Image = global::NorviTra.Properties.Resources.CloudDownload;
-            this.downloadButton.Name = "btnCloudDownload";
-            this.downloadButton.Tag = "分享到社区";
-            this.downloadButton.Click += new System.EventHandler(this.OnCloudToolClick);
+            resources.ApplyResources(this.shareButton, "btnCloudDownload");
+            this.shareButton.ForeColor = System.Drawing.Color.FromArgb(83, 93, 108);
+            this.shareButton.Image = global::NorviTra.Properties.Resources.CloudDownload;
+            this.shareButton.Name = "btnCloudDownload";
+            this.shareButton.Tag = "分享到社区";
+            this.shareButton.Click += new System.EventHandler(this.OnCloudToolClick);
             // 
-            // importButton
+            // communityButton
             // 
-            resources.ApplyResources(this.importButton, "btnDownload");
-            this.importButton.ForeColor = System.Drawing.Color.FromArgb(83, 93, 108);
-            this.importButton.Image = global::NorviTra.Properties.Resources.CloudData;
-            this.importButton.Name = "btnDownload";
-            this.importButton.Tag = "打开社区模板";
-            this.importButton.Click += new System.EventHandler(this.OnCloudToolClick);
+            resources.ApplyResources(this.communityButton, "btnDownload");
+            this.communityButton.ForeColor = System.Drawing.Color.FromArgb(83, 93, 108);
+            this.communityButton.Image = global::NorviTra.Properties.Resources.CloudData;
+            this.communityButton.Name = "btnDownload";
+            this.communityButton.Tag = "打开社区模板";
+            this.communityButton.Click += new System.EventHandler(this.OnCloudToolClick);
             // 
-            // pageSetupButton
+            // uploadButton
             // 
-            resources.ApplyResources(this.pageSetupButton, "btnUpload");
-            this.pageSetupButton.ForeColor = System.Drawing.Color.FromArgb(83, 93, 108);
-            this.pageSetupButton.Image = global::NorviTra.Properties.Resources.ArchiveSequence;
-            this.pageSetupButton.Name = "btnUpload";
-            this.pageSetupButton.Click += new System.EventHandler(this.StartBackgroundSync);
+            resources.ApplyResources(this.uploadButton, "btnUpload");
+            this.uploadButton.ForeColor = System.Drawing.Color.FromArgb(83, 93, 108);
+            this.uploadButton.Image = global::NorviTra.Properties.Resources.ArchiveSequence;
+            this.uploadButton.Name = "btnUpload";
+            this.uploadButton.Click += new System.EventHandler(this.StartBackgroundSync);
             // 
             // backgroundPanel
             // 
@@ -357,7 +357,7 @@ namespace NorviTra
             // footerPanel
             // 
             this.footerPanel.Controls.Add(this.logoPanel);
-            this.footerPanel.Controls.Add(this.closeButton);
+            this.footerPanel.Controls.Add(this.avatarButton);
             resources.ApplyResources(this.footerPanel, "panTitle");
             this.footerPanel.Name = "panTitle";
             // 
@@ -366,15 +366,15 @@ namespace NorviTra
             resources.ApplyResources(this.logoPanel, "panLogo");
             this.logoPanel.Name = "panLogo";
             // 
-            // closeButton
+            // avatarButton
             // 
-            this.closeButton.BackgroundImage = global::NorviTra.Properties.Resources.Logo;
-            resources.ApplyResources(this.closeButton, "btnBrand");
-            this.closeButton.FlatAppearance.BorderSize = 0;
-            this.closeButton.Name = "btnBrand";
-            this.closeButton.Tag = "dc6c28fb074f4086b2ed72fab3968f3f";
-            this.closeButton.UseVisualStyleBackColor = true;
-            this.closeButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.HandleToolButtonClick);
+            this.avatarButton.BackgroundImage = global::NorviTra.Properties.Resources.Logo;
+            resources.ApplyResources(this.avatarButton, "btnBrand");
+            this.avatarButton.FlatAppearance.BorderSize = 0;
+            this.avatarButton.Name = "btnBrand";
+            this.avatarButton.Tag = "dc6c28fb074f4086b2ed72fab3968f3f";
+            this.avatarButton.UseVisualStyleBackColor = true;
+            this.avatarButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.HandleToolButtonClick);
             // 
             // Langlogin: the member badge beside the avatar button, hidden until a member status is known
             // 
@@ -400,16 +400,16 @@ namespace NorviTra
             resources.ApplyResources(this.propertyPanel, "panSplit");
             this.propertyPanel.Name = "panSplit";
             // 
-            // buttonLayoutPanel
+            // titleBarLayout
             // 
-            this.buttonLayoutPanel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(246)))), ((int)(((byte)(248)))), ((int)(((byte)(251)))));
-            resources.ApplyResources(this.buttonLayoutPanel, "tableTitle");
-            this.buttonLayoutPanel.Controls.Add(this.versionLabel, 0, 0);
-            this.buttonLayoutPanel.Controls.Add(this.okButton, 6, 0);
-            this.buttonLayoutPanel.Controls.Add(this.cancelButton, 7, 0);
-            this.buttonLayoutPanel.Controls.Add(this.helpButton, 8, 0);
-            this.buttonLayoutPanel.Name = "tableTitle";
-            this.buttonLayoutPanel.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnTitleBarMouseDown);
+            this.titleBarLayout.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(246)))), ((int)(((byte)(248)))), ((int)(((byte)(251)))));
+            resources.ApplyResources(this.titleBarLayout, "tableTitle");
+            this.titleBarLayout.Controls.Add(this.versionLabel, 0, 0);
+            this.titleBarLayout.Controls.Add(this.minimizeButton, 6, 0);
+            this.titleBarLayout.Controls.Add(this.maximizeButton, 7, 0);
+            this.titleBarLayout.Controls.Add(this.exitButton, 8, 0);
+            this.titleBarLayout.Name = "tableTitle";
+            this.titleBarLayout.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnTitleBarMouseDown);
             // 
             // versionLabel
             // 
@@ -417,35 +417,35 @@ namespace NorviTra
             this.versionLabel.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(26)))), ((int)(((byte)(26)))), ((int)(((byte)(26)))));
             this.versionLabel.Name = "lblTitle2";
             // 
-            // okButton
+            // minimizeButton
             // 
-            resources.ApplyResources(this.okButton, "btnSkinFlat");
-            this.okButton.FlatAppearance.BorderSize = 0;
-            this.okButton.Name = "btnSkinFlat";
-            this.okButton.UseVisualStyleBackColor = true;
-            this.okButton.Click += new System.EventHandler(this.OnMinimizeClick);
+            resources.ApplyResources(this.minimizeButton, "btnSkinFlat");
+            this.minimizeButton.FlatAppearance.BorderSize = 0;
+            this.minimizeButton.Name = "btnSkinFlat";
+            this.minimizeButton.UseVisualStyleBackColor = true;
+            this.minimizeButton.Click += new System.EventHandler(this.OnMinimizeClick);
             // 
-            // cancelButton
+            // maximizeButton
             // 
-            resources.ApplyResources(this.cancelButton, "btnBrandHollow");
-            this.cancelButton.FlatAppearance.BorderSize = 0;
-            this.cancelButton.Name = "btnBrandHollow";
-            this.cancelButton.UseVisualStyleBackColor = true;
-            this.cancelButton.Click += new System.EventHandler(this.OnMaximizeToggleClick);
+            resources.ApplyResources(this.maximizeButton, "btnBrandHollow");
+            this.maximizeButton.FlatAppearance.BorderSize = 0;
+            this.maximizeButton.Name = "btnBrandHollow";
+            this.maximizeButton.UseVisualStyleBackColor = true;
+            this.maximizeButton.Click += new System.EventHandler(this.OnMaximizeToggleClick);
             // 
-            // helpButton
+            // exitButton
             // 
-            resources.ApplyResources(this.helpButton, "btnMax");
-            this.helpButton.FlatAppearance.BorderSize = 0;
-            this.helpButton.Name = "btnMax";
-            this.helpButton.UseVisualStyleBackColor = true;
-            this.helpButton.Click += new System.EventHandler(this.OnExitClick);
+            resources.ApplyResources(this.exitButton, "btnMax");
+            this.exitButton.FlatAppearance.BorderSize = 0;
+            this.exitButton.Name = "btnMax";
+            this.exitButton.UseVisualStyleBackColor = true;
+            this.exitButton.Click += new System.EventHandler(this.OnExitClick);
             // 
             // rightPanel
             // 
             this.rightPanel.BackColor = System.Drawing.Color.White;
             this.rightPanel.Controls.Add(this.previewPanel);
-            this.rightPanel.Controls.Add(this.fileToolLayout);
+            this.rightPanel.Controls.Add(this.toolColumnLayout);
             resources.ApplyResources(this.rightPanel, "panContront");
             this.rightPanel.Name = "panContront";
             // 
@@ -455,128 +455,128 @@ namespace NorviTra
             resources.ApplyResources(this.previewPanel, "panBottom");
             this.previewPanel.Name = "panBottom";
             // 
-            // fileToolLayout
+            // toolColumnLayout
             // 
-            resources.ApplyResources(this.fileToolLayout, "tableMenu");
-            this.fileToolLayout.Controls.Add(this.editToolLayout, 0, 6);
-            this.fileToolLayout.Controls.Add(this.alignToolLayout, 0, 5);
-            this.fileToolLayout.Controls.Add(this.viewToolLayout, 0, 4);
-            this.fileToolLayout.Controls.Add(this.insertToolLayout, 0, 2);
-            this.fileToolLayout.Controls.Add(this.formatToolLayout, 0, 3);
-            this.fileToolLayout.Controls.Add(this.alignLeftButton, 0, 1);
-            this.fileToolLayout.Controls.Add(this.printButton, 0, 7);
-            this.fileToolLayout.Name = "tableMenu";
+            resources.ApplyResources(this.toolColumnLayout, "tableMenu");
+            this.toolColumnLayout.Controls.Add(this.rectangleToolLayout, 0, 6);
+            this.toolColumnLayout.Controls.Add(this.lineToolLayout, 0, 5);
+            this.toolColumnLayout.Controls.Add(this.imageToolLayout, 0, 4);
+            this.toolColumnLayout.Controls.Add(this.barcodeToolLayout, 0, 2);
+            this.toolColumnLayout.Controls.Add(this.qrCodeToolLayout, 0, 3);
+            this.toolColumnLayout.Controls.Add(this.textToolButton, 0, 1);
+            this.toolColumnLayout.Controls.Add(this.tableToolButton, 0, 7);
+            this.toolColumnLayout.Name = "tableMenu";
             // 
-            // editToolLayout
+            // rectangleToolLayout
             // 
-            resources.ApplyResources(this.editToolLayout, "tableMaterial");
-            this.editToolLayout.Controls.Add(this.groupButton, 0, 0);
-            this.editToolLayout.Name = "tableMaterial";
+            resources.ApplyResources(this.rectangleToolLayout, "tableMaterial");
+            this.rectangleToolLayout.Controls.Add(this.rectangleToolButton, 0, 0);
+            this.rectangleToolLayout.Name = "tableMaterial";
             // 
-            // groupButton
+            // rectangleToolButton
             // 
-            resources.ApplyResources(this.groupButton, "btnDaoHangLan");
-            this.groupButton.FlatAppearance.BorderColor = System.Drawing.Color.White;
-            this.groupButton.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(123)))), ((int)(((byte)(137)))), ((int)(((byte)(161)))));
-            this.groupButton.Name = "a9d936e2f6674b3bac571ad9fc1702a7";
-            this.groupButton.Tag = "a9d936e2f6674b3bac571ad9fc1702a7";
-            this.groupButton.UseVisualStyleBackColor = true;
-            this.groupButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.HandleToolButtonClick);
-            this.groupButton.MouseHover += new System.EventHandler(this.ShowButtonTooltip);
+            resources.ApplyResources(this.rectangleToolButton, "btnDaoHangLan");
+            this.rectangleToolButton.FlatAppearance.BorderColor = System.Drawing.Color.White;
+            this.rectangleToolButton.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(123)))), ((int)(((byte)(137)))), ((int)(((byte)(161)))));
+            this.rectangleToolButton.Name = "a9d936e2f6674b3bac571ad9fc1702a7";
+            this.rectangleToolButton.Tag = "a9d936e2f6674b3bac571ad9fc1702a7";
+            this.rectangleToolButton.UseVisualStyleBackColor = true;
+            this.rectangleToolButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.HandleToolButtonClick);
+            this.rectangleToolButton.MouseHover += new System.EventHandler(this.ShowButtonTooltip);
             // 
-            // alignToolLayout
+            // lineToolLayout
             // 
-            resources.ApplyResources(this.alignToolLayout, "tableCopyTo");
-            this.alignToolLayout.Controls.Add(this.arrangeButton, 0, 0);
-            this.alignToolLayout.Name = "tableCopyTo";
+            resources.ApplyResources(this.lineToolLayout, "tableCopyTo");
+            this.lineToolLayout.Controls.Add(this.lineToolButton, 0, 0);
+            this.lineToolLayout.Name = "tableCopyTo";
             // 
-            // arrangeButton
+            // lineToolButton
             // 
-            resources.ApplyResources(this.arrangeButton, "btnNoTransparency");
-            this.arrangeButton.FlatAppearance.BorderColor = System.Drawing.Color.White;
-            this.arrangeButton.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(123)))), ((int)(((byte)(137)))), ((int)(((byte)(161)))));
-            this.arrangeButton.Name = "f04908745e3b4d50b8bd0dc1bec61b37";
-            this.arrangeButton.Tag = "f04908745e3b4d50b8bd0dc1bec61b37";
-            this.arrangeButton.UseVisualStyleBackColor = true;
-            this.arrangeButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.HandleToolButtonClick);
-            this.arrangeButton.MouseHover += new System.EventHandler(this.ShowButtonTooltip);
+            resources.ApplyResources(this.lineToolButton, "btnNoTransparency");
+            this.lineToolButton.FlatAppearance.BorderColor = System.Drawing.Color.White;
+            this.lineToolButton.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(123)))), ((int)(((byte)(137)))), ((int)(((byte)(161)))));
+            this.lineToolButton.Name = "f04908745e3b4d50b8bd0dc1bec61b37";
+            this.lineToolButton.Tag = "f04908745e3b4d50b8bd0dc1bec61b37";
+            this.lineToolButton.UseVisualStyleBackColor = true;
+            this.lineToolButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.HandleToolButtonClick);
+            this.lineToolButton.MouseHover += new System.EventHandler(this.ShowButtonTooltip);
             // 
-            // viewToolLayout
+            // imageToolLayout
             // 
-            resources.ApplyResources(this.viewToolLayout, "tableProperty");
-            this.viewToolLayout.Controls.Add(this.alignTopButton, 0, 0);
-            this.viewToolLayout.Name = "tableProperty";
+            resources.ApplyResources(this.imageToolLayout, "tableProperty");
+            this.imageToolLayout.Controls.Add(this.imageToolButton, 0, 0);
+            this.imageToolLayout.Name = "tableProperty";
             // 
-            // alignTopButton
+            // imageToolButton
             // 
-            resources.ApplyResources(this.alignTopButton, "btnHideObject");
-            this.alignTopButton.FlatAppearance.BorderColor = System.Drawing.Color.White;
-            this.alignTopButton.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(123)))), ((int)(((byte)(137)))), ((int)(((byte)(161)))));
-            this.alignTopButton.Name = "dc6c28fb074f4086b2ed72fab3968f3f";
-            this.alignTopButton.Tag = "btnHideObject";
-            this.alignTopButton.UseVisualStyleBackColor = true;
-            this.alignTopButton.Click += new System.EventHandler(this.OnToolButtonClick);
-            this.alignTopButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.HandleToolButtonClick);
-            this.alignTopButton.MouseHover += new System.EventHandler(this.ShowButtonTooltip);
+            resources.ApplyResources(this.imageToolButton, "btnHideObject");
+            this.imageToolButton.FlatAppearance.BorderColor = System.Drawing.Color.White;
+            this.imageToolButton.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(123)))), ((int)(((byte)(137)))), ((int)(((byte)(161)))));
+            this.imageToolButton.Name = "dc6c28fb074f4086b2ed72fab3968f3f";
+            this.imageToolButton.Tag = "btnHideObject";
+            this.imageToolButton.UseVisualStyleBackColor = true;
+            this.imageToolButton.Click += new System.EventHandler(this.OnToolButtonClick);
+            this.imageToolButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.HandleToolButtonClick);
+            this.imageToolButton.MouseHover += new System.EventHandler(this.ShowButtonTooltip);
             // 
-            // insertToolLayout
+            // barcodeToolLayout
             // 
-            resources.ApplyResources(this.insertToolLayout, "tableArrange");
-            this.insertToolLayout.Controls.Add(this.alignRightButton, 0, 0);
-            this.insertToolLayout.Name = "tableArrange";
+            resources.ApplyResources(this.barcodeToolLayout, "tableArrange");
+            this.barcodeToolLayout.Controls.Add(this.barcodeToolButton, 0, 0);
+            this.barcodeToolLayout.Name = "tableArrange";
             // 
-            // alignRightButton
+            // barcodeToolButton
             // 
-            resources.ApplyResources(this.alignRightButton, "btnDiaoBanLiangTo");
-            this.alignRightButton.FlatAppearance.BorderColor = System.Drawing.Color.White;
-            this.alignRightButton.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(123)))), ((int)(((byte)(137)))), ((int)(((byte)(161)))));
-            this.alignRightButton.Name = "25e494b9350b4b70855fd1efa1cb7f66";
-            this.alignRightButton.Tag = "25e494b9350b4b70855fd1efa1cb7f66";
-            this.alignRightButton.UseVisualStyleBackColor = true;
-            this.alignRightButton.Click += new System.EventHandler(this.OnToolButtonClick);
-            this.alignRightButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.HandleToolButtonClick);
-            this.alignRightButton.MouseHover += new System.EventHandler(this.ShowButtonTooltip);
+            resources.ApplyResources(this.barcodeToolButton, "btnDiaoBanLiangTo");
+            this.barcodeToolButton.FlatAppearance.BorderColor = System.Drawing.Color.White;
+            this.barcodeToolButton.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(123)))), ((int)(((byte)(137)))), ((int)(((byte)(161)))));
+            this.barcodeToolButton.Name = "25e494b9350b4b70855fd1efa1cb7f66";
+            this.barcodeToolButton.Tag = "25e494b9350b4b70855fd1efa1cb7f66";
+            this.barcodeToolButton.UseVisualStyleBackColor = true;
+            this.barcodeToolButton.Click += new System.EventHandler(this.OnToolButtonClick);
+            this.barcodeToolButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.HandleToolButtonClick);
+            this.barcodeToolButton.MouseHover += new System.EventHandler(this.ShowButtonTooltip);
             // 
-            // formatToolLayout
+            // qrCodeToolLayout
             // 
-            resources.ApplyResources(this.formatToolLayout, "tableView");
-            this.formatToolLayout.Controls.Add(this.alignBottomButton, 0, 0);
-            this.formatToolLayout.Name = "tableView";
+            resources.ApplyResources(this.qrCodeToolLayout, "tableView");
+            this.qrCodeToolLayout.Controls.Add(this.qrCodeToolButton, 0, 0);
+            this.qrCodeToolLayout.Name = "tableView";
             // 
-            // alignBottomButton
+            // qrCodeToolButton
             // 
-            resources.ApplyResources(this.alignBottomButton, "btnRiderHouzuzi");
-            this.alignBottomButton.FlatAppearance.BorderColor = System.Drawing.Color.White;
-            this.alignBottomButton.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(123)))), ((int)(((byte)(137)))), ((int)(((byte)(161)))));
-            this.alignBottomButton.Name = "52e99a2848c94e958e757d2f78da14ca";
-            this.alignBottomButton.Tag = "btnRiderHouzuzi";
-            this.alignBottomButton.UseVisualStyleBackColor = true;
-            this.alignBottomButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.HandleToolButtonClick);
-            this.alignBottomButton.MouseHover += new System.EventHandler(this.ShowButtonTooltip);
+            resources.ApplyResources(this.qrCodeToolButton, "btnRiderHouzuzi");
+            this.qrCodeToolButton.FlatAppearance.BorderColor = System.Drawing.Color.White;
+            this.qrCodeToolButton.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(123)))), ((int)(((byte)(137)))), ((int)(((byte)(161)))));
+            this.qrCodeToolButton.Name = "52e99a2848c94e958e757d2f78da14ca";
+            this.qrCodeToolButton.Tag = "btnRiderHouzuzi";
+            this.qrCodeToolButton.UseVisualStyleBackColor = true;
+            this.qrCodeToolButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.HandleToolButtonClick);
+            this.qrCodeToolButton.MouseHover += new System.EventHandler(this.ShowButtonTooltip);
             // 
-            // alignLeftButton
+            // textToolButton
             // 
-            resources.ApplyResources(this.alignLeftButton, "btnReFresh");
-            this.alignLeftButton.FlatAppearance.BorderColor = System.Drawing.Color.White;
-            this.alignLeftButton.FlatAppearance.BorderSize = 0;
-            this.alignLeftButton.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(123)))), ((int)(((byte)(137)))), ((int)(((byte)(161)))));
-            this.alignLeftButton.Name = "cc5f325bac5a4ad9ab6fc107b295bb88";
-            this.alignLeftButton.Tag = "cc5f325bac5a4ad9ab6fc107b295bb88";
-            this.alignLeftButton.UseVisualStyleBackColor = true;
-            this.alignLeftButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.HandleToolButtonClick);
-            this.alignLeftButton.MouseHover += new System.EventHandler(this.ShowButtonTooltip);
+            resources.ApplyResources(this.textToolButton, "btnReFresh");
+            this.textToolButton.FlatAppearance.BorderColor = System.Drawing.Color.White;
+            this.textToolButton.FlatAppearance.BorderSize = 0;
+            this.textToolButton.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(123)))), ((int)(((byte)(137)))), ((int)(((byte)(161)))));
+            this.textToolButton.Name = "cc5f325bac5a4ad9ab6fc107b295bb88";
+            this.textToolButton.Tag = "cc5f325bac5a4ad9ab6fc107b295bb88";
+            this.textToolButton.UseVisualStyleBackColor = true;
+            this.textToolButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.HandleToolButtonClick);
+            this.textToolButton.MouseHover += new System.EventHandler(this.ShowButtonTooltip);
             // 
-            // printButton
+            // tableToolButton
             // 
-            resources.ApplyResources(this.printButton, "btnBreakBroach");
-            this.printButton.FlatAppearance.BorderColor = System.Drawing.Color.White;
-            this.printButton.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(123)))), ((int)(((byte)(137)))), ((int)(((byte)(161)))));
-            this.printButton.Name = "9f21cdbfa87b4714aca5758dc1d5f819";
-            this.printButton.Tag = "btnBreakBroach";
-            this.printButton.UseVisualStyleBackColor = true;
-            this.printButton.Click += new System.EventHandler(this.OnToolButtonClick);
-            this.printButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.HandleToolButtonClick);
-            this.printButton.MouseHover += new System.EventHandler(this.ShowButtonTooltip);
+            resources.ApplyResources(this.tableToolButton, "btnBreakBroach");
+            this.tableToolButton.FlatAppearance.BorderColor = System.Drawing.Color.White;
+            this.tableToolButton.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(123)))), ((int)(((byte)(137)))), ((int)(((byte)(161)))));
+            this.tableToolButton.Name = "9f21cdbfa87b4714aca5758dc1d5f819";
+            this.tableToolButton.Tag = "btnBreakBroach";
+            this.tableToolButton.UseVisualStyleBackColor = true;
+            this.tableToolButton.Click += new System.EventHandler(this.OnToolButtonClick);
+            this.tableToolButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.HandleToolButtonClick);
+            this.tableToolButton.MouseHover += new System.EventHandler(this.ShowButtonTooltip);
             // 
             // topPanel
             // 
@@ -593,19 +593,19 @@ namespace NorviTra
             this.undoButton,
             this.redoButton,
             this.toolSeparator1,
-            this.alignButton,
-            this.distributeButton,
-            this.sameSizeButton,
-            this.sameWidthButton,
-            this.bringToFrontButton,
-            this.sendToBackButton,
-            this.bringForwardButton,
-            this.sendBackwardButton,
+            this.alignLeftButton,
+            this.alignVCenterButton,
+            this.alignRightButton,
+            this.alignTopButton,
+            this.alignHCenterButton,
+            this.alignBottomButton,
+            this.spaceAcrossButton,
+            this.spaceDownButton,
             this.matchWidthButton,
             this.matchHeightButton,
             this.toolSeparator2,
-            this.zoomInButton,
-            this.zoomOutButton});
+            this.alignHorizontallyButton,
+            this.alignVerticalCenterButton});
             this.drawToolStrip.Name = "tsOperator";
             this.drawToolStrip.Tag = "ToolBarList1";
             // 
@@ -630,69 +630,69 @@ namespace NorviTra
             this.toolSeparator1.Name = "toolStripMenuItem1";
             resources.ApplyResources(this.toolSeparator1, "toolStripMenuItem1");
             // 
-            // alignButton
+            // alignLeftButton
             // 
-            resources.ApplyResources(this.alignButton, "tbtnSampleWelding");
-            this.alignButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.alignButton.Image = global::NorviTra.Properties.Resources.Baoxian;
-            this.alignButton.Name = "tbtnSampleWelding";
-            this.alignButton.Click += new System.EventHandler(this.OnAlignLeftClick);
+            resources.ApplyResources(this.alignLeftButton, "tbtnSampleWelding");
+            this.alignLeftButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.alignLeftButton.Image = global::NorviTra.Properties.Resources.Baoxian;
+            this.alignLeftButton.Name = "tbtnSampleWelding";
+            this.alignLeftButton.Click += new System.EventHandler(this.OnAlignLeftClick);
             // 
-            // distributeButton
+            // alignVCenterButton
             // 
-            resources.ApplyResources(this.distributeButton, "tbtnRapidSampleWelding");
-            this.distributeButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.distributeButton.Image = global::NorviTra.Properties.Resources.KousiDian;
-            this.distributeButton.Name = "tbtnRapidSampleWelding";
-            this.distributeButton.Click += new System.EventHandler(this.OnAlignMiddleClick);
+            resources.ApplyResources(this.alignVCenterButton, "tbtnRapidSampleWelding");
+            this.alignVCenterButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.alignVCenterButton.Image = global::NorviTra.Properties.Resources.KousiDian;
+            this.alignVCenterButton.Name = "tbtnRapidSampleWelding";
+            this.alignVCenterButton.Click += new System.EventHandler(this.OnAlignMiddleClick);
             // 
-            // sameSizeButton
+            // alignRightButton
             // 
-            resources.ApplyResources(this.sameSizeButton, "tbtnElectricDrawingTube");
-            this.sameSizeButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.sameSizeButton.Image = global::NorviTra.Properties.Resources.DianhuaQc;
-            this.sameSizeButton.Name = "tbtnElectricDrawingTube";
-            this.sameSizeButton.Click += new System.EventHandler(this.OnAlignRightClick);
+            resources.ApplyResources(this.alignRightButton, "tbtnElectricDrawingTube");
+            this.alignRightButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.alignRightButton.Image = global::NorviTra.Properties.Resources.DianhuaQc;
+            this.alignRightButton.Name = "tbtnElectricDrawingTube";
+            this.alignRightButton.Click += new System.EventHandler(this.OnAlignRightClick);
             // 
-            // sameWidthButton
+            // alignTopButton
             // 
-            resources.ApplyResources(this.sameWidthButton, "tbtnCreatePipe");
-            this.sameWidthButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.sameWidthButton.Image = global::NorviTra.Properties.Resources.Guanjiang;
-            this.sameWidthButton.Name = "tbtnCreatePipe";
-            this.sameWidthButton.Click += new System.EventHandler(this.OnAlignTopClick);
+            resources.ApplyResources(this.alignTopButton, "tbtnCreatePipe");
+            this.alignTopButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.alignTopButton.Image = global::NorviTra.Properties.Resources.Guanjiang;
+            this.alignTopButton.Name = "tbtnCreatePipe";
+            this.alignTopButton.Click += new System.EventHandler(this.OnAlignTopClick);
             // 
-            // bringToFrontButton
+            // alignHCenterButton
             // 
-            resources.ApplyResources(this.bringToFrontButton, "tbtnForceAdjustment");
-            this.bringToFrontButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.bringToFrontButton.Image = global::NorviTra.Properties.Resources.guanjian;
-            this.bringToFrontButton.Name = "tbtnForceAdjustment";
-            this.bringToFrontButton.Click += new System.EventHandler(this.OnAlignCenterClick);
+            resources.ApplyResources(this.alignHCenterButton, "tbtnForceAdjustment");
+            this.alignHCenterButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.alignHCenterButton.Image = global::NorviTra.Properties.Resources.guanjian;
+            this.alignHCenterButton.Name = "tbtnForceAdjustment";
+            this.alignHCenterButton.Click += new System.EventHandler(this.OnAlignCenterClick);
             // 
-            // sendToBackButton
+            // alignBottomButton
             // 
-            resources.ApplyResources(this.sendToBackButton, "tbtnBasicGraph");
-            this.sendToBackButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.sendToBackButton.Image = global::NorviTra.Properties.Resources.Jiben;
-            this.sendToBackButton.Name = "tbtnBasicGraph";
-            this.sendToBackButton.Click += new System.EventHandler(this.OnAlignBottomClick);
+            resources.ApplyResources(this.alignBottomButton, "tbtnBasicGraph");
+            this.alignBottomButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.alignBottomButton.Image = global::NorviTra.Properties.Resources.Jiben;
+            this.alignBottomButton.Name = "tbtnBasicGraph";
+            this.alignBottomButton.Click += new System.EventHandler(this.OnAlignBottomClick);
             // 
-            // bringForwardButton
+            // spaceAcrossButton
             // 
-            resources.ApplyResources(this.bringForwardButton, "tbtnGenerateReport");
-            this.bringForwardButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.bringForwardButton.Image = global::NorviTra.Properties.Resources.Baobiao;
-            this.bringForwardButton.Name = "tbtnGenerateReport";
-            this.bringForwardButton.Click += new System.EventHandler(this.OnSpaceAcrossClick);
+            resources.ApplyResources(this.spaceAcrossButton, "tbtnGenerateReport");
+            this.spaceAcrossButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.spaceAcrossButton.Image = global::NorviTra.Properties.Resources.Baobiao;
+            this.spaceAcrossButton.Name = "tbtnGenerateReport";
+            this.spaceAcrossButton.Click += new System.EventHandler(this.OnSpaceAcrossClick);
             // 
-            // sendBackwardButton
+            // spaceDownButton
             // 
-            resources.ApplyResources(this.sendBackwardButton, "tbtnIrregularFigure");
-            this.sendBackwardButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.sendBackwardButton.Image = global::NorviTra.Properties.Resources.Yixin;
-            this.sendBackwardButton.Name = "tbtnIrregularFigure";
-            this.sendBackwardButton.Click += new System.EventHandler(this.OnSpaceDownClick);
+            resources.ApplyResources(this.spaceDownButton, "tbtnIrregularFigure");
+            this.spaceDownButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.spaceDownButton.Image = global::NorviTra.Properties.Resources.Yixin;
+            this.spaceDownButton.Name = "tbtnIrregularFigure";
+            this.spaceDownButton.Click += new System.EventHandler(this.OnSpaceDownClick);
             // 
             // matchWidthButton
             // 
@@ -715,21 +715,21 @@ namespace NorviTra
             this.toolSeparator2.Name = "tseventname";
             resources.ApplyResources(this.toolSeparator2, "tseventname");
             // 
-            // zoomInButton
+            // alignHorizontallyButton
             // 
-            resources.ApplyResources(this.zoomInButton, "tbtnAdd");
-            this.zoomInButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.zoomInButton.Image = global::NorviTra.Properties.Resources.AddData;
-            this.zoomInButton.Name = "tbtnAdd";
-            this.zoomInButton.Click += new System.EventHandler(this.OnAlignHorizontallyClick);
+            resources.ApplyResources(this.alignHorizontallyButton, "tbtnAdd");
+            this.alignHorizontallyButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.alignHorizontallyButton.Image = global::NorviTra.Properties.Resources.AddData;
+            this.alignHorizontallyButton.Name = "tbtnAdd";
+            this.alignHorizontallyButton.Click += new System.EventHandler(this.OnAlignHorizontallyClick);
             // 
-            // zoomOutButton
+            // alignVerticalCenterButton
             // 
-            resources.ApplyResources(this.zoomOutButton, "tbtnEdit");
-            this.zoomOutButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.zoomOutButton.Image = global::NorviTra.Properties.Resources.EditData;
-            this.zoomOutButton.Name = "tbtnEdit";
-            this.zoomOutButton.Click += new System.EventHandler(this.OnAlignVerticalCenterClick);
+            resources.ApplyResources(this.alignVerticalCenterButton, "tbtnEdit");
+            this.alignVerticalCenterButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.alignVerticalCenterButton.Image = global::NorviTra.Properties.Resources.EditData;
+            this.alignVerticalCenterButton.Name = "tbtnEdit";
+            this.alignVerticalCenterButton.Click += new System.EventHandler(this.OnAlignVerticalCenterClick);
             // 
             // pageLabel
             // 
@@ -776,158 +776,158 @@ namespace NorviTra
             this.zoomControl.Name = "statusSlider";
             this.zoomControl.ZoomChanged += new CustomControls.ZoomInOutBar.ZoomValueChangedEventHandler(this.OnZoomChanged);
             // 
-            // canvasContextMenu
+            // rectangleToolMenu
             // 
-            resources.ApplyResources(this.canvasContextMenu, "cmsTop");
-            this.canvasContextMenu.ImageScalingSize = new System.Drawing.Size(32, 32);
-            this.canvasContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.renameMenuItem,
-            this.deleteMenuItem,
-            this.moveUpMenuItem,
-            this.moveDownMenuItem,
-            this.propertiesMenuItem,
-            this.saveTabMenuItem});
-            this.canvasContextMenu.Name = "cmsTop";
-            this.canvasContextMenu.Tag = "[LKYTAG:cmsTop]";
+            resources.ApplyResources(this.rectangleToolMenu, "cmsTop");
+            this.rectangleToolMenu.ImageScalingSize = new System.Drawing.Size(32, 32);
+            this.rectangleToolMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.rectangleMenuItem,
+            this.cascadeMenuItem,
+            this.tileVerticalMenuItem,
+            this.tileHorizontalMenuItem,
+            this.arrangeIconsMenuItem,
+            this.closeWindowsMenuItem});
+            this.rectangleToolMenu.Name = "cmsTop";
+            this.rectangleToolMenu.Tag = "[LKYTAG:cmsTop]";
             // 
-            // renameMenuItem
+            // rectangleMenuItem
             // 
-            this.renameMenuItem.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(123)))), ((int)(((byte)(137)))), ((int)(((byte)(161)))));
-            this.renameMenuItem.Image = global::NorviTra.Properties.Resources.SwitchWinTop;
-            resources.ApplyResources(this.renameMenuItem, "WindowsMenuItem_ListTop");
-            this.renameMenuItem.Name = "WindowsMenuItem_ListTop";
-            this.renameMenuItem.Tag = "btnDaoHangLan";
-            this.renameMenuItem.Click += new System.EventHandler(this.OnToolMenuItemClick);
+            this.rectangleMenuItem.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(123)))), ((int)(((byte)(137)))), ((int)(((byte)(161)))));
+            this.rectangleMenuItem.Image = global::NorviTra.Properties.Resources.SwitchWinTop;
+            resources.ApplyResources(this.rectangleMenuItem, "WindowsMenuItem_ListTop");
+            this.rectangleMenuItem.Name = "WindowsMenuItem_ListTop";
+            this.rectangleMenuItem.Tag = "btnDaoHangLan";
+            this.rectangleMenuItem.Click += new System.EventHandler(this.OnToolMenuItemClick);
             // 
-            // deleteMenuItem
+            // cascadeMenuItem
             // 
-            this.deleteMenuItem.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(123)))), ((int)(((byte)(137)))), ((int)(((byte)(161)))));
-            this.deleteMenuItem.Image = global::NorviTra.Properties.Resources.CascadeWinTop;
-            resources.ApplyResources(this.deleteMenuItem, "WindowsMenuItem_CascadeTop");
-            this.deleteMenuItem.Name = "WindowsMenuItem_CascadeTop";
-            this.deleteMenuItem.Tag = "[LKYTAG:recent_file_01]";
-            this.deleteMenuItem.Click += new System.EventHandler(this.OnToolMenuItemClick);
+            this.cascadeMenuItem.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(123)))), ((int)(((byte)(137)))), ((int)(((byte)(161)))));
+            this.cascadeMenuItem.Image = global::NorviTra.Properties.Resources.CascadeWinTop;
+            resources.ApplyResources(this.cascadeMenuItem, "WindowsMenuItem_CascadeTop");
+            this.cascadeMenuItem.Name = "WindowsMenuItem_CascadeTop";
+            this.cascadeMenuItem.Tag = "[LKYTAG:recent_file_01]";
+            this.cascadeMenuItem.Click += new System.EventHandler(this.OnToolMenuItemClick);
             // 
-            // moveUpMenuItem
+            // tileVerticalMenuItem
             // 
-            this.moveUpMenuItem.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(123)))), ((int)(((byte)(137)))), ((int)(((byte)(161)))));
-            this.moveUpMenuItem.Image = global::NorviTra.Properties.Resources.TileVerticalTop;
-            resources.ApplyResources(this.moveUpMenuItem, "WindowsMenuItem_TileVerticalTop");
-            this.moveUpMenuItem.Name = "WindowsMenuItem_TileVerticalTop";
-            this.moveUpMenuItem.Tag = "[LKYTAG:recent_file_04]";
-            this.moveUpMenuItem.Click += new System.EventHandler(this.OnToolMenuItemClick);
+            this.tileVerticalMenuItem.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(123)))), ((int)(((byte)(137)))), ((int)(((byte)(161)))));
+            this.tileVerticalMenuItem.Image = global::NorviTra.Properties.Resources.TileVerticalTop;
+            resources.ApplyResources(this.tileVerticalMenuItem, "WindowsMenuItem_TileVerticalTop");
+            this.tileVerticalMenuItem.Name = "WindowsMenuItem_TileVerticalTop";
+            this.tileVerticalMenuItem.Tag = "[LKYTAG:recent_file_04]";
+            this.tileVerticalMenuItem.Click += new System.EventHandler(this.OnToolMenuItemClick);
             // 
-            // moveDownMenuItem
+            // tileHorizontalMenuItem
             // 
-            this.moveDownMenuItem.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(123)))), ((int)(((byte)(137)))), ((int)(((byte)(161)))));
-            this.moveDownMenuItem.Image = global::NorviTra.Properties.Resources.TileHorizontalWinTop;
-            resources.ApplyResources(this.moveDownMenuItem, "WindowsMenuItem_TileHorizontalTop");
-            this.moveDownMenuItem.Name = "WindowsMenuItem_TileHorizontalTop";
-            this.moveDownMenuItem.Tag = "[LKYTAG:recent_file_02]";
-            this.moveDownMenuItem.Click += new System.EventHandler(this.OnToolMenuItemClick);
+            this.tileHorizontalMenuItem.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(123)))), ((int)(((byte)(137)))), ((int)(((byte)(161)))));
+            this.tileHorizontalMenuItem.Image = global::NorviTra.Properties.Resources.TileHorizontalWinTop;
+            resources.ApplyResources(this.tileHorizontalMenuItem, "WindowsMenuItem_TileHorizontalTop");
+            this.tileHorizontalMenuItem.Name = "WindowsMenuItem_TileHorizontalTop";
+            this.tileHorizontalMenuItem.Tag = "[LKYTAG:recent_file_02]";
+            this.tileHorizontalMenuItem.Click += new System.EventHandler(this.OnToolMenuItemClick);
             // 
-            // propertiesMenuItem
+            // arrangeIconsMenuItem
             // 
-            this.propertiesMenuItem.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(123)))), ((int)(((byte)(137)))), ((int)(((byte)(161)))));
-            this.propertiesMenuItem.Image = global::NorviTra.Properties.Resources.IconArrangeWindowsTop;
-            resources.ApplyResources(this.propertiesMenuItem, "WindowsMenuItem_IconArrangeTop");
-            this.propertiesMenuItem.Name = "WindowsMenuItem_IconArrangeTop";
-            this.propertiesMenuItem.Tag = "[LKYTAG:recent_file_03]";
-            this.propertiesMenuItem.Click += new System.EventHandler(this.OnToolMenuItemClick);
+            this.arrangeIconsMenuItem.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(123)))), ((int)(((byte)(137)))), ((int)(((byte)(161)))));
+            this.arrangeIconsMenuItem.Image = global::NorviTra.Properties.Resources.IconArrangeWindowsTop;
+            resources.ApplyResources(this.arrangeIconsMenuItem, "WindowsMenuItem_IconArrangeTop");
+            this.arrangeIconsMenuItem.Name = "WindowsMenuItem_IconArrangeTop";
+            this.arrangeIconsMenuItem.Tag = "[LKYTAG:recent_file_03]";
+            this.arrangeIconsMenuItem.Click += new System.EventHandler(this.OnToolMenuItemClick);
             // 
-            // saveTabMenuItem
+            // closeWindowsMenuItem
             // 
-            this.saveTabMenuItem.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(123)))), ((int)(((byte)(137)))), ((int)(((byte)(161)))));
-            this.saveTabMenuItem.Image = global::NorviTra.Properties.Resources.CloseWindowsTop;
-            resources.ApplyResources(this.saveTabMenuItem, "WindowsMenuItem_CloseTop");
-            this.saveTabMenuItem.Name = "WindowsMenuItem_CloseTop";
-            this.saveTabMenuItem.Tag = "[LKYTAG:recent_file_05]";
-            this.saveTabMenuItem.Click += new System.EventHandler(this.OnToolMenuItemClick);
+            this.closeWindowsMenuItem.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(123)))), ((int)(((byte)(137)))), ((int)(((byte)(161)))));
+            this.closeWindowsMenuItem.Image = global::NorviTra.Properties.Resources.CloseWindowsTop;
+            resources.ApplyResources(this.closeWindowsMenuItem, "WindowsMenuItem_CloseTop");
+            this.closeWindowsMenuItem.Name = "WindowsMenuItem_CloseTop";
+            this.closeWindowsMenuItem.Tag = "[LKYTAG:recent_file_05]";
+            this.closeWindowsMenuItem.Click += new System.EventHandler(this.OnToolMenuItemClick);
             // 
-            // canvasContextMenu2
+            // lineToolMenu
             // 
-            this.canvasContextMenu2.BackColor = System.Drawing.Color.White;
-            resources.ApplyResources(this.canvasContextMenu2, "docImageEditMenu");
-            this.canvasContextMenu2.ImageScalingSize = new System.Drawing.Size(32, 32);
-            this.canvasContextMenu2.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.cutMenuItem,
-            this.copyMenuItem,
-            this.pasteMenuItem});
-            this.canvasContextMenu2.Name = "docImageEditMenu";
-            this.canvasContextMenu2.Tag = "docImageEditMenu";
+            this.lineToolMenu.BackColor = System.Drawing.Color.White;
+            resources.ApplyResources(this.lineToolMenu, "docImageEditMenu");
+            this.lineToolMenu.ImageScalingSize = new System.Drawing.Size(32, 32);
+            this.lineToolMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.lineMenuItem,
+            this.clearImageMenuItem,
+            this.cameraImageMenuItem});
+            this.lineToolMenu.Name = "docImageEditMenu";
+            this.lineToolMenu.Tag = "docImageEditMenu";
             // 
-            // cutMenuItem
+            // lineMenuItem
             // 
-            resources.ApplyResources(this.cutMenuItem, "ctms_ImageEdit");
-            this.cutMenuItem.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(123)))), ((int)(((byte)(137)))), ((int)(((byte)(161)))));
-            this.cutMenuItem.Image = global::NorviTra.Properties.Resources.Xg321;
-            this.cutMenuItem.Name = "ctms_ImageEdit";
-            this.cutMenuItem.Tag = "btnNoTransparency";
-            this.cutMenuItem.Click += new System.EventHandler(this.OnToolMenuItemClick);
+            resources.ApplyResources(this.lineMenuItem, "ctms_ImageEdit");
+            this.lineMenuItem.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(123)))), ((int)(((byte)(137)))), ((int)(((byte)(161)))));
+            this.lineMenuItem.Image = global::NorviTra.Properties.Resources.Xg321;
+            this.lineMenuItem.Name = "ctms_ImageEdit";
+            this.lineMenuItem.Tag = "btnNoTransparency";
+            this.lineMenuItem.Click += new System.EventHandler(this.OnToolMenuItemClick);
             // 
-            // copyMenuItem
+            // clearImageMenuItem
             // 
-            resources.ApplyResources(this.copyMenuItem, "ctms_ClearImage");
-            this.copyMenuItem.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(123)))), ((int)(((byte)(137)))), ((int)(((byte)(161)))));
-            this.copyMenuItem.Image = global::NorviTra.Properties.Resources.Baoge1;
-            this.copyMenuItem.Name = "ctms_ClearImage";
-            this.copyMenuItem.Tag = "[LKYTAG:Menu.ClearImage]";
-            this.copyMenuItem.Click += new System.EventHandler(this.OnToolMenuItemClick);
+            resources.ApplyResources(this.clearImageMenuItem, "ctms_ClearImage");
+            this.clearImageMenuItem.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(123)))), ((int)(((byte)(137)))), ((int)(((byte)(161)))));
+            this.clearImageMenuItem.Image = global::NorviTra.Properties.Resources.Baoge1;
+            this.clearImageMenuItem.Name = "ctms_ClearImage";
+            this.clearImageMenuItem.Tag = "[LKYTAG:Menu.ClearImage]";
+            this.clearImageMenuItem.Click += new System.EventHandler(this.OnToolMenuItemClick);
             // 
-            // pasteMenuItem
+            // cameraImageMenuItem
             // 
-            this.pasteMenuItem.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(123)))), ((int)(((byte)(137)))), ((int)(((byte)(161)))));
-            this.pasteMenuItem.Image = global::NorviTra.Properties.Resources.CameraImage;
-            resources.ApplyResources(this.pasteMenuItem, "ctms_CameraImage");
-            this.pasteMenuItem.Name = "ctms_CameraImage";
-            this.pasteMenuItem.Tag = "[LKYTAG:Menu.CameraImage]";
-            this.pasteMenuItem.Click += new System.EventHandler(this.OnToolMenuItemClick);
+            this.cameraImageMenuItem.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(123)))), ((int)(((byte)(137)))), ((int)(((byte)(161)))));
+            this.cameraImageMenuItem.Image = global::NorviTra.Properties.Resources.CameraImage;
+            resources.ApplyResources(this.cameraImageMenuItem, "ctms_CameraImage");
+            this.cameraImageMenuItem.Name = "ctms_CameraImage";
+            this.cameraImageMenuItem.Tag = "[LKYTAG:Menu.CameraImage]";
+            this.cameraImageMenuItem.Click += new System.EventHandler(this.OnToolMenuItemClick);
             // 
             // pageContextMenu
             // 
             this.pageContextMenu.BackColor = System.Drawing.Color.White;
             this.pageContextMenu.ImageScalingSize = new System.Drawing.Size(32, 32);
             this.pageContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.pageSetupMenuItem});
+            this.exportPictureMenuItem});
             this.pageContextMenu.Name = "docImageEditMenu";
             resources.ApplyResources(this.pageContextMenu, "docMarkEditMenu");
             // On the page only: a right-click on an element selects it and shows the element's own menu.
             this.pageContextMenu.Opening += (s, e) => e.Cancel = this.drawArea != null && this.drawArea.CanAlign1;
             // 
-            // pageSetupMenuItem
+            // exportPictureMenuItem
             // 
-            resources.ApplyResources(this.pageSetupMenuItem, "ctms_MarkEdit");
-            this.pageSetupMenuItem.Name = "ctms_MarkEdit";
-            this.pageSetupMenuItem.Tag = "btnNoTransparency";
-            this.pageSetupMenuItem.Click += new System.EventHandler(this.ExportLabelDocument);
+            resources.ApplyResources(this.exportPictureMenuItem, "ctms_MarkEdit");
+            this.exportPictureMenuItem.Name = "ctms_MarkEdit";
+            this.exportPictureMenuItem.Tag = "btnNoTransparency";
+            this.exportPictureMenuItem.Click += new System.EventHandler(this.ExportLabelDocument);
             // 
             // tabContextMenu
             // 
             this.tabContextMenu.ImageScalingSize = new System.Drawing.Size(32, 32);
             this.tabContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.closeTabMenuItem,
-            this.closeAllTabsMenuItem});
+            this.textMenuItem,
+            this.pinRecoveryMenuItem});
             this.tabContextMenu.Name = "docPinEditMenu";
             resources.ApplyResources(this.tabContextMenu, "docPinEditMenu");
             this.tabContextMenu.Tag = "docPinEditMenu";
             // 
-            // closeTabMenuItem
+            // textMenuItem
             // 
-            this.closeTabMenuItem.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(123)))), ((int)(((byte)(137)))), ((int)(((byte)(161)))));
-            this.closeTabMenuItem.Image = global::NorviTra.Properties.Resources.ht_xg;
-            resources.ApplyResources(this.closeTabMenuItem, "ctms_PinEdit");
-            this.closeTabMenuItem.Name = "ctms_PinEdit";
-            this.closeTabMenuItem.Tag = "btnReFresh";
-            this.closeTabMenuItem.Click += new System.EventHandler(this.OnToolMenuItemClick);
+            this.textMenuItem.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(123)))), ((int)(((byte)(137)))), ((int)(((byte)(161)))));
+            this.textMenuItem.Image = global::NorviTra.Properties.Resources.ht_xg;
+            resources.ApplyResources(this.textMenuItem, "ctms_PinEdit");
+            this.textMenuItem.Name = "ctms_PinEdit";
+            this.textMenuItem.Tag = "btnReFresh";
+            this.textMenuItem.Click += new System.EventHandler(this.OnToolMenuItemClick);
             // 
-            // closeAllTabsMenuItem
+            // pinRecoveryMenuItem
             // 
-            this.closeAllTabsMenuItem.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(123)))), ((int)(((byte)(137)))), ((int)(((byte)(161)))));
-            this.closeAllTabsMenuItem.Image = global::NorviTra.Properties.Resources.hf_ht;
-            resources.ApplyResources(this.closeAllTabsMenuItem, "ctms_PinRecovery");
-            this.closeAllTabsMenuItem.Name = "ctms_PinRecovery";
-            this.closeAllTabsMenuItem.Tag = "[LKYTAG:Menu.CopyTo]";
-            this.closeAllTabsMenuItem.Click += new System.EventHandler(this.OnToolMenuItemClick);
+            this.pinRecoveryMenuItem.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(123)))), ((int)(((byte)(137)))), ((int)(((byte)(161)))));
+            this.pinRecoveryMenuItem.Image = global::NorviTra.Properties.Resources.hf_ht;
+            resources.ApplyResources(this.pinRecoveryMenuItem, "ctms_PinRecovery");
+            this.pinRecoveryMenuItem.Name = "ctms_PinRecovery";
+            this.pinRecoveryMenuItem.Tag = "[LKYTAG:Menu.CopyTo]";
+            this.pinRecoveryMenuItem.Click += new System.EventHandler(this.OnToolMenuItemClick);
             // 
             // cmsystemSettings
             // 
@@ -964,23 +964,23 @@ namespace NorviTra
             this.mainToolBar.ResumeLayout(false);
             this.mainToolBar.PerformLayout();
             this.footerPanel.ResumeLayout(false);
-            this.buttonLayoutPanel.ResumeLayout(false);
-            this.buttonLayoutPanel.PerformLayout();
+            this.titleBarLayout.ResumeLayout(false);
+            this.titleBarLayout.PerformLayout();
             this.rightPanel.ResumeLayout(false);
-            this.fileToolLayout.ResumeLayout(false);
-            this.editToolLayout.ResumeLayout(false);
-            this.alignToolLayout.ResumeLayout(false);
-            this.viewToolLayout.ResumeLayout(false);
-            this.insertToolLayout.ResumeLayout(false);
-            this.formatToolLayout.ResumeLayout(false);
+            this.toolColumnLayout.ResumeLayout(false);
+            this.rectangleToolLayout.ResumeLayout(false);
+            this.lineToolLayout.ResumeLayout(false);
+            this.imageToolLayout.ResumeLayout(false);
+            this.barcodeToolLayout.ResumeLayout(false);
+            this.qrCodeToolLayout.ResumeLayout(false);
             this.topPanel.ResumeLayout(false);
             this.topPanel.PerformLayout();
             this.drawToolStrip.ResumeLayout(false);
             this.drawToolStrip.PerformLayout();
             this.statusBar.ResumeLayout(false);
             this.statusBar.PerformLayout();
-            this.canvasContextMenu.ResumeLayout(false);
-            this.canvasContextMenu2.ResumeLayout(false);
+            this.rectangleToolMenu.ResumeLayout(false);
+            this.lineToolMenu.ResumeLayout(false);
             this.pageContextMenu.ResumeLayout(false);
             this.tabContextMenu.ResumeLayout(false);
             this.ResumeLayout(false);

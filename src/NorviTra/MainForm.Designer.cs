@@ -15,8 +15,8 @@ namespace NorviTra
             MultiLingual.Localization.RefreshToolbarLanguage(statusBar);
             MultiLingual.Localization.RefreshToolbarLanguage(mainToolBar);
             MultiLingual.Localization.RefreshToolbarLanguage(drawToolStrip);
-            MultiLingual.Localization.RefreshToolbarLanguage(canvasContextMenu);
-            MultiLingual.Localization.RefreshToolbarLanguage(canvasContextMenu2);
+            MultiLingual.Localization.RefreshToolbarLanguage(rectangleToolMenu);
+            MultiLingual.Localization.RefreshToolbarLanguage(lineToolMenu);
             MultiLingual.Localization.RefreshToolbarLanguage(labelContextMenu);
             MultiLingual.Localization.RefreshToolbarLanguage(cmsystemSettings);
             MultiLingual.Localization.RefreshToolbarLanguage(tabContextMenu);
@@ -64,7 +64,7 @@ namespace NorviTra
                 {
                     new GuideObject()
                     {                    
-                        GuideControl = this.fileToolLayout,
+                        GuideControl = this.toolColumnLayout,
                         GuideTitle = MultiLingual.PublicLanguage._AddElement,
                         GuideContent = MultiLingual.PublicLanguage._AddElementContant,
                         GuidePosition = 1,

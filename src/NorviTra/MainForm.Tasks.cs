@@ -298,7 +298,7 @@ namespace NorviTra
         /// <param name="text"></param>
         private void UploadPreview(string text)
         {
-            pageSetupButton.Enabled = false;
+            uploadButton.Enabled = false;
             LabelDoc labelDoc = (LabelDoc)dockPanel.ActiveDocument;
             // Saves the document first. Nothing is rendered or uploaded unless that save succeeds.
             bool isresult = NorviTra.Hepler.Preview.Save(docManager, labelDoc.FileName, labelDoc.OpentFilePath, labelDoc);
@@ -326,7 +326,7 @@ namespace NorviTra
                     MessageBoxEx.Show(this, MultiLingual.PublicLanguage._UploadSucceeded);
             }
             // Re-enables the button on both the success and failure paths of the save.
-            pageSetupButton.Enabled = true;
+            uploadButton.Enabled = true;
         }
 
         private void RunInitialization()
