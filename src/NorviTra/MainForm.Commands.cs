@@ -133,12 +133,12 @@ namespace NorviTra
         {
             // Only the flag and the button image change here. The flag is not pushed into any draw
             // area.
-            this.UpdateSnapButtonImage(this.gridVisible2 = !this.gridVisible2);
+            this.UpdateSnapButtonImage(this.snapEnabled = !this.snapEnabled);
         }
 
         private void UpdateSnapButtonImage(bool bSnap)
         {
-            if (this.gridVisible2)
+            if (this.snapEnabled)
             {
                 this.snapToggleButton.Image = Resources.SnapOn;
             }
@@ -146,7 +146,7 @@ namespace NorviTra
                 this.snapToggleButton.Image = Resources.SnapOff;
         }
 
-        private void UpdateGridButtonImage(bool bSnap)
+        private void UpdateGridButtonImage(bool bGrid)
         {
             if (gridVisible)
             {

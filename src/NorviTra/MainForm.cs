@@ -87,7 +87,7 @@ namespace NorviTra
         PublicTool.HeplerClass.Post.PostStruct postData;
         string avatarUrl = "";
         bool isMember = false;
-        bool gridVisible2 = true;
+        bool snapEnabled = true;
         int gridSize = 16;
         bool controlPressed = false;
         System.Drawing.Size lastWindowSize;
@@ -618,7 +618,7 @@ namespace NorviTra
                 CanText = drawArea.CanAlign;
             }
             UpdateGridButtonImage(gridVisible);
-            UpdateSnapButtonImage(gridVisible2);
+            UpdateSnapButtonImage(snapEnabled);
         }
 
         /// <summary>
