@@ -154,7 +154,7 @@ namespace NorviTra
             // Dispatches the action string raised by the member panel. The strings are compared by
             // value, so they must match what the panel sends.
             if (MultiLingual.Default.Type == 0)
-                languageCode = "refresh_token";
+                serverUrl = "refresh_token";
             #region 切换开关
 
             // Actions that need an account fall back to the login action when no cloud user id is
@@ -167,7 +167,7 @@ namespace NorviTra
                     // The shared fields targetPath and searchText are written before the task
                     // starts. Two actions in quick succession can overwrite them while an earlier
                     // task is still reading.
-                    targetPath = string.Format(StringLookup.StringTable.zZJ3KV6DU5(4298), languageCode, searchText, shareDescription, PublicTool.HeplerClass.Post.CloudUserid, printerName, helpUrl, accountName);
+                    targetPath = string.Format(StringLookup.StringTable.zZJ3KV6DU5(4298), serverUrl, searchText, shareDescription, PublicTool.HeplerClass.Post.CloudUserid, printerName, helpUrl, accountName);
                     backgroundTask = new Task(OpenDocumentLink);
                     backgroundTask.Start();
                 }
@@ -206,7 +206,7 @@ namespace NorviTra
                 if (!string.IsNullOrEmpty(PublicTool.HeplerClass.Post.CloudUserid))
                 {
                     searchText = StringLookup.StringTable.zZJ3KV6DU5(4452);
-                    targetPath = string.Format(StringLookup.StringTable.zZJ3KV6DU5(4298), languageCode, searchText, shareDescription, PublicTool.HeplerClass.Post.CloudUserid, printerName, helpUrl, accountName);
+                    targetPath = string.Format(StringLookup.StringTable.zZJ3KV6DU5(4298), serverUrl, searchText, shareDescription, PublicTool.HeplerClass.Post.CloudUserid, printerName, helpUrl, accountName);
                     backgroundTask = new Task(OpenDocumentFolder);
                     backgroundTask.Start();
                 }
@@ -222,7 +222,7 @@ namespace NorviTra
             else if (e == StringLookup.StringTable.zZJ3KV6DU5(4220))
             {
                 searchText = StringLookup.StringTable.zZJ3KV6DU5(4466);
-                targetPath = string.Format(StringLookup.StringTable.zZJ3KV6DU5(4298), languageCode, searchText, shareDescription, PublicTool.HeplerClass.Post.CloudUserid, printerName, helpUrl, accountName);
+                targetPath = string.Format(StringLookup.StringTable.zZJ3KV6DU5(4298), serverUrl, searchText, shareDescription, PublicTool.HeplerClass.Post.CloudUserid, printerName, helpUrl, accountName);
                 backgroundTask = new Task(OpenDocumentFile);
                 backgroundTask.Start();
             }
@@ -231,7 +231,7 @@ namespace NorviTra
                 if (!string.IsNullOrEmpty(PublicTool.HeplerClass.Post.CloudUserid))
                 {
                     searchText = StringLookup.StringTable.zZJ3KV6DU5(4466);
-                    targetPath = string.Format(StringLookup.StringTable.zZJ3KV6DU5(4298), languageCode, searchText, shareDescription, PublicTool.HeplerClass.Post.CloudUserid, printerName, helpUrl, accountName);
+                    targetPath = string.Format(StringLookup.StringTable.zZJ3KV6DU5(4298), serverUrl, searchText, shareDescription, PublicTool.HeplerClass.Post.CloudUserid, printerName, helpUrl, accountName);
                     backgroundTask = new Task(OpenDocumentTarget);
                     backgroundTask.Start();
                 }
@@ -242,10 +242,9 @@ namespace NorviTra
             }
             else if (e == StringLookup.StringTable.zZJ3KV6DU5(4258))
             {
-                // The link takes the language code through the format string. When
-                // MultiLingual.Default.Type is 0, a fixed address without the language code is
-                // used instead.
-                targetPath = string.Format(StringLookup.StringTable.zZJ3KV6DU5(4482), languageCode);
+                // The link takes serverUrl through the format string. When
+                // MultiLingual.Default.Type is 0, a fixed address without it is used instead.
+                targetPath = string.Format(StringLookup.StringTable.zZJ3KV6DU5(4482), serverUrl);
                 if (MultiLingual.Default.Type == 0)
                     targetPath = StringLookup.StringTable.zZJ3KV6DU5(4502);
                 backgroundTask = new Task(OpenDocumentItem);

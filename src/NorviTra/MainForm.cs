@@ -99,7 +99,7 @@ namespace NorviTra
 
         private string searchText = "";
         string targetPath = string.Empty;
-        string languageCode = PublicTool.HeplerClass.Post.webURL;
+        string serverUrl = PublicTool.HeplerClass.Post.webURL;
         System.Threading.Tasks.Task backgroundTask;
         PublicTool.Forms.FCommonIconsII iconSet;
         Dictionary<string, ToolTip> toolTips = new Dictionary<string, ToolTip>();
