@@ -207,9 +207,9 @@ namespace NorviTra
         /// 判断已安装的 .NET Framework 版本是否高于指定版本
         /// </summary>
         /// <returns></returns>
-        private bool IsNetFrameworkOutdated(string currentVersion)
+        private bool IsInstalledNetFrameworkNewer(string version)
         {
-            string onLineVersion = "1.0.0.0";
+            string highestVersion = "1.0.0.0";
             // Opens the local machine's HKLM hive. An empty machine name means this computer.
             using (RegistryKey localKey = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, ""))
             {
@@ -223,9 +223,9 @@ namespace NorviTra
                             // A missing Version value reads as "" and is skipped. Versions are
                             // compared by number, part by part.
                             string name = (string)versionKey.GetValue("Version", "");
-                            if (name != "" && new Version(name) > new Version(onLineVersion))
+                            if (name != "" && new Version(name) > new Version(highestVersion))
                             {
-                                onLineVersion = name;
+                                highestVersion = name;
                             }
                             // Only version keys without their own Version value are searched one
                             // level deeper, in their subkeys.
@@ -235,16 +235,16 @@ namespace NorviTra
                             using (RegistryKey subKey = versionKey.OpenSubKey(subKeyName))
                             {
                                 name = (string)subKey.GetValue("Version", "");
-                                if (name != "" && new Version(name) > new Version(onLineVersion))
+                                if (name != "" && new Version(name) > new Version(highestVersion))
                                 {
-                                    onLineVersion = name;
+                                    highestVersion = name;
                                 }
                             }
                         }
                     }
                 }
             }
-            return new Version(onLineVersion) > new Version(currentVersion);
+            return new Version(highestVersion) > new Version(version);
         }
 
         private void OnRefreshEvent(object sender, EventArgs e)
@@ -380,7 +380,7 @@ namespace NorviTra
             catch { }
             // The update prompt appears only when no installed version is newer than 4.5.2, whose
             // registry version is 4.5.51209.
-            bool isNewer = IsNetFrameworkOutdated("4.5.51209");
+            bool isNewer = IsInstalledNetFrameworkNewer("4.5.51209");
             if (!isNewer)
             {
                 // currentLanguage must have at least two characters; its first two are passed to
