@@ -609,7 +609,7 @@ namespace NorviTra
         /// 分享标签
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void StartBackgroundSync(object e, EventArgs m)
+        private void OnUploadClick(object e, EventArgs m)
         {
             //登录操作
             if (PublicTool.HeplerClass.Post.CloudUserid == string.Empty)
@@ -618,14 +618,14 @@ namespace NorviTra
             if (PublicTool.HeplerClass.Post.CloudUserid == string.Empty || GetActiveDocument() == null)
                 return;
 
-            Task task = new Task(RunPendingAction);
+            Task task = new Task(RunUpload);
             task.Start();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void InvokeOnUiThread()
+        private void InvokeUploadOnUiThread()
         {
-            Action<string> action = UploadPreview;
+            Action<string> action = UploadLabel;
             this.Invoke(action, new object[] { "" });
         }
     }

@@ -346,7 +346,7 @@ namespace NorviTra
             this.uploadButton.ForeColor = System.Drawing.Color.FromArgb(83, 93, 108);
             this.uploadButton.Image = global::NorviTra.Properties.Resources.ArchiveSequence;
             this.uploadButton.Name = "btnUpload";
-            this.uploadButton.Click += new System.EventHandler(this.StartBackgroundSync);
+            this.uploadButton.Click += new System.EventHandler(this.OnUploadClick);
             // 
             // backgroundPanel
             // 

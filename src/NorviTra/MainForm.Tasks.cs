@@ -288,15 +288,15 @@ namespace NorviTra
             Process.Start(targetPath);
         }
 
-        private void RunPendingAction()
+        private void RunUpload()
         {
-            InvokeOnUiThread();
+            InvokeUploadOnUiThread();
         }
         /// <summary>
         /// 上传
         /// </summary>
         /// <param name="text"></param>
-        private void UploadPreview(string text)
+        private void UploadLabel(string text)
         {
             uploadButton.Enabled = false;
             LabelDoc labelDoc = (LabelDoc)dockPanel.ActiveDocument;
