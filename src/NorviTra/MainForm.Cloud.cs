@@ -262,7 +262,7 @@ namespace NorviTra
             if (!currentLanguage.Equals(e))
             {
                 MultiLingual.Default.WriteDefaultLanguage(e);
-                if (MessageBoxEx.Show((System.Windows.Forms.IWin32Window)this, MultiLingual.PublicLanguage._Restart, MultiLingual.PublicLanguage._Prompt, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                if (MessageBoxEx.Show(this, MultiLingual.PublicLanguage._Restart, MultiLingual.PublicLanguage._Prompt, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
                     // Application.Exit returns after the forms close, and then a new process of
                     // the same executable is started. The new instance reads the saved default
@@ -463,12 +463,12 @@ namespace NorviTra
                 if (labelImages)
                 {
                     ReportConverter.ConvertLayoutFile(save);
-                    MessageBoxEx.Show((System.Windows.Forms.IWin32Window)this, MultiLingual.PublicLanguage._Exportsuccessful);
+                    MessageBoxEx.Show(this, MultiLingual.PublicLanguage._Exportsuccessful);
                 }
             }
             catch
             {
-                MessageBoxEx.Show((System.Windows.Forms.IWin32Window)this, MultiLingual.PublicLanguage._EFPCANTP);
+                MessageBoxEx.Show(this, MultiLingual.PublicLanguage._EFPCANTP);
             }
         }
 

@@ -111,10 +111,10 @@ namespace NorviTra
             if (zoomControl.Tag == null) return;
             // Tag holds the zoom as a percentage, so 140 becomes a scale factor of 1.4. A null Tag
             // means no zoom has been chosen yet, and the current zoom is left alone.
-            float num = float.Parse(zoomControl.Tag.ToString()) / 100f;
+            float zoom = float.Parse(zoomControl.Tag.ToString()) / 100f;
             if (this.GetActiveDocument() != null)
             {
-                this.GetActiveDocument().AdjustZoom(num);
+                this.GetActiveDocument().AdjustZoom(zoom);
             }
         }
 
@@ -164,21 +164,18 @@ namespace NorviTra
 
         private void HandleKeyDown(object sender, KeyEventArgs e)
         {
-            Keys modifiers = e.Modifiers;
             // Ctrl+O is handled before the drawArea check, so a file can be opened when no
             // document exists.
-            if (modifiers == Keys.Control)
+            if (e.Modifiers == Keys.Control)
             {
-                Keys keys2 = e.KeyCode;
-                if (keys2 == Keys.O)
+                if (e.KeyCode == Keys.O)
                 {
                     this.OpenDocumentDialog(null, null);
                 }
             }
             // Every other shortcut needs an active draw area.
             if (this.drawArea == null) return;
-            Keys keys3 = e.Modifiers;
-            if (keys3 == Keys.Control)
+            if (e.Modifiers == Keys.Control)
             {
                 switch (e.KeyCode)
                 {
@@ -407,7 +404,7 @@ namespace NorviTra
             {
                 // Stays at 40 only until TryParse runs. A failed parse sets it to 0, which would
                 // give a zoom factor of 0.
-                float entero = 40f;
+                float zoomPercent = 40f;
                 // With no zoom chosen yet, the control and the view both start at 1.4, so they
                 // agree from the first frame.
                 if (zoomControl.Tag == null)
@@ -417,11 +414,10 @@ namespace NorviTra
                 }
                 else
                 {
-                    // The return value is ignored. An unparsable Tag leaves entero at 0, so the
+                    // The return value is ignored. An unparsable Tag leaves zoomPercent at 0, so the
                     // view gets a zoom of 0.
-                    float.TryParse(zoomControl.Tag.ToString(), out entero);
-                    float num2 = entero / 100f;
-                    view.AdjustZoom(num2);
+                    float.TryParse(zoomControl.Tag.ToString(), out zoomPercent);
+                    view.AdjustZoom(zoomPercent / 100f);
                 }
             }
         }

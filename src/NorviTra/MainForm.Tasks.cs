@@ -183,7 +183,7 @@ namespace NorviTra
                 // WM_NCLBUTTONDOWN with HTCAPTION (2). The base handler has already run at this
                 // point.
                 case 0x00A1:
-                    if (m.WParam.ToInt32() == 2)
+                    if (m.WParam.ToInt32() == HTCAPTION)
                         return;
                     break;
                 case 0x00A3:

@@ -33,7 +33,7 @@ namespace Startup
             // string.
             if (args != null && args.Length > 0)
             {
-                main = new MainForm(args[0].ToString());
+                main = new MainForm(args[0]);
             }
             else
             {
