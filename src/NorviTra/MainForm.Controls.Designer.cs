@@ -27,9 +27,9 @@ namespace NorviTra
             this.messageLabel = new System.Windows.Forms.ToolStripStatusLabel();
             this.cursorLabel = new System.Windows.Forms.ToolStripStatusLabel();
             this.dockPanel = new WeifenLuo.WinFormsUI.Docking.DockPanel();
-            this.mainLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
-            this.leftPanel = new System.Windows.Forms.Panel();
-            this.drawToolLayout = new System.Windows.Forms.TableLayoutPanel();
+            this.headerLayout = new System.Windows.Forms.TableLayoutPanel();
+            this.toolBarPanel = new System.Windows.Forms.Panel();
+            this.toolBarLayout = new System.Windows.Forms.TableLayoutPanel();
             this.mainToolBar = new System.Windows.Forms.ToolStrip();
             this.newButton = new System.Windows.Forms.ToolStripButton();
             this.openButton = new System.Windows.Forms.ToolStripButton();
@@ -40,19 +40,19 @@ namespace NorviTra
             this.shareButton = new System.Windows.Forms.ToolStripButton();
             this.communityButton = new System.Windows.Forms.ToolStripButton();
             this.uploadButton = new System.Windows.Forms.ToolStripButton();
-            this.backgroundPanel = new System.Windows.Forms.Panel();
-            this.footerPanel = new System.Windows.Forms.Panel();
+            this.brandPanel = new System.Windows.Forms.Panel();
+            this.avatarPanel = new System.Windows.Forms.Panel();
             this.logoPanel = new System.Windows.Forms.Panel();
             this.avatarButton = new System.Windows.Forms.Button();
-            this.explorerPanel = new System.Windows.Forms.Panel();
-            this.propertyPanel = new System.Windows.Forms.Panel();
+            this.flatLinePanel = new System.Windows.Forms.Panel();
+            this.splitLinePanel = new System.Windows.Forms.Panel();
             this.titleBarLayout = new System.Windows.Forms.TableLayoutPanel();
             this.versionLabel = new System.Windows.Forms.Label();
             this.minimizeButton = new System.Windows.Forms.Button();
             this.maximizeButton = new System.Windows.Forms.Button();
             this.exitButton = new System.Windows.Forms.Button();
-            this.rightPanel = new System.Windows.Forms.Panel();
-            this.previewPanel = new System.Windows.Forms.Panel();
+            this.toolColumnPanel = new System.Windows.Forms.Panel();
+            this.toolColumnEdgePanel = new System.Windows.Forms.Panel();
             this.toolColumnLayout = new System.Windows.Forms.TableLayoutPanel();
             this.rectangleToolLayout = new System.Windows.Forms.TableLayoutPanel();
             this.rectangleToolButton = new System.Windows.Forms.Button();
@@ -105,13 +105,13 @@ namespace NorviTra
             this.tabContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.textMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.pinRecoveryMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.mainLayoutPanel.SuspendLayout();
-            this.leftPanel.SuspendLayout();
-            this.drawToolLayout.SuspendLayout();
+            this.headerLayout.SuspendLayout();
+            this.toolBarPanel.SuspendLayout();
+            this.toolBarLayout.SuspendLayout();
             this.mainToolBar.SuspendLayout();
-            this.footerPanel.SuspendLayout();
+            this.avatarPanel.SuspendLayout();
             this.titleBarLayout.SuspendLayout();
-            this.rightPanel.SuspendLayout();
+            this.toolColumnPanel.SuspendLayout();
             this.toolColumnLayout.SuspendLayout();
             this.rectangleToolLayout.SuspendLayout();
             this.lineToolLayout.SuspendLayout();
@@ -227,33 +227,33 @@ namespace NorviTra
             this.dockPanel.Theme = new DockTheme(dockPanelSkin1);
             this.dockPanel.ActiveDocumentChanged += new System.EventHandler(this.OnActiveDocumentChanged);
             // 
-            // mainLayoutPanel
+            // headerLayout
             // 
-            this.mainLayoutPanel.BackColor = System.Drawing.Color.FromArgb(244, 248, 249);
-            resources.ApplyResources(this.mainLayoutPanel, "tableBody");
-            this.mainLayoutPanel.Controls.Add(this.leftPanel, 0, 1);
-            this.mainLayoutPanel.Controls.Add(this.titleBarLayout, 0, 0);
-            this.mainLayoutPanel.Name = "tableBody";
-            this.mainLayoutPanel.Tag = "[LKYTAG:TableBody]";
+            this.headerLayout.BackColor = System.Drawing.Color.FromArgb(244, 248, 249);
+            resources.ApplyResources(this.headerLayout, "tableBody");
+            this.headerLayout.Controls.Add(this.toolBarPanel, 0, 1);
+            this.headerLayout.Controls.Add(this.titleBarLayout, 0, 0);
+            this.headerLayout.Name = "tableBody";
+            this.headerLayout.Tag = "[LKYTAG:TableBody]";
             // 
-            // leftPanel
+            // toolBarPanel
             // 
-            this.leftPanel.BackColor = System.Drawing.Color.White;
-            this.leftPanel.Controls.Add(this.drawToolLayout);
-            this.leftPanel.Controls.Add(this.explorerPanel);
-            this.leftPanel.Controls.Add(this.propertyPanel);
-            resources.ApplyResources(this.leftPanel, "panToolStrip");
-            this.leftPanel.Name = "panToolStrip";
-            this.leftPanel.Tag = "[LKYTAG:TableBody]";
+            this.toolBarPanel.BackColor = System.Drawing.Color.White;
+            this.toolBarPanel.Controls.Add(this.toolBarLayout);
+            this.toolBarPanel.Controls.Add(this.flatLinePanel);
+            this.toolBarPanel.Controls.Add(this.splitLinePanel);
+            resources.ApplyResources(this.toolBarPanel, "panToolStrip");
+            this.toolBarPanel.Name = "panToolStrip";
+            this.toolBarPanel.Tag = "[LKYTAG:TableBody]";
             // 
-            // drawToolLayout
+            // toolBarLayout
             // 
-            this.drawToolLayout.BackColor = System.Drawing.Color.White;
-            resources.ApplyResources(this.drawToolLayout, "tableAlarmTool");
-            this.drawToolLayout.Controls.Add(this.mainToolBar, 1, 0);
-            this.drawToolLayout.Controls.Add(this.backgroundPanel, 0, 0);
-            this.drawToolLayout.Controls.Add(this.footerPanel, 2, 0);
-            this.drawToolLayout.Name = "tableAlarmTool";
+            this.toolBarLayout.BackColor = System.Drawing.Color.White;
+            resources.ApplyResources(this.toolBarLayout, "tableAlarmTool");
+            this.toolBarLayout.Controls.Add(this.mainToolBar, 1, 0);
+            this.toolBarLayout.Controls.Add(this.brandPanel, 0, 0);
+            this.toolBarLayout.Controls.Add(this.avatarPanel, 2, 0);
+            this.toolBarLayout.Name = "tableAlarmTool";
             // 
             // mainToolBar
             // 
@@ -348,18 +348,18 @@ namespace NorviTra
             this.uploadButton.Name = "btnUpload";
             this.uploadButton.Click += new System.EventHandler(this.OnUploadClick);
             // 
-            // backgroundPanel
+            // brandPanel
             // 
-            this.backgroundPanel.BackgroundImage = global::NorviTra.Properties.Resources.arrow;
-            resources.ApplyResources(this.backgroundPanel, "panBrand");
-            this.backgroundPanel.Name = "panBrand";
+            this.brandPanel.BackgroundImage = global::NorviTra.Properties.Resources.arrow;
+            resources.ApplyResources(this.brandPanel, "panBrand");
+            this.brandPanel.Name = "panBrand";
             // 
-            // footerPanel
+            // avatarPanel
             // 
-            this.footerPanel.Controls.Add(this.logoPanel);
-            this.footerPanel.Controls.Add(this.avatarButton);
-            resources.ApplyResources(this.footerPanel, "panTitle");
-            this.footerPanel.Name = "panTitle";
+            this.avatarPanel.Controls.Add(this.logoPanel);
+            this.avatarPanel.Controls.Add(this.avatarButton);
+            resources.ApplyResources(this.avatarPanel, "panTitle");
+            this.avatarPanel.Name = "panTitle";
             // 
             // logoPanel
             // 
@@ -384,21 +384,21 @@ namespace NorviTra
             this.Langlogin.Size = new System.Drawing.Size(24, 16);
             this.Langlogin.Name = "Langlogin";
             this.Langlogin.Visible = false;
-            this.footerPanel.Controls.Add(this.Langlogin);
+            this.avatarPanel.Controls.Add(this.Langlogin);
             // labelContextMenu: the label page's context menu, so that RefreshLanguage reaches its items
             this.labelContextMenu = this.pageContextMenu;
             // 
-            // explorerPanel
+            // flatLinePanel
             // 
-            this.explorerPanel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(238)))), ((int)(((byte)(240)))), ((int)(((byte)(241)))));
-            resources.ApplyResources(this.explorerPanel, "panFlat");
-            this.explorerPanel.Name = "panFlat";
+            this.flatLinePanel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(238)))), ((int)(((byte)(240)))), ((int)(((byte)(241)))));
+            resources.ApplyResources(this.flatLinePanel, "panFlat");
+            this.flatLinePanel.Name = "panFlat";
             // 
-            // propertyPanel
+            // splitLinePanel
             // 
-            this.propertyPanel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(238)))), ((int)(((byte)(240)))), ((int)(((byte)(241)))));
-            resources.ApplyResources(this.propertyPanel, "panSplit");
-            this.propertyPanel.Name = "panSplit";
+            this.splitLinePanel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(238)))), ((int)(((byte)(240)))), ((int)(((byte)(241)))));
+            resources.ApplyResources(this.splitLinePanel, "panSplit");
+            this.splitLinePanel.Name = "panSplit";
             // 
             // titleBarLayout
             // 
@@ -441,19 +441,19 @@ namespace NorviTra
             this.exitButton.UseVisualStyleBackColor = true;
             this.exitButton.Click += new System.EventHandler(this.OnExitClick);
             // 
-            // rightPanel
+            // toolColumnPanel
             // 
-            this.rightPanel.BackColor = System.Drawing.Color.White;
-            this.rightPanel.Controls.Add(this.previewPanel);
-            this.rightPanel.Controls.Add(this.toolColumnLayout);
-            resources.ApplyResources(this.rightPanel, "panContront");
-            this.rightPanel.Name = "panContront";
+            this.toolColumnPanel.BackColor = System.Drawing.Color.White;
+            this.toolColumnPanel.Controls.Add(this.toolColumnEdgePanel);
+            this.toolColumnPanel.Controls.Add(this.toolColumnLayout);
+            resources.ApplyResources(this.toolColumnPanel, "panContront");
+            this.toolColumnPanel.Name = "panContront";
             // 
-            // previewPanel
+            // toolColumnEdgePanel
             // 
-            this.previewPanel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(238)))), ((int)(((byte)(240)))), ((int)(((byte)(241)))));
-            resources.ApplyResources(this.previewPanel, "panBottom");
-            this.previewPanel.Name = "panBottom";
+            this.toolColumnEdgePanel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(238)))), ((int)(((byte)(240)))), ((int)(((byte)(241)))));
+            resources.ApplyResources(this.toolColumnEdgePanel, "panBottom");
+            this.toolColumnEdgePanel.Name = "panBottom";
             // 
             // toolColumnLayout
             // 
@@ -944,8 +944,8 @@ namespace NorviTra
             resources.ApplyResources(this, "$this");
             this.Controls.Add(this.dockPanel);
             this.Controls.Add(this.topPanel);
-            this.Controls.Add(this.rightPanel);
-            this.Controls.Add(this.mainLayoutPanel);
+            this.Controls.Add(this.toolColumnPanel);
+            this.Controls.Add(this.headerLayout);
             this.ForeColor = System.Drawing.SystemColors.ButtonFace;
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.IsMdiContainer = true;
@@ -957,16 +957,16 @@ namespace NorviTra
             this.Load += new System.EventHandler(this.OnFormLoad);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.HandleKeyDown);
             this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.HandleKeyUp);
-            this.mainLayoutPanel.ResumeLayout(false);
-            this.leftPanel.ResumeLayout(false);
-            this.drawToolLayout.ResumeLayout(false);
-            this.drawToolLayout.PerformLayout();
+            this.headerLayout.ResumeLayout(false);
+            this.toolBarPanel.ResumeLayout(false);
+            this.toolBarLayout.ResumeLayout(false);
+            this.toolBarLayout.PerformLayout();
             this.mainToolBar.ResumeLayout(false);
             this.mainToolBar.PerformLayout();
-            this.footerPanel.ResumeLayout(false);
+            this.avatarPanel.ResumeLayout(false);
             this.titleBarLayout.ResumeLayout(false);
             this.titleBarLayout.PerformLayout();
-            this.rightPanel.ResumeLayout(false);
+            this.toolColumnPanel.ResumeLayout(false);
             this.toolColumnLayout.ResumeLayout(false);
             this.rectangleToolLayout.ResumeLayout(false);
             this.lineToolLayout.ResumeLayout(false);

@@ -132,7 +132,7 @@ namespace NorviTra
                 },           
                 new GuideObject()
                 {                    
-                    GuideControl = this.footerPanel,
+                    GuideControl = this.avatarPanel,
                     GuideTitle = MultiLingual.PublicLanguage._MoreHelp,
                     GuideContent = MultiLingual.PublicLanguage._MoreHelpContant,
                     GuidePosition = 2,

@@ -113,9 +113,9 @@ namespace NorviTra
         private System.Windows.Forms.ToolStripDropDownButton gridToggleButton;
         private System.Windows.Forms.ToolStripDropDownButton snapToggleButton;
         private System.Windows.Forms.ToolStripStatusLabel messageLabel;
-        private System.Windows.Forms.TableLayoutPanel mainLayoutPanel;
-        private System.Windows.Forms.Panel leftPanel;
-        private System.Windows.Forms.Panel rightPanel;
+        private System.Windows.Forms.TableLayoutPanel headerLayout;
+        private System.Windows.Forms.Panel toolBarPanel;
+        private System.Windows.Forms.Panel toolColumnPanel;
         private System.Windows.Forms.Panel topPanel;
         private System.Windows.Forms.Panel bottomPanel;
         private System.Windows.Forms.Panel canvasPanel;
@@ -134,9 +134,9 @@ namespace NorviTra
         private System.Windows.Forms.TableLayoutPanel imageToolLayout;
         private System.Windows.Forms.TableLayoutPanel barcodeToolLayout;
         private System.Windows.Forms.TableLayoutPanel qrCodeToolLayout;
-        private System.Windows.Forms.Panel explorerPanel;
-        private System.Windows.Forms.Panel propertyPanel;
-        private System.Windows.Forms.Panel previewPanel;
+        private System.Windows.Forms.Panel flatLinePanel;
+        private System.Windows.Forms.Panel splitLinePanel;
+        private System.Windows.Forms.Panel toolColumnEdgePanel;
         private System.Windows.Forms.ContextMenuStrip rectangleToolMenu;
         private System.Windows.Forms.ToolStripMenuItem rectangleMenuItem;
         private System.Windows.Forms.ToolStripMenuItem cascadeMenuItem;
@@ -170,7 +170,7 @@ namespace NorviTra
         private System.Windows.Forms.ToolStripButton shareButton;
         private System.Windows.Forms.ToolStripButton communityButton;
         private System.Windows.Forms.ToolStripButton uploadButton;
-        private System.Windows.Forms.TableLayoutPanel drawToolLayout;
+        private System.Windows.Forms.TableLayoutPanel toolBarLayout;
         private System.Windows.Forms.ToolStrip drawToolStrip;
         private System.Windows.Forms.ToolStripButton undoButton;
         private System.Windows.Forms.ToolStripButton redoButton;
@@ -179,7 +179,7 @@ namespace NorviTra
         private System.Windows.Forms.ToolStripButton alignVCenterButton;
         private System.Windows.Forms.ToolStripButton alignRightButton;
         private System.Windows.Forms.ToolStripButton alignTopButton;
-        private System.Windows.Forms.Panel backgroundPanel;
+        private System.Windows.Forms.Panel brandPanel;
         private System.Windows.Forms.ToolStripButton alignHCenterButton;
         private System.Windows.Forms.ToolStripButton alignBottomButton;
         private System.Windows.Forms.ToolStripButton spaceAcrossButton;
@@ -189,7 +189,7 @@ namespace NorviTra
         private System.Windows.Forms.ToolStripButton alignHorizontallyButton;
         private System.Windows.Forms.ToolStripButton alignVerticalCenterButton;
         private System.Windows.Forms.ToolStripSeparator toolSeparator2;
-        private System.Windows.Forms.Panel footerPanel;
+        private System.Windows.Forms.Panel avatarPanel;
         private System.Windows.Forms.Button avatarButton;
         private System.Windows.Forms.Panel logoPanel;
 
@@ -244,7 +244,7 @@ namespace NorviTra
             Task.Factory.StartNew(CleanupTasks.Instance.DeleteTempFile);
 
             Text = MultiLingual.Default.CustomerCode;
-            backgroundPanel.BackgroundImage = MultiLingual.Default.Type == 0 ? NorviTra.Properties.Resources.Banner() : NorviTra.Properties.Resources.banner_en();
+            brandPanel.BackgroundImage = MultiLingual.Default.Type == 0 ? NorviTra.Properties.Resources.Banner() : NorviTra.Properties.Resources.banner_en();
             // The scale is reset to 1 before any file opens, so an opened or new document starts
             // from the default scale.
             MultiLingual.Default.Scale = 1F;
