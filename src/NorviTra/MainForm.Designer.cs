@@ -86,13 +86,13 @@ namespace NorviTra
         {
             if (MultiLingual.Default.Guide)
             {
-                Action _Action = this.RunInitialization;
+                Action _Action = this.RunPanelsGuide;
                 this.BeginInvoke(_Action); 
             }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        void Initialize()
+        void StartPanelsGuide()
         {
             ShowPanelsGuide();
         }

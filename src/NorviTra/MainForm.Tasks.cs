@@ -252,17 +252,17 @@ namespace NorviTra
             UpdateToolButtonStates();
         }
 
-        private void RefreshView()
+        private void ShowAddElementGuideAfterOpen()
         {
             ShowAddElementGuide();
         }
 
-        private void ReloadState()
+        private void ShowNewGuideAtStart()
         {
             ShowNewGuide();
         }
 
-        private void ResetView()
+        private void ShowAddElementGuideAfterNew()
         {
             ShowAddElementGuide();
         }
@@ -329,9 +329,9 @@ namespace NorviTra
             uploadButton.Enabled = true;
         }
 
-        private void RunInitialization()
+        private void RunPanelsGuide()
         {
-            Initialize();
+            StartPanelsGuide();
         }
 
         /// <summary>

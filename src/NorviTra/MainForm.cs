@@ -253,8 +253,8 @@ namespace NorviTra
                 OpenFile(startupFilePath);
                 if (MultiLingual.Default.AddElement)
                 {
-                    Action a = RefreshView;
-                    // BeginInvoke defers the view refresh until the load handler has returned and
+                    Action a = ShowAddElementGuideAfterOpen;
+                    // BeginInvoke defers the guide until the load handler has returned and
                     // the opened document is fully shown.
                     this.BeginInvoke(a);
                 }
@@ -263,7 +263,7 @@ namespace NorviTra
             {
                 if (MultiLingual.Default.Create)
                 {
-                    Action a = ReloadState;
+                    Action a = ShowNewGuideAtStart;
                     this.BeginInvoke(a);
                 }
 
@@ -467,7 +467,7 @@ namespace NorviTra
             ll.AdjustZoom(1.4F);
             if (MultiLingual.Default.AddElement)
             {
-                Action a = ResetView;
+                Action a = ShowAddElementGuideAfterNew;
                 this.BeginInvoke(a);
             }
         }
