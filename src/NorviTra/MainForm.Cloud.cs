@@ -459,8 +459,8 @@ namespace NorviTra
                 string save = frmdoc.FileName;
                 // save is passed by ref and comes back as the path chosen by the user. The false
                 // result, returned when cancelled, skips conversion.
-                bool labelImages = docManager.SaveDocumentWithSuffix(SaveType.SaveNew, ref save, frmdoc.OpentFilePath, ".png");
-                if (labelImages)
+                bool saved = docManager.SaveDocumentWithSuffix(SaveType.SaveNew, ref save, frmdoc.OpentFilePath, ".png");
+                if (saved)
                 {
                     ReportConverter.ConvertLayoutFile(save);
                     MessageBoxEx.Show(this, MultiLingual.PublicLanguage._Exportsuccessful);

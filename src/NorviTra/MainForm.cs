@@ -275,22 +275,22 @@ namespace NorviTra
         /// </summary>
         void UpdateToolButtonStates() 
         {
-            bool Enble = false;
+            bool HasDocument = false;
             // Document-level buttons need an active LabelDoc; the cast in GetActiveDocument throws
             // if the active document is some other content type.
             if (dockPanel.DocumentsCount > 0 && GetActiveDocument() != null)
-                Enble = true;
-            saveButton.Enabled = Enble;
-            printButton.Enabled = Enble;
-            labelSetupButton.Enabled = Enble;
-            textToolButton.Enabled = Enble;
-            barcodeToolButton.Enabled = Enble;
-            qrCodeToolButton.Enabled = Enble;
-            imageToolButton.Enabled = Enble;
-            lineToolButton.Enabled = Enble;
-            rectangleToolButton.Enabled = Enble;
-            tableToolButton.Enabled = Enble;
-            uploadButton.Enabled = Enble;
+                HasDocument = true;
+            saveButton.Enabled = HasDocument;
+            printButton.Enabled = HasDocument;
+            labelSetupButton.Enabled = HasDocument;
+            textToolButton.Enabled = HasDocument;
+            barcodeToolButton.Enabled = HasDocument;
+            qrCodeToolButton.Enabled = HasDocument;
+            imageToolButton.Enabled = HasDocument;
+            lineToolButton.Enabled = HasDocument;
+            rectangleToolButton.Enabled = HasDocument;
+            tableToolButton.Enabled = HasDocument;
+            uploadButton.Enabled = HasDocument;
 
             bool CanUndo = true, CanRedo = true, CanAlign = true, CanCentre = true;
             if (drawArea == null)
@@ -410,11 +410,11 @@ namespace NorviTra
         /// </summary>
         public void FormCreateNewDoc()
         {
-            DrawArea oo = drawArea;
-            DockForms.LabelDoc ll = CreateNewLabelDoc();
-            drawArea = ll.GetDrawArea();
+            DrawArea previousDrawArea = drawArea;
+            DockForms.LabelDoc doc = CreateNewLabelDoc();
+            drawArea = doc.GetDrawArea();
             Size size = new Size(drawArea.PictureArea.Width, drawArea.PictureArea.Height);
-            using (DrawToolLib.NorviTraPageDialog dig = new DrawToolLib.NorviTraPageDialog(size, ll.FileName))
+            using (DrawToolLib.NorviTraPageDialog dig = new DrawToolLib.NorviTraPageDialog(size, doc.FileName))
             {
                 dig.StartPosition = FormStartPosition.CenterParent;
                 DialogResult dr = dig.ShowDialog();
@@ -438,7 +438,7 @@ namespace NorviTra
                     drawArea.PictureArea.AreaSize = size;
                     drawArea.PictureArea.PageSetting = dig.LabelPage;
                     drawArea.RulerUnit(dig.LabelPage.Unit);
-                    ll.Initialize(dig._LabelName, eventManager, true);
+                    doc.Initialize(dig._LabelName, eventManager, true);
                     // The zoom control is set to the same 1.4 factor the document is given after
                     // it is shown, so the two agree.
                     zoomControl.Setvalue(1.4F);
@@ -447,24 +447,24 @@ namespace NorviTra
                 {
                     // On cancel the previous draw area is restored and the new LabelDoc is disposed
                     // unshown, so the active document stays the one that was current before.
-                    drawArea = oo;
-                    ll.Dispose();
+                    drawArea = previousDrawArea;
+                    doc.Dispose();
                     return;
                 }
             }
             if (dockPanel.DocumentStyle == DocumentStyle.SystemMdi)
             {
-                ll.MdiParent = this;
-                ll.Show();
+                doc.MdiParent = this;
+                doc.Show();
             }
             else
-                ll.Show(dockPanel);
+                doc.Show(dockPanel);
             // Under mono DockPanel has no focus hook and takes the new tab as its active document
             // only when a layout resumes.
             dockPanel.SuspendLayout(true);
             dockPanel.ResumeLayout(true, true);
 
-            ll.AdjustZoom(1.4F);
+            doc.AdjustZoom(1.4F);
             if (MultiLingual.Default.AddElement)
             {
                 Action a = ShowAddElementGuideAfterNew;
@@ -511,15 +511,15 @@ namespace NorviTra
         DockForms.LabelDoc CreateNewLabelDoc()
         {
             DockForms.LabelDoc dockDoc = new DockForms.LabelDoc();
-            int nn = 1;
-            string strDocumentName = PublicLanguage._label + nn.ToString();
+            int number = 1;
+            string strDocumentName = PublicLanguage._label + number.ToString();
 
             // Numbering starts at 1 and takes the first label name that no open document uses, so
             // the names of closed documents get reused.
             while (FindDocumentByTitle(strDocumentName) != null)
             {
-                nn++;
-                strDocumentName = PublicLanguage._label + nn.ToString();
+                number++;
+                strDocumentName = PublicLanguage._label + number.ToString();
             }
             dockDoc.GetDrawArea().MouseMove += new MouseEventHandler(DrawAreaMouseMove);
             dockDoc.GetDrawArea().ContextMenuStrip = pageContextMenu;
@@ -721,9 +721,9 @@ namespace NorviTra
             {
                 // The DrawDataSerialization object is filled but never written; the XML comes from
                 // drawArea.Save2XML alone.
-                DrawDataSerialization Ddj = new DrawDataSerialization();
-                Ddj.Area = drawArea.PictureArea;
-                Ddj.List = drawArea.GraphicsList;
+                DrawDataSerialization serialization = new DrawDataSerialization();
+                serialization.Area = drawArea.PictureArea;
+                serialization.List = drawArea.GraphicsList;
                 drawArea.Save2XML(e.SerializationStream);
             }
             catch (ArgumentNullException ex) { ShowSerializationWarning(ex, e); }
