@@ -41,7 +41,7 @@ namespace NorviTra
         private string fileDefaultName;
         private string fileDialogFilter;
         private bool withfileapp;
-        private string norvitraPath;
+        private string lastFolder;
         public static string RecordFileName;
         public static string RecordFilePath;
 
@@ -62,10 +62,10 @@ namespace NorviTra
             fileNameVal = "";
             //  无修改
             dirty       = false;
-            norvitraPath   = "";
+            lastFolder   = "";
 
             hwOwner                  = formOwner;
-            hwOwner.Closing += new System.ComponentModel.CancelEventHandler(DoSaveHwOption);
+            hwOwner.Closing += new System.ComponentModel.CancelEventHandler(SaveLastFolder);
 
             withfileapp              = true;
             fileDefaultName          = MultiLingual.Default.DefaultName + MultiLingual.Default.Suffix;
@@ -73,10 +73,10 @@ namespace NorviTra
             RegistryKey baseKey      = Registry.CurrentUser.OpenSubKey("Software//PRT//LabselDesigner");
             if (baseKey!=null)
             {
-                string NorviTraPath     = (string)baseKey.GetValue(DocManager.RegistryPath);
-                if (!IsEmptyString(NorviTraPath))
+                string savedFolder     = (string)baseKey.GetValue(DocManager.RegistryPath);
+                if (!IsEmptyString(savedFolder))
                 {
-                    norvitraPath        = NorviTraPath;
+                    lastFolder        = savedFolder;
                 }
                 baseKey.Close();
             }
@@ -161,14 +161,14 @@ namespace NorviTra
                 OpenFileDialog dlg =  new OpenFileDialog();
 
                 dlg.Filter = fileDialogFilter;
-                dlg.InitialDirectory = norvitraPath;
+                dlg.InitialDirectory = lastFolder;
                 DialogResult result = dlg.ShowDialog(hwOwner);
 
                 if( result != DialogResult.OK)
                     return false;		//  用户放弃
                 //  文件名
                 newFileName = dlg.FileName;
-                norvitraPath = new FileInfo(newFileName).DirectoryName;
+                lastFolder = new FileInfo(newFileName).DirectoryName;
             }
 
             try
@@ -335,7 +335,7 @@ namespace NorviTra
                 }
                 else
                 {
-                    dlg.InitialDirectory = norvitraPath;
+                    dlg.InitialDirectory = lastFolder;
                     dlg.FileName         = fileDefaultName;
                 }
                 DialogResult result = dlg.ShowDialog(hwOwner);
@@ -346,14 +346,14 @@ namespace NorviTra
                 }
                 //  文件名
                 newFileName     = dlg.FileName;
-                norvitraPath       = new FileInfo(newFileName).DirectoryName;
+                lastFolder       = new FileInfo(newFileName).DirectoryName;
                 RecordFileName  = Path.GetFileNameWithoutExtension(newFileName);
-                RecordFilePath  = norvitraPath;
+                RecordFilePath  = lastFolder;
             }
             return SaveFile(newFileName  ,type  , ref filename  ,"");
         }
         //      保存文件
-        public bool SaveDocument1(SaveType type, ref string filename,string opentfilepath)
+        public bool SaveDocumentWithoutDialog(SaveType type, ref string filename,string opentfilepath)
         {
             string  newFileName = filename;
 
@@ -364,9 +364,9 @@ namespace NorviTra
             }
             else
             {
-                norvitraPath = new FileInfo(newFileName).DirectoryName;
+                lastFolder = new FileInfo(newFileName).DirectoryName;
                 RecordFileName = Path.GetFileNameWithoutExtension(newFileName);
-                RecordFilePath = norvitraPath;
+                RecordFilePath = lastFolder;
             }
 
             return SaveFile(newFileName, type, ref filename,"");
@@ -395,7 +395,7 @@ namespace NorviTra
                        }
                        else
                        {
-                           dlg.InitialDirectory = norvitraPath;
+                           dlg.InitialDirectory = lastFolder;
                            dlg.FileName = fileDefaultName;
                        }
                    }
@@ -408,9 +408,9 @@ namespace NorviTra
                    }
                    else
                    {
-                       norvitraPath = new FileInfo(newFileName).DirectoryName;
+                       lastFolder = new FileInfo(newFileName).DirectoryName;
                        RecordFileName = Path.GetFileNameWithoutExtension(newFileName);
-                       RecordFilePath = norvitraPath;
+                       RecordFilePath = lastFolder;
                    }
 
                    return SaveFile(newFileName, type, ref filename, suffix);
@@ -431,9 +431,9 @@ namespace NorviTra
            }
            //  文件名
            newFileName     = dlg.FileName;
-           norvitraPath       = new FileInfo(newFileName).DirectoryName;
+           lastFolder       = new FileInfo(newFileName).DirectoryName;
            RecordFileName  = Path.GetFileNameWithoutExtension(newFileName);
-           RecordFilePath  = norvitraPath;
+           RecordFilePath  = lastFolder;
 
            return SaveFile(newFileName  ,type  , ref filename  ,suffix);
         }
@@ -534,11 +534,11 @@ namespace NorviTra
             return true;
         }
         //      退出前保存
-        private void DoSaveHwOption(object sender, System.ComponentModel.CancelEventArgs e)
+        private void SaveLastFolder(object sender, System.ComponentModel.CancelEventArgs e)
         {
             //  退出前记录历史文件位置
             RegistryKey baseKey      = Registry.CurrentUser.CreateSubKey("Software//PRT//LabselDesigner");
-            baseKey.SetValue(DocManager.RegistryPath, norvitraPath);
+            baseKey.SetValue(DocManager.RegistryPath, lastFolder);
             baseKey.Close();
         }
         //  更改文件名字
