@@ -41,13 +41,13 @@ namespace NorviTra
     public partial class MainForm : Form
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void HandleToolButtonClick(object e, MouseEventArgs m)
+        private void HandleToolButtonClick(object sender, MouseEventArgs e)
         {
             // Left click opens the member panel for the avatar button. Any other tag goes to the
             // general tool handler.
-            if (m.Button == System.Windows.Forms.MouseButtons.Left)
+            if (e.Button == System.Windows.Forms.MouseButtons.Left)
             {
-                string tag = ((System.Windows.Forms.Button)e).Tag.ToString();
+                string tag = ((System.Windows.Forms.Button)sender).Tag.ToString();
                 if (tag == "dc6c28fb074f4086b2ed72fab3968f3f")
                 {
                     #region 头像登录
@@ -87,14 +87,14 @@ namespace NorviTra
                 }
                 else
                 {
-                    OnToolButtonClick(e, m);
+                    OnToolButtonClick(sender, e);
                 }
             }
             else//右键菜单
             {
                 // Any button other than left, the right-click path, shows the matching context
                 // menu or the tool picker.
-                switch (((System.Windows.Forms.Button)e).Tag.ToString())
+                switch (((System.Windows.Forms.Button)sender).Tag.ToString())
                 {
                     case "cc5f325bac5a4ad9ab6fc107b295bb88"://系统设置
                         // The menu is shown first and moved afterwards, beside its button like
@@ -390,49 +390,49 @@ namespace NorviTra
         private void ShowButtonTooltip(object sender, EventArgs e)
         {
             var pair = toolTips.FirstOrDefault(ii => ii.Key == (sender as System.Windows.Forms.Control).Name);
-            ToolTip Mtooltip;
+            ToolTip toolTip;
             // A missing key yields a default pair with a null Key, which is how an unseen control
             // is detected.
             if (string.IsNullOrEmpty(pair.Key))
             {
-                Mtooltip = new ToolTip()
+                toolTip = new ToolTip()
                 {
                     AutoPopDelay = 5000,
                     InitialDelay = 500,
                     ReshowDelay = 500,
                     ShowAlways = true
                 };
-                toolTips.AddOrReplace((sender as System.Windows.Forms.Control).Name, Mtooltip);
+                toolTips.AddOrReplace((sender as System.Windows.Forms.Control).Name, toolTip);
             }
             else
             {
-                Mtooltip = pair.Value;
+                toolTip = pair.Value;
             }
-            Mtooltip.Active = true;
+            toolTip.Active = true;
             // This switches on the control's Name, while the click handler uses Tag. The tip is
             // set on a fixed button, not on the sender.
             switch ((sender as System.Windows.Forms.Control).Name)
             {
                 case "cc5f325bac5a4ad9ab6fc107b295bb88":
-                    Mtooltip.SetToolTip(textToolButton, MultiLingual.PublicLanguage._WinText);
+                    toolTip.SetToolTip(textToolButton, MultiLingual.PublicLanguage._WinText);
                     break;
                 case "25e494b9350b4b70855fd1efa1cb7f66":
-                    Mtooltip.SetToolTip(barcodeToolButton, MultiLingual.PublicLanguage._Barcode);
+                    toolTip.SetToolTip(barcodeToolButton, MultiLingual.PublicLanguage._Barcode);
                     break;
                 case "52e99a2848c94e958e757d2f78da14ca":
-                    Mtooltip.SetToolTip(qrCodeToolButton, MultiLingual.PublicLanguage._QRCode);
+                    toolTip.SetToolTip(qrCodeToolButton, MultiLingual.PublicLanguage._QRCode);
                     break;
                 case "dc6c28fb074f4086b2ed72fab3968f3f":
-                    Mtooltip.SetToolTip(imageToolButton, MultiLingual.PublicLanguage._Image);
+                    toolTip.SetToolTip(imageToolButton, MultiLingual.PublicLanguage._Image);
                     break;
                 case "9f21cdbfa87b4714aca5758dc1d5f819":
-                    Mtooltip.SetToolTip(tableToolButton, MultiLingual.PublicLanguage._Table);
+                    toolTip.SetToolTip(tableToolButton, MultiLingual.PublicLanguage._Table);
                     break;
                 case "f04908745e3b4d50b8bd0dc1bec61b37":
-                    Mtooltip.SetToolTip(lineToolButton, MultiLingual.PublicLanguage._Line);
+                    toolTip.SetToolTip(lineToolButton, MultiLingual.PublicLanguage._Line);
                     break;
                 case "a9d936e2f6674b3bac571ad9fc1702a7":
-                    Mtooltip.SetToolTip(rectangleToolButton, MultiLingual.PublicLanguage._Rectangle);
+                    toolTip.SetToolTip(rectangleToolButton, MultiLingual.PublicLanguage._Rectangle);
                     break;
                 default:
                     break;
@@ -443,7 +443,7 @@ namespace NorviTra
         /// 保存图片
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ExportLabelDocument(object e, EventArgs m)
+        private void ExportLabelDocument(object sender, EventArgs e)
         {
             try
             {
@@ -476,7 +476,7 @@ namespace NorviTra
         /// 用户登录
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void LoginToCloud(object e, EventArgs m)
+        private void LoginToCloud(object sender, EventArgs e)
         {
             string dls = string.Empty;
             string usernames = string.Empty;
@@ -536,7 +536,7 @@ namespace NorviTra
         /// 云模板
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OnCloudToolClick(object e, EventArgs m)
+        private void OnCloudToolClick(object sender, EventArgs e)
         {
             //登录操作
             if (PublicTool.HeplerClass.Post.CloudUserid == string.Empty)
@@ -546,7 +546,7 @@ namespace NorviTra
 
             // The ToolStripButton Tag selects the dialog, so the Chinese tag texts must match the
             // designer values.
-            switch (((System.Windows.Forms.ToolStripButton)e).Tag.ToString())
+            switch (((System.Windows.Forms.ToolStripButton)sender).Tag.ToString())
             {
                 case "共享模板":
                     // Every dialog is disposed by using after it closes. The chosen file opens
@@ -594,7 +594,7 @@ namespace NorviTra
         /// 检查更新
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ShowUpdateDialog(object e, EventArgs m)
+        private void ShowUpdateDialog(object sender, EventArgs e)
         {
             // The update dialog takes the two-letter language code. It has nothing to do after OK.
             using (var frm = new PublicTool.Forms.UpdateDialog(currentLanguage.Substring(0, 2)))
@@ -609,7 +609,7 @@ namespace NorviTra
         /// 分享标签
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OnUploadClick(object e, EventArgs m)
+        private void OnUploadClick(object sender, EventArgs e)
         {
             //登录操作
             if (PublicTool.HeplerClass.Post.CloudUserid == string.Empty)
