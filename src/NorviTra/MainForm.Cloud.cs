@@ -256,12 +256,12 @@ namespace NorviTra
         /// Action 用于重启
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void PromptLanguageRestart(string e)
+        private void PromptLanguageRestart(string language)
         {
             // Picking the language already in use does nothing: no write and no prompt.
-            if (!currentLanguage.Equals(e))
+            if (!currentLanguage.Equals(language))
             {
-                MultiLingual.Default.WriteDefaultLanguage(e);
+                MultiLingual.Default.WriteDefaultLanguage(language);
                 if (MessageBoxEx.Show(this, MultiLingual.PublicLanguage._Restart, MultiLingual.PublicLanguage._Prompt, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
                     // Application.Exit returns after the forms close, and then a new process of
@@ -361,11 +361,11 @@ namespace NorviTra
         /// 对话框使用
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OnToolSelected(string e)
+        private void OnToolSelected(string tool)
         {
             try
             {
-                if (!string.IsNullOrEmpty(e))
+                if (!string.IsNullOrEmpty(tool))
                 {
                     // Without an open document the user is asked to create one first. Any failure
                     // while setting the tool shows the same message.
@@ -374,7 +374,7 @@ namespace NorviTra
                         MessageBox.Show(MultiLingual.PublicLanguage._CreateTheTaskFirst);
                         return;
                     }
-                    GetActiveDocument()?.SetActiveTool(e);
+                    GetActiveDocument()?.SetActiveTool(tool);
                 }
             }
             catch
