@@ -13,7 +13,7 @@ namespace NorviTra
     public class DocManager
     {
         public static string FileDialogFilterNorviTra;
-        public static string FileDialogFilterNorviTraVol = FileExt, FileDialogFilterBlock = ".box";
+        public static string SuffixPrt = FileExt, SuffixBox = ".box";
         public string FileDialogfmt,
                       FileDialogImage;
 

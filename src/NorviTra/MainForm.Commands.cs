@@ -436,7 +436,7 @@ namespace NorviTra
                 string openfilepath = doc.OpentFilePath;
                 // The dialog gives back the chosen path through filename. Writing the content
                 // itself goes through the scratch folder as a record file.
-                bool issave = this.docManager.SaveDocumentWithSuffix(SaveType.SaveNew, ref filename, "", DocManager.FileDialogFilterNorviTraVol);
+                bool issave = this.docManager.SaveDocumentWithSuffix(SaveType.SaveNew, ref filename, "", DocManager.SuffixPrt);
                 if (issave)
                 {
                     doc.UpdateFileName(filename);
@@ -477,7 +477,7 @@ namespace NorviTra
                 LabelDoc doc = (LabelDoc)this.dockPanel.ActiveDocument;
                 string filename = doc.FileName;
                 string openfilepath = doc.OpentFilePath;
-                bool issave = this.docManager.SaveDocumentWithSuffix(SaveType.SaveNew, ref filename, "", DocManager.FileDialogFilterBlock);
+                bool issave = this.docManager.SaveDocumentWithSuffix(SaveType.SaveNew, ref filename, "", DocManager.SuffixBox);
                 if (issave)
                 {
                     // Converts the layout, using the picture area rotation, and writes a .box
