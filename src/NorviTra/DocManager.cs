@@ -13,7 +13,7 @@ namespace NorviTra
     public class DocManager
     {
         public static string FileDialogFilterNorviTra;
-        public static string FileDialogFilterNorviTraVol = FileExt, FileDialogFilterBlock = ".box";
+        public static string SuffixPrt = FileExt, SuffixBox = ".box";
         public string FileDialogfmt,
                       FileDialogImage;
 
@@ -41,7 +41,7 @@ namespace NorviTra
         private string fileDefaultName;
         private string fileDialogFilter;
         private bool withfileapp;
-        private string norvitraPath;
+        private string lastFolder;
         public static string RecordFileName;
         public static string RecordFilePath;
 
@@ -62,10 +62,10 @@ namespace NorviTra
             fileNameVal = "";
             //  无修改
             dirty       = false;
-            norvitraPath   = "";
+            lastFolder   = "";
 
             hwOwner                  = formOwner;
-            hwOwner.Closing += new System.ComponentModel.CancelEventHandler(DoSaveHwOption);
+            hwOwner.Closing += new System.ComponentModel.CancelEventHandler(SaveLastFolder);
 
             withfileapp              = true;
             fileDefaultName          = MultiLingual.Default.DefaultName + MultiLingual.Default.Suffix;
@@ -73,10 +73,10 @@ namespace NorviTra
             RegistryKey baseKey      = Registry.CurrentUser.OpenSubKey("Software//PRT//LabselDesigner");
             if (baseKey!=null)
             {
-                string NorviTraPath     = (string)baseKey.GetValue(DocManager.RegistryPath);
-                if (!IsEmptyString(NorviTraPath))
+                string savedFolder     = (string)baseKey.GetValue(DocManager.RegistryPath);
+                if (!IsEmptyString(savedFolder))
                 {
-                    norvitraPath        = NorviTraPath;
+                    lastFolder        = savedFolder;
                 }
                 baseKey.Close();
             }
@@ -114,7 +114,7 @@ namespace NorviTra
         }
 
         //      关闭文件时询问是否保存
-        public string CloseDocument(Form frm, SaveType type, string filename)
+        public string AskSaveBeforeExit(Form frm, SaveType type, string filename)
         {
             //询问是否保存文件
             switch(MessageBox.Show(frm, MultiLingual.PublicLanguage._IsSave ,
@@ -134,7 +134,7 @@ namespace NorviTra
         }
 
         //      关闭文件时询问是否保存
-        public string CloseDocument1(Form frm, SaveType type, string filename)
+        public string AskSaveBeforeTabClose(Form frm, SaveType type, string filename)
         {
             //询问是否保存文件
             switch(MessageBox.Show(frm, MultiLingual.PublicLanguage._IsSave ,
@@ -161,14 +161,14 @@ namespace NorviTra
                 OpenFileDialog dlg =  new OpenFileDialog();
 
                 dlg.Filter = fileDialogFilter;
-                dlg.InitialDirectory = norvitraPath;
+                dlg.InitialDirectory = lastFolder;
                 DialogResult result = dlg.ShowDialog(hwOwner);
 
                 if( result != DialogResult.OK)
                     return false;		//  用户放弃
                 //  文件名
                 newFileName = dlg.FileName;
-                norvitraPath = new FileInfo(newFileName).DirectoryName;
+                lastFolder = new FileInfo(newFileName).DirectoryName;
             }
 
             try
@@ -200,39 +200,39 @@ namespace NorviTra
             //  各种异常，尽管不大可能发生
             catch(ArgumentNullException e)
             {
-                return DealException(e, newFileName);
+                return HandleOpenException(e, newFileName);
             }
             catch (ArgumentOutOfRangeException e)
             {
-                return DealException(e, newFileName);
+                return HandleOpenException(e, newFileName);
             }
             catch (ArgumentException e)
             {
-                return DealException(e, newFileName);
+                return HandleOpenException(e, newFileName);
             }
             catch (System.Security.SecurityException e)
             {
-                return DealException(e, newFileName);
+                return HandleOpenException(e, newFileName);
             }
             catch (FileNotFoundException e)
             {
-                return DealException(e, newFileName);
+                return HandleOpenException(e, newFileName);
             }
             catch (DirectoryNotFoundException e)
             {
-                return DealException(e, newFileName);
+                return HandleOpenException(e, newFileName);
             }
             catch (PathTooLongException e)
             {
-                return DealException(e, newFileName);
+                return HandleOpenException(e, newFileName);
             }
             catch (IOException e)
             {//  IOException及其派生类
-                return DealException(e, newFileName);
+                return HandleOpenException(e, newFileName);
             }
             catch (UnauthorizedAccessException e)
             {
-                return DealException(e, newFileName);
+                return HandleOpenException(e, newFileName);
             }
     
             if(OpenEvent != null)
@@ -274,39 +274,39 @@ namespace NorviTra
             //  各种异常，尽管不大可能发生
             catch(ArgumentNullException e)
             {
-                return DealException(e, newFileName);
+                return HandleOpenException(e, newFileName);
             }
             catch (ArgumentOutOfRangeException e)
             {
-                return DealException(e, newFileName);
+                return HandleOpenException(e, newFileName);
             }
             catch (ArgumentException e)
             {
-                return DealException(e, newFileName);
+                return HandleOpenException(e, newFileName);
             }
             catch (System.Security.SecurityException e)
             {
-                return DealException(e, newFileName);
+                return HandleOpenException(e, newFileName);
             }
             catch (FileNotFoundException e)
             {
-                return DealException(e, newFileName);
+                return HandleOpenException(e, newFileName);
             }
             catch (DirectoryNotFoundException e)
             {
-                return DealException(e, newFileName);
+                return HandleOpenException(e, newFileName);
             }
             catch (PathTooLongException e)
             {
-                return DealException(e, newFileName);
+                return HandleOpenException(e, newFileName);
             }
             catch (IOException e)
             {//  IOException及其派生类
-                return DealException(e, newFileName);
+                return HandleOpenException(e, newFileName);
             }
             catch (UnauthorizedAccessException e)
             {
-                return DealException(e, newFileName);
+                return HandleOpenException(e, newFileName);
             }
 
             if(OpenEvent != null)
@@ -335,7 +335,7 @@ namespace NorviTra
                 }
                 else
                 {
-                    dlg.InitialDirectory = norvitraPath;
+                    dlg.InitialDirectory = lastFolder;
                     dlg.FileName         = fileDefaultName;
                 }
                 DialogResult result = dlg.ShowDialog(hwOwner);
@@ -346,14 +346,14 @@ namespace NorviTra
                 }
                 //  文件名
                 newFileName     = dlg.FileName;
-                norvitraPath       = new FileInfo(newFileName).DirectoryName;
+                lastFolder       = new FileInfo(newFileName).DirectoryName;
                 RecordFileName  = Path.GetFileNameWithoutExtension(newFileName);
-                RecordFilePath  = norvitraPath;
+                RecordFilePath  = lastFolder;
             }
             return SaveFile(newFileName  ,type  , ref filename  ,"");
         }
         //      保存文件
-        public bool SaveDocument1(SaveType type, ref string filename,string opentfilepath)
+        public bool SaveDocumentWithoutDialog(SaveType type, ref string filename,string opentfilepath)
         {
             string  newFileName = filename;
 
@@ -364,15 +364,15 @@ namespace NorviTra
             }
             else
             {
-                norvitraPath = new FileInfo(newFileName).DirectoryName;
+                lastFolder = new FileInfo(newFileName).DirectoryName;
                 RecordFileName = Path.GetFileNameWithoutExtension(newFileName);
-                RecordFilePath = norvitraPath;
+                RecordFilePath = lastFolder;
             }
 
             return SaveFile(newFileName, type, ref filename,"");
         }
         //      保存文件
-        public bool SaveDocumen(SaveType type, ref string filename, string opentfilepath,string suffix)
+        public bool SaveDocumentWithSuffix(SaveType type, ref string filename, string opentfilepath,string suffix)
         {
             string  newFileName = filename;
 
@@ -395,7 +395,7 @@ namespace NorviTra
                        }
                        else
                        {
-                           dlg.InitialDirectory = norvitraPath;
+                           dlg.InitialDirectory = lastFolder;
                            dlg.FileName = fileDefaultName;
                        }
                    }
@@ -408,9 +408,9 @@ namespace NorviTra
                    }
                    else
                    {
-                       norvitraPath = new FileInfo(newFileName).DirectoryName;
+                       lastFolder = new FileInfo(newFileName).DirectoryName;
                        RecordFileName = Path.GetFileNameWithoutExtension(newFileName);
-                       RecordFilePath = norvitraPath;
+                       RecordFilePath = lastFolder;
                    }
 
                    return SaveFile(newFileName, type, ref filename, suffix);
@@ -431,9 +431,9 @@ namespace NorviTra
            }
            //  文件名
            newFileName     = dlg.FileName;
-           norvitraPath       = new FileInfo(newFileName).DirectoryName;
+           lastFolder       = new FileInfo(newFileName).DirectoryName;
            RecordFileName  = Path.GetFileNameWithoutExtension(newFileName);
-           RecordFilePath  = norvitraPath;
+           RecordFilePath  = lastFolder;
 
            return SaveFile(newFileName  ,type  , ref filename  ,suffix);
         }
@@ -495,50 +495,50 @@ namespace NorviTra
             //  各种异常，尽管不大可能发生
             catch(ArgumentNullException e)
             {
-                return DealException1(e, newFileName);
+                return HandleSaveException(e, newFileName);
             }
             catch (ArgumentOutOfRangeException e)
             {
-                return DealException1(e, newFileName);
+                return HandleSaveException(e, newFileName);
             }
             catch (ArgumentException e)
             {
-                return DealException1(e, newFileName);
+                return HandleSaveException(e, newFileName);
             }
             catch (System.Security.SecurityException e)
             {
-                return DealException1(e, newFileName);
+                return HandleSaveException(e, newFileName);
             }
             catch (FileNotFoundException e)
             {
-                return DealException1(e, newFileName);
+                return HandleSaveException(e, newFileName);
             }
             catch (DirectoryNotFoundException e)
             {
-                return DealException1(e, newFileName);
+                return HandleSaveException(e, newFileName);
             }
             catch (PathTooLongException e)
             {
-                return DealException1(e, newFileName);
+                return HandleSaveException(e, newFileName);
             }
             catch (IOException e)
             {//  IOException及其派生类
-                return DealException1(e, newFileName);
+                return HandleSaveException(e, newFileName);
             }
             catch (UnauthorizedAccessException e)
             {
-                return DealException1(e, newFileName);
+                return HandleSaveException(e, newFileName);
             }
             
             filename = newFileName;        
             return true;
         }
         //      退出前保存
-        private void DoSaveHwOption(object sender, System.ComponentModel.CancelEventArgs e)
+        private void SaveLastFolder(object sender, System.ComponentModel.CancelEventArgs e)
         {
             //  退出前记录历史文件位置
             RegistryKey baseKey      = Registry.CurrentUser.CreateSubKey("Software//PRT//LabselDesigner");
-            baseKey.SetValue(DocManager.RegistryPath, norvitraPath);
+            baseKey.SetValue(DocManager.RegistryPath, lastFolder);
             baseKey.Close();
         }
         //  更改文件名字
@@ -558,7 +558,7 @@ namespace NorviTra
                                            dirty ? @"--*" : "");
         }
         //      处理异常
-        private bool DealException(Exception e, string filename)
+        private bool HandleOpenException(Exception e, string filename)
         {
             MessageBox.Show(hwOwner, MultiLingual.PublicLanguage._ReadIsFault + "  " + filename + Environment.NewLine +e.Message,
                                                 Application.ProductName);
@@ -571,7 +571,7 @@ namespace NorviTra
             return false;
         }
         //      处理异常
-        private bool DealException1(Exception e, string filename)
+        private bool HandleSaveException(Exception e, string filename)
         {
             MessageBox.Show(hwOwner, MultiLingual.PublicLanguage._NotFault + "  " + filename + Environment.NewLine + e.Message,
                                                 Application.ProductName);

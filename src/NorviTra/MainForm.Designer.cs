@@ -15,8 +15,8 @@ namespace NorviTra
             MultiLingual.Localization.RefreshToolbarLanguage(statusBar);
             MultiLingual.Localization.RefreshToolbarLanguage(mainToolBar);
             MultiLingual.Localization.RefreshToolbarLanguage(drawToolStrip);
-            MultiLingual.Localization.RefreshToolbarLanguage(canvasContextMenu);
-            MultiLingual.Localization.RefreshToolbarLanguage(canvasContextMenu2);
+            MultiLingual.Localization.RefreshToolbarLanguage(rectangleToolMenu);
+            MultiLingual.Localization.RefreshToolbarLanguage(lineToolMenu);
             MultiLingual.Localization.RefreshToolbarLanguage(labelContextMenu);
             MultiLingual.Localization.RefreshToolbarLanguage(cmsystemSettings);
             MultiLingual.Localization.RefreshToolbarLanguage(tabContextMenu);
@@ -64,7 +64,7 @@ namespace NorviTra
                 {
                     new GuideObject()
                     {                    
-                        GuideControl = this.fileToolLayout,
+                        GuideControl = this.toolColumnLayout,
                         GuideTitle = MultiLingual.PublicLanguage._AddElement,
                         GuideContent = MultiLingual.PublicLanguage._AddElementContant,
                         GuidePosition = 1,
@@ -86,13 +86,13 @@ namespace NorviTra
         {
             if (MultiLingual.Default.Guide)
             {
-                Action _Action = this.RunInitialization;
+                Action _Action = this.RunPanelsGuide;
                 this.BeginInvoke(_Action); 
             }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        void Initialize()
+        void StartPanelsGuide()
         {
             ShowPanelsGuide();
         }
@@ -132,7 +132,7 @@ namespace NorviTra
                 },           
                 new GuideObject()
                 {                    
-                    GuideControl = this.footerPanel,
+                    GuideControl = this.avatarPanel,
                     GuideTitle = MultiLingual.PublicLanguage._MoreHelp,
                     GuideContent = MultiLingual.PublicLanguage._MoreHelpContant,
                     GuidePosition = 2,

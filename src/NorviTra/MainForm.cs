@@ -87,7 +87,7 @@ namespace NorviTra
         PublicTool.HeplerClass.Post.PostStruct postData;
         string avatarUrl = "";
         bool isMember = false;
-        bool gridVisible2 = true;
+        bool snapEnabled = true;
         int gridSize = 16;
         bool controlPressed = false;
         System.Drawing.Size lastWindowSize;
@@ -99,7 +99,7 @@ namespace NorviTra
 
         private string searchText = "";
         string targetPath = string.Empty;
-        string languageCode = PublicTool.HeplerClass.Post.webURL;
+        string serverUrl = PublicTool.HeplerClass.Post.webURL;
         System.Threading.Tasks.Task backgroundTask;
         PublicTool.Forms.FCommonIconsII iconSet;
         Dictionary<string, ToolTip> toolTips = new Dictionary<string, ToolTip>();
@@ -113,9 +113,9 @@ namespace NorviTra
         private System.Windows.Forms.ToolStripDropDownButton gridToggleButton;
         private System.Windows.Forms.ToolStripDropDownButton snapToggleButton;
         private System.Windows.Forms.ToolStripStatusLabel messageLabel;
-        private System.Windows.Forms.TableLayoutPanel mainLayoutPanel;
-        private System.Windows.Forms.Panel leftPanel;
-        private System.Windows.Forms.Panel rightPanel;
+        private System.Windows.Forms.TableLayoutPanel headerLayout;
+        private System.Windows.Forms.Panel toolBarPanel;
+        private System.Windows.Forms.Panel toolColumnPanel;
         private System.Windows.Forms.Panel topPanel;
         private System.Windows.Forms.Panel bottomPanel;
         private System.Windows.Forms.Panel canvasPanel;
@@ -123,74 +123,74 @@ namespace NorviTra
         private System.Windows.Forms.ToolStripStatusLabel pageLabel;
         private System.Windows.Forms.StatusStrip statusBar;
         private CustomControls.StatusStripZoomInOut zoomControl;
-        private System.Windows.Forms.TableLayoutPanel buttonLayoutPanel;
+        private System.Windows.Forms.TableLayoutPanel titleBarLayout;
         private System.Windows.Forms.Label versionLabel;
-        private System.Windows.Forms.Button okButton;
-        private System.Windows.Forms.Button cancelButton;
-        private System.Windows.Forms.Button helpButton;
-        private System.Windows.Forms.TableLayoutPanel fileToolLayout;
-        private System.Windows.Forms.TableLayoutPanel editToolLayout;
-        private System.Windows.Forms.TableLayoutPanel alignToolLayout;
-        private System.Windows.Forms.TableLayoutPanel viewToolLayout;
-        private System.Windows.Forms.TableLayoutPanel insertToolLayout;
-        private System.Windows.Forms.TableLayoutPanel formatToolLayout;
-        private System.Windows.Forms.Panel explorerPanel;
-        private System.Windows.Forms.Panel propertyPanel;
-        private System.Windows.Forms.Panel previewPanel;
-        private System.Windows.Forms.ContextMenuStrip canvasContextMenu;
-        private System.Windows.Forms.ToolStripMenuItem renameMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem deleteMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem moveUpMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem moveDownMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem propertiesMenuItem;
-        private System.Windows.Forms.Button alignLeftButton;
-        private System.Windows.Forms.Button alignRightButton;
-        private System.Windows.Forms.Button alignTopButton;
-        private System.Windows.Forms.Button alignBottomButton;
-        private System.Windows.Forms.Button groupButton;
-        private System.Windows.Forms.Button arrangeButton;
-        private System.Windows.Forms.ContextMenuStrip canvasContextMenu2;
-        private System.Windows.Forms.ToolStripMenuItem cutMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem copyMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem pasteMenuItem;
+        private System.Windows.Forms.Button minimizeButton;
+        private System.Windows.Forms.Button maximizeButton;
+        private System.Windows.Forms.Button exitButton;
+        private System.Windows.Forms.TableLayoutPanel toolColumnLayout;
+        private System.Windows.Forms.TableLayoutPanel rectangleToolLayout;
+        private System.Windows.Forms.TableLayoutPanel lineToolLayout;
+        private System.Windows.Forms.TableLayoutPanel imageToolLayout;
+        private System.Windows.Forms.TableLayoutPanel barcodeToolLayout;
+        private System.Windows.Forms.TableLayoutPanel qrCodeToolLayout;
+        private System.Windows.Forms.Panel flatLinePanel;
+        private System.Windows.Forms.Panel splitLinePanel;
+        private System.Windows.Forms.Panel toolColumnEdgePanel;
+        private System.Windows.Forms.ContextMenuStrip rectangleToolMenu;
+        private System.Windows.Forms.ToolStripMenuItem rectangleMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem cascadeMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem tileVerticalMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem tileHorizontalMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem arrangeIconsMenuItem;
+        private System.Windows.Forms.Button textToolButton;
+        private System.Windows.Forms.Button barcodeToolButton;
+        private System.Windows.Forms.Button imageToolButton;
+        private System.Windows.Forms.Button qrCodeToolButton;
+        private System.Windows.Forms.Button rectangleToolButton;
+        private System.Windows.Forms.Button lineToolButton;
+        private System.Windows.Forms.ContextMenuStrip lineToolMenu;
+        private System.Windows.Forms.ToolStripMenuItem lineMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem clearImageMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem cameraImageMenuItem;
         private System.Windows.Forms.ContextMenuStrip pageContextMenu;
-        private System.Windows.Forms.ToolStripMenuItem pageSetupMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem exportPictureMenuItem;
         private System.Windows.Forms.ContextMenuStrip tabContextMenu;
-        private System.Windows.Forms.ToolStripMenuItem closeTabMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem closeAllTabsMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem saveTabMenuItem;
-        private System.Windows.Forms.Button printButton;
+        private System.Windows.Forms.ToolStripMenuItem textMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem pinRecoveryMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem closeWindowsMenuItem;
+        private System.Windows.Forms.Button tableToolButton;
         private System.Windows.Forms.ToolStrip mainToolBar;
         private System.Windows.Forms.ToolStripButton newButton;
         private System.Windows.Forms.ToolStripButton openButton;
         private System.Windows.Forms.ToolStripButton saveButton;
-        private System.Windows.Forms.ToolStripButton saveAsButton;
-        private System.Windows.Forms.ToolStripButton printToolButton;
-        private System.Windows.Forms.ToolStripButton previewButton;
-        private System.Windows.Forms.ToolStripButton downloadButton;
-        private System.Windows.Forms.ToolStripButton importButton;
-        private System.Windows.Forms.ToolStripButton pageSetupButton;
-        private System.Windows.Forms.TableLayoutPanel drawToolLayout;
+        private System.Windows.Forms.ToolStripButton printButton;
+        private System.Windows.Forms.ToolStripButton labelSetupButton;
+        private System.Windows.Forms.ToolStripButton myTemplatesButton;
+        private System.Windows.Forms.ToolStripButton shareButton;
+        private System.Windows.Forms.ToolStripButton communityButton;
+        private System.Windows.Forms.ToolStripButton uploadButton;
+        private System.Windows.Forms.TableLayoutPanel toolBarLayout;
         private System.Windows.Forms.ToolStrip drawToolStrip;
         private System.Windows.Forms.ToolStripButton undoButton;
         private System.Windows.Forms.ToolStripButton redoButton;
         private System.Windows.Forms.ToolStripSeparator toolSeparator1;
-        private System.Windows.Forms.ToolStripButton alignButton;
-        private System.Windows.Forms.ToolStripButton distributeButton;
-        private System.Windows.Forms.ToolStripButton sameSizeButton;
-        private System.Windows.Forms.ToolStripButton sameWidthButton;
-        private System.Windows.Forms.Panel backgroundPanel;
-        private System.Windows.Forms.ToolStripButton bringToFrontButton;
-        private System.Windows.Forms.ToolStripButton sendToBackButton;
-        private System.Windows.Forms.ToolStripButton bringForwardButton;
-        private System.Windows.Forms.ToolStripButton sendBackwardButton;
+        private System.Windows.Forms.ToolStripButton alignLeftButton;
+        private System.Windows.Forms.ToolStripButton alignVCenterButton;
+        private System.Windows.Forms.ToolStripButton alignRightButton;
+        private System.Windows.Forms.ToolStripButton alignTopButton;
+        private System.Windows.Forms.Panel brandPanel;
+        private System.Windows.Forms.ToolStripButton alignHCenterButton;
+        private System.Windows.Forms.ToolStripButton alignBottomButton;
+        private System.Windows.Forms.ToolStripButton spaceAcrossButton;
+        private System.Windows.Forms.ToolStripButton spaceDownButton;
         private System.Windows.Forms.ToolStripButton matchHeightButton;
         private System.Windows.Forms.ToolStripButton matchWidthButton;
-        private System.Windows.Forms.ToolStripButton zoomInButton;
-        private System.Windows.Forms.ToolStripButton zoomOutButton;
+        private System.Windows.Forms.ToolStripButton alignHorizontallyButton;
+        private System.Windows.Forms.ToolStripButton alignVerticalCenterButton;
         private System.Windows.Forms.ToolStripSeparator toolSeparator2;
-        private System.Windows.Forms.Panel footerPanel;
-        private System.Windows.Forms.Button closeButton;
+        private System.Windows.Forms.Panel avatarPanel;
+        private System.Windows.Forms.Button avatarButton;
         private System.Windows.Forms.Panel logoPanel;
 
         public MainForm(string path)
@@ -244,7 +244,7 @@ namespace NorviTra
             Task.Factory.StartNew(CleanupTasks.Instance.DeleteTempFile);
 
             Text = MultiLingual.Default.CustomerCode;
-            backgroundPanel.BackgroundImage = MultiLingual.Default.Type == 0 ? NorviTra.Properties.Resources.Banner() : NorviTra.Properties.Resources.banner_en();
+            brandPanel.BackgroundImage = MultiLingual.Default.Type == 0 ? NorviTra.Properties.Resources.Banner() : NorviTra.Properties.Resources.banner_en();
             // The scale is reset to 1 before any file opens, so an opened or new document starts
             // from the default scale.
             MultiLingual.Default.Scale = 1F;
@@ -253,8 +253,8 @@ namespace NorviTra
                 OpenFile(startupFilePath);
                 if (MultiLingual.Default.AddElement)
                 {
-                    Action a = RefreshView;
-                    // BeginInvoke defers the view refresh until the load handler has returned and
+                    Action a = ShowAddElementGuideAfterOpen;
+                    // BeginInvoke defers the guide until the load handler has returned and
                     // the opened document is fully shown.
                     this.BeginInvoke(a);
                 }
@@ -263,7 +263,7 @@ namespace NorviTra
             {
                 if (MultiLingual.Default.Create)
                 {
-                    Action a = ReloadState;
+                    Action a = ShowNewGuideAtStart;
                     this.BeginInvoke(a);
                 }
 
@@ -275,53 +275,53 @@ namespace NorviTra
         /// </summary>
         void UpdateToolButtonStates() 
         {
-            bool Enble = false;
+            bool HasDocument = false;
             // Document-level buttons need an active LabelDoc; the cast in GetActiveDocument throws
             // if the active document is some other content type.
             if (dockPanel.DocumentsCount > 0 && GetActiveDocument() != null)
-                Enble = true;
-            saveButton.Enabled = Enble;
-            saveAsButton.Enabled = Enble;
-            printToolButton.Enabled = Enble;
-            alignLeftButton.Enabled = Enble;
-            alignRightButton.Enabled = Enble;
-            alignBottomButton.Enabled = Enble;
-            alignTopButton.Enabled = Enble;
-            arrangeButton.Enabled = Enble;
-            groupButton.Enabled = Enble;
-            printButton.Enabled = Enble;
-            pageSetupButton.Enabled = Enble;
+                HasDocument = true;
+            saveButton.Enabled = HasDocument;
+            printButton.Enabled = HasDocument;
+            labelSetupButton.Enabled = HasDocument;
+            textToolButton.Enabled = HasDocument;
+            barcodeToolButton.Enabled = HasDocument;
+            qrCodeToolButton.Enabled = HasDocument;
+            imageToolButton.Enabled = HasDocument;
+            lineToolButton.Enabled = HasDocument;
+            rectangleToolButton.Enabled = HasDocument;
+            tableToolButton.Enabled = HasDocument;
+            uploadButton.Enabled = HasDocument;
 
-            bool CanUndo = true, CanRedo = true, CanAlign = true, CanText = true;
+            bool CanUndo = true, CanRedo = true, CanAlign = true, CanCentre = true;
             if (drawArea == null)
             {
                 CanUndo = false;
                 CanRedo = false;
                 CanAlign = false;
-                CanText = false;
+                CanCentre = false;
             }
             else
             {
                 CanUndo = drawArea.CanUndo;
                 CanRedo = drawArea.CanRedo;
                 CanAlign = drawArea.CanAlign;
-                // The two zoom buttons follow HasSelection, not zoom state.
-                CanText = drawArea.HasSelection;
+                // The two centring buttons need one selected element (HasSelection), the other alignments two.
+                CanCentre = drawArea.HasSelection;
             }
             undoButton.Enabled = CanUndo;
             redoButton.Enabled = CanRedo;
-            sendToBackButton.Enabled = CanAlign;
-            sameWidthButton.Enabled = CanAlign;
-            bringToFrontButton.Enabled = CanAlign;
-            alignButton.Enabled = CanAlign;
-            sameSizeButton.Enabled = CanAlign;
-            distributeButton.Enabled = CanAlign;
-            bringForwardButton.Enabled = CanAlign;
-            sendBackwardButton.Enabled = CanAlign;
+            alignBottomButton.Enabled = CanAlign;
+            alignTopButton.Enabled = CanAlign;
+            alignHCenterButton.Enabled = CanAlign;
+            alignLeftButton.Enabled = CanAlign;
+            alignRightButton.Enabled = CanAlign;
+            alignVCenterButton.Enabled = CanAlign;
+            spaceAcrossButton.Enabled = CanAlign;
+            spaceDownButton.Enabled = CanAlign;
             matchHeightButton.Enabled = CanAlign;
             matchWidthButton.Enabled = CanAlign;
-            zoomInButton.Enabled = CanText;
-            zoomOutButton.Enabled = CanText;
+            alignHorizontallyButton.Enabled = CanCentre;
+            alignVerticalCenterButton.Enabled = CanCentre;
         }
 
         void OpenFile(string fileName)
@@ -410,11 +410,11 @@ namespace NorviTra
         /// </summary>
         public void FormCreateNewDoc()
         {
-            DrawArea oo = drawArea;
-            DockForms.LabelDoc ll = CreateNewLabelDoc();
-            drawArea = ll.GetDrawArea();
+            DrawArea previousDrawArea = drawArea;
+            DockForms.LabelDoc doc = CreateNewLabelDoc();
+            drawArea = doc.GetDrawArea();
             Size size = new Size(drawArea.PictureArea.Width, drawArea.PictureArea.Height);
-            using (DrawToolLib.NorviTraPageDialog dig = new DrawToolLib.NorviTraPageDialog(size, ll.FileName))
+            using (DrawToolLib.NorviTraPageDialog dig = new DrawToolLib.NorviTraPageDialog(size, doc.FileName))
             {
                 dig.StartPosition = FormStartPosition.CenterParent;
                 DialogResult dr = dig.ShowDialog();
@@ -438,7 +438,7 @@ namespace NorviTra
                     drawArea.PictureArea.AreaSize = size;
                     drawArea.PictureArea.PageSetting = dig.LabelPage;
                     drawArea.RulerUnit(dig.LabelPage.Unit);
-                    ll.Initialize(dig._LabelName, eventManager, true);
+                    doc.Initialize(dig._LabelName, eventManager, true);
                     // The zoom control is set to the same 1.4 factor the document is given after
                     // it is shown, so the two agree.
                     zoomControl.Setvalue(1.4F);
@@ -447,27 +447,27 @@ namespace NorviTra
                 {
                     // On cancel the previous draw area is restored and the new LabelDoc is disposed
                     // unshown, so the active document stays the one that was current before.
-                    drawArea = oo;
-                    ll.Dispose();
+                    drawArea = previousDrawArea;
+                    doc.Dispose();
                     return;
                 }
             }
             if (dockPanel.DocumentStyle == DocumentStyle.SystemMdi)
             {
-                ll.MdiParent = this;
-                ll.Show();
+                doc.MdiParent = this;
+                doc.Show();
             }
             else
-                ll.Show(dockPanel);
+                doc.Show(dockPanel);
             // Under mono DockPanel has no focus hook and takes the new tab as its active document
             // only when a layout resumes.
             dockPanel.SuspendLayout(true);
             dockPanel.ResumeLayout(true, true);
 
-            ll.AdjustZoom(1.4F);
+            doc.AdjustZoom(1.4F);
             if (MultiLingual.Default.AddElement)
             {
-                Action a = ResetView;
+                Action a = ShowAddElementGuideAfterNew;
                 this.BeginInvoke(a);
             }
         }
@@ -511,15 +511,15 @@ namespace NorviTra
         DockForms.LabelDoc CreateNewLabelDoc()
         {
             DockForms.LabelDoc dockDoc = new DockForms.LabelDoc();
-            int nn = 1;
-            string strDocumentName = PublicLanguage._label + nn.ToString();
+            int number = 1;
+            string strDocumentName = PublicLanguage._label + number.ToString();
 
             // Numbering starts at 1 and takes the first label name that no open document uses, so
             // the names of closed documents get reused.
             while (FindDocumentByTitle(strDocumentName) != null)
             {
-                nn++;
-                strDocumentName = PublicLanguage._label + nn.ToString();
+                number++;
+                strDocumentName = PublicLanguage._label + number.ToString();
             }
             dockDoc.GetDrawArea().MouseMove += new MouseEventHandler(DrawAreaMouseMove);
             dockDoc.GetDrawArea().ContextMenuStrip = pageContextMenu;
@@ -618,7 +618,7 @@ namespace NorviTra
                 CanText = drawArea.CanAlign;
             }
             UpdateGridButtonImage(gridVisible);
-            UpdateSnapButtonImage(gridVisible2);
+            UpdateSnapButtonImage(snapEnabled);
         }
 
         /// <summary>
@@ -721,9 +721,9 @@ namespace NorviTra
             {
                 // The DrawDataSerialization object is filled but never written; the XML comes from
                 // drawArea.Save2XML alone.
-                DrawDataSerialization Ddj = new DrawDataSerialization();
-                Ddj.Area = drawArea.PictureArea;
-                Ddj.List = drawArea.GraphicsList;
+                DrawDataSerialization serialization = new DrawDataSerialization();
+                serialization.Area = drawArea.PictureArea;
+                serialization.List = drawArea.GraphicsList;
                 drawArea.Save2XML(e.SerializationStream);
             }
             catch (ArgumentNullException ex) { ShowSerializationWarning(ex, e); }

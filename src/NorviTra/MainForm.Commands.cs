@@ -111,10 +111,10 @@ namespace NorviTra
             if (zoomControl.Tag == null) return;
             // Tag holds the zoom as a percentage, so 140 becomes a scale factor of 1.4. A null Tag
             // means no zoom has been chosen yet, and the current zoom is left alone.
-            float num = float.Parse(zoomControl.Tag.ToString()) / 100f;
+            float zoom = float.Parse(zoomControl.Tag.ToString()) / 100f;
             if (this.GetActiveDocument() != null)
             {
-                this.GetActiveDocument().AdjustZoom(num);
+                this.GetActiveDocument().AdjustZoom(zoom);
             }
         }
 
@@ -133,12 +133,12 @@ namespace NorviTra
         {
             // Only the flag and the button image change here. The flag is not pushed into any draw
             // area.
-            this.UpdateSnapButtonImage(this.gridVisible2 = !this.gridVisible2);
+            this.UpdateSnapButtonImage(this.snapEnabled = !this.snapEnabled);
         }
 
         private void UpdateSnapButtonImage(bool bSnap)
         {
-            if (this.gridVisible2)
+            if (this.snapEnabled)
             {
                 this.snapToggleButton.Image = Resources.SnapOn;
             }
@@ -146,7 +146,7 @@ namespace NorviTra
                 this.snapToggleButton.Image = Resources.SnapOff;
         }
 
-        private void UpdateGridButtonImage(bool bSnap)
+        private void UpdateGridButtonImage(bool bGrid)
         {
             if (gridVisible)
             {
@@ -164,21 +164,18 @@ namespace NorviTra
 
         private void HandleKeyDown(object sender, KeyEventArgs e)
         {
-            Keys modifiers = e.Modifiers;
             // Ctrl+O is handled before the drawArea check, so a file can be opened when no
             // document exists.
-            if (modifiers == Keys.Control)
+            if (e.Modifiers == Keys.Control)
             {
-                Keys keys2 = e.KeyCode;
-                if (keys2 == Keys.O)
+                if (e.KeyCode == Keys.O)
                 {
                     this.OpenDocumentDialog(null, null);
                 }
             }
             // Every other shortcut needs an active draw area.
             if (this.drawArea == null) return;
-            Keys keys3 = e.Modifiers;
-            if (keys3 == Keys.Control)
+            if (e.Modifiers == Keys.Control)
             {
                 switch (e.KeyCode)
                 {
@@ -407,7 +404,7 @@ namespace NorviTra
             {
                 // Stays at 40 only until TryParse runs. A failed parse sets it to 0, which would
                 // give a zoom factor of 0.
-                float entero = 40f;
+                float zoomPercent = 40f;
                 // With no zoom chosen yet, the control and the view both start at 1.4, so they
                 // agree from the first frame.
                 if (zoomControl.Tag == null)
@@ -417,11 +414,10 @@ namespace NorviTra
                 }
                 else
                 {
-                    // The return value is ignored. An unparsable Tag leaves entero at 0, so the
+                    // The return value is ignored. An unparsable Tag leaves zoomPercent at 0, so the
                     // view gets a zoom of 0.
-                    float.TryParse(zoomControl.Tag.ToString(), out entero);
-                    float num2 = entero / 100f;
-                    view.AdjustZoom(num2);
+                    float.TryParse(zoomControl.Tag.ToString(), out zoomPercent);
+                    view.AdjustZoom(zoomPercent / 100f);
                 }
             }
         }
@@ -440,7 +436,7 @@ namespace NorviTra
                 string openfilepath = doc.OpentFilePath;
                 // The dialog gives back the chosen path through filename. Writing the content
                 // itself goes through the scratch folder as a record file.
-                bool issave = this.docManager.SaveDocumen(SaveType.SaveNew, ref filename, "", DocManager.FileDialogFilterNorviTraVol);
+                bool issave = this.docManager.SaveDocumentWithSuffix(SaveType.SaveNew, ref filename, "", DocManager.SuffixPrt);
                 if (issave)
                 {
                     doc.UpdateFileName(filename);
@@ -481,7 +477,7 @@ namespace NorviTra
                 LabelDoc doc = (LabelDoc)this.dockPanel.ActiveDocument;
                 string filename = doc.FileName;
                 string openfilepath = doc.OpentFilePath;
-                bool issave = this.docManager.SaveDocumen(SaveType.SaveNew, ref filename, "", DocManager.FileDialogFilterBlock);
+                bool issave = this.docManager.SaveDocumentWithSuffix(SaveType.SaveNew, ref filename, "", DocManager.SuffixBox);
                 if (issave)
                 {
                     // Converts the layout, using the picture area rotation, and writes a .box
@@ -823,7 +819,7 @@ namespace NorviTra
                 {
                     // Only the active document, when changed, is offered for saving. The returned
                     // string decides the outcome: "cancel" keeps the window open, "yes" saves first.
-                    string str = this.docManager.CloseDocument(this.GetActiveDocument(), this.GetActiveDocument().IsNewDoc ? SaveType.SaveNew : SaveType.SaveCurrent, this.GetActiveDocument().FileName);
+                    string str = this.docManager.AskSaveBeforeExit(this.GetActiveDocument(), this.GetActiveDocument().IsNewDoc ? SaveType.SaveNew : SaveType.SaveCurrent, this.GetActiveDocument().FileName);
                     if ("cancel".Equals(str))
                     {
                         e.Cancel = true;
@@ -856,7 +852,7 @@ namespace NorviTra
                 // Clean documents, and closes not started by the user, skip the prompt.
                 if (doc.Dirty)
                 {
-                    string str = this.docManager.CloseDocument1(doc, doc.IsNewDoc ? SaveType.SaveNew : SaveType.SaveCurrent, doc.FileName);
+                    string str = this.docManager.AskSaveBeforeTabClose(doc, doc.IsNewDoc ? SaveType.SaveNew : SaveType.SaveCurrent, doc.FileName);
                     if ("cancel".Equals(str))
                     {
                         e.Cancel = true;

@@ -41,13 +41,13 @@ namespace NorviTra
     public partial class MainForm : Form
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void HandleToolButtonClick(object e, MouseEventArgs m)
+        private void HandleToolButtonClick(object sender, MouseEventArgs e)
         {
             // Left click opens the member panel for the avatar button. Any other tag goes to the
             // general tool handler.
-            if (m.Button == System.Windows.Forms.MouseButtons.Left)
+            if (e.Button == System.Windows.Forms.MouseButtons.Left)
             {
-                string tag = ((System.Windows.Forms.Button)e).Tag.ToString();
+                string tag = ((System.Windows.Forms.Button)sender).Tag.ToString();
                 if (tag == "dc6c28fb074f4086b2ed72fab3968f3f")
                 {
                     #region 头像登录
@@ -60,7 +60,7 @@ namespace NorviTra
                         // The panel is placed against the right edge of this form, 214 pixels in
                         // from the width and 73 down. It moves with the window but not with the
                         // button.
-                        var p = PointToScreen(closeButton.Location);
+                        var p = PointToScreen(avatarButton.Location);
                         memberForm = new PublicTool.Forms.frmMenbro(currentLanguage, accountName, isMember, memberExpireTime, avatarUrl)
                         {
                             StartPosition = FormStartPosition.Manual,
@@ -87,31 +87,31 @@ namespace NorviTra
                 }
                 else
                 {
-                    OnToolButtonClick(e, m);
+                    OnToolButtonClick(sender, e);
                 }
             }
             else//右键菜单
             {
                 // Any button other than left, the right-click path, shows the matching context
                 // menu or the tool picker.
-                switch (((System.Windows.Forms.Button)e).Tag.ToString())
+                switch (((System.Windows.Forms.Button)sender).Tag.ToString())
                 {
                     case "cc5f325bac5a4ad9ab6fc107b295bb88"://系统设置
                         // The menu is shown first and moved afterwards, beside its button like
                         // the other popups.
                         cmsystemSettings.Show();
-                        var p_system = this.PointToScreen(alignLeftButton.Location);
+                        var p_system = this.PointToScreen(textToolButton.Location);
                         cmsystemSettings.Location = new Point(p_system.X + 82, p_system.Y + 133);
                         break;
                     case "f04908745e3b4d50b8bd0dc1bec61b37"://帮助
-                        canvasContextMenu2.Show();
-                        var p_Help = this.PointToScreen(arrangeButton.Location);
-                        canvasContextMenu2.Location = new Point(p_Help.X + 82, p_Help.Y + 402);
+                        lineToolMenu.Show();
+                        var p_Help = this.PointToScreen(lineToolButton.Location);
+                        lineToolMenu.Location = new Point(p_Help.X + 82, p_Help.Y + 402);
                         break;
                     case "a9d936e2f6674b3bac571ad9fc1702a7"://工具箱
-                        canvasContextMenu.Show();
-                        var p_ToolBox = this.PointToScreen(groupButton.Location);
-                        canvasContextMenu.Location = new Point(p_ToolBox.X + 82, p_ToolBox.Y + 471);
+                        rectangleToolMenu.Show();
+                        var p_ToolBox = this.PointToScreen(rectangleToolButton.Location);
+                        rectangleToolMenu.Location = new Point(p_ToolBox.X + 82, p_ToolBox.Y + 471);
                         break;
                     case "25e494b9350b4b70855fd1efa1cb7f66"://扫描
                         // The tool picker is recreated on every open. Closing the old one makes
@@ -121,7 +121,7 @@ namespace NorviTra
                             iconSet.Close();
                         if (iconSet == null || (iconSet != null && iconSet.IsDisposed))
                         {
-                            var p_scanning = this.PointToScreen(alignTopButton.Location);
+                            var p_scanning = this.PointToScreen(imageToolButton.Location);
                             iconSet = new PublicTool.Forms.FCommonIconsII
                             {
                                 StartPosition = FormStartPosition.Manual,
@@ -154,7 +154,7 @@ namespace NorviTra
             // Dispatches the action string raised by the member panel. The strings are compared by
             // value, so they must match what the panel sends.
             if (MultiLingual.Default.Type == 0)
-                languageCode = "refresh_token";
+                serverUrl = "refresh_token";
             #region 切换开关
 
             // Actions that need an account fall back to the login action when no cloud user id is
@@ -167,7 +167,7 @@ namespace NorviTra
                     // The shared fields targetPath and searchText are written before the task
                     // starts. Two actions in quick succession can overwrite them while an earlier
                     // task is still reading.
-                    targetPath = string.Format(StringLookup.StringTable.zZJ3KV6DU5(4298), languageCode, searchText, shareDescription, PublicTool.HeplerClass.Post.CloudUserid, printerName, helpUrl, accountName);
+                    targetPath = string.Format(StringLookup.StringTable.zZJ3KV6DU5(4298), serverUrl, searchText, shareDescription, PublicTool.HeplerClass.Post.CloudUserid, printerName, helpUrl, accountName);
                     backgroundTask = new Task(OpenDocumentLink);
                     backgroundTask.Start();
                 }
@@ -185,7 +185,7 @@ namespace NorviTra
                 // Signing out only clears the user id and resets the avatar and badge. The member
                 // fields isMember and memberExpireTime keep their last values.
                 PublicTool.HeplerClass.Post.CloudUserid = string.Empty;
-                closeButton.BackgroundImage = NorviTra.Properties.Resources.fYMG7PMgCO();
+                avatarButton.BackgroundImage = NorviTra.Properties.Resources.fYMG7PMgCO();
                 if (Langlogin != null)
                 {
                     Langlogin.Visible = false;
@@ -206,7 +206,7 @@ namespace NorviTra
                 if (!string.IsNullOrEmpty(PublicTool.HeplerClass.Post.CloudUserid))
                 {
                     searchText = StringLookup.StringTable.zZJ3KV6DU5(4452);
-                    targetPath = string.Format(StringLookup.StringTable.zZJ3KV6DU5(4298), languageCode, searchText, shareDescription, PublicTool.HeplerClass.Post.CloudUserid, printerName, helpUrl, accountName);
+                    targetPath = string.Format(StringLookup.StringTable.zZJ3KV6DU5(4298), serverUrl, searchText, shareDescription, PublicTool.HeplerClass.Post.CloudUserid, printerName, helpUrl, accountName);
                     backgroundTask = new Task(OpenDocumentFolder);
                     backgroundTask.Start();
                 }
@@ -222,7 +222,7 @@ namespace NorviTra
             else if (e == StringLookup.StringTable.zZJ3KV6DU5(4220))
             {
                 searchText = StringLookup.StringTable.zZJ3KV6DU5(4466);
-                targetPath = string.Format(StringLookup.StringTable.zZJ3KV6DU5(4298), languageCode, searchText, shareDescription, PublicTool.HeplerClass.Post.CloudUserid, printerName, helpUrl, accountName);
+                targetPath = string.Format(StringLookup.StringTable.zZJ3KV6DU5(4298), serverUrl, searchText, shareDescription, PublicTool.HeplerClass.Post.CloudUserid, printerName, helpUrl, accountName);
                 backgroundTask = new Task(OpenDocumentFile);
                 backgroundTask.Start();
             }
@@ -231,7 +231,7 @@ namespace NorviTra
                 if (!string.IsNullOrEmpty(PublicTool.HeplerClass.Post.CloudUserid))
                 {
                     searchText = StringLookup.StringTable.zZJ3KV6DU5(4466);
-                    targetPath = string.Format(StringLookup.StringTable.zZJ3KV6DU5(4298), languageCode, searchText, shareDescription, PublicTool.HeplerClass.Post.CloudUserid, printerName, helpUrl, accountName);
+                    targetPath = string.Format(StringLookup.StringTable.zZJ3KV6DU5(4298), serverUrl, searchText, shareDescription, PublicTool.HeplerClass.Post.CloudUserid, printerName, helpUrl, accountName);
                     backgroundTask = new Task(OpenDocumentTarget);
                     backgroundTask.Start();
                 }
@@ -242,10 +242,9 @@ namespace NorviTra
             }
             else if (e == StringLookup.StringTable.zZJ3KV6DU5(4258))
             {
-                // The link takes the language code through the format string. When
-                // MultiLingual.Default.Type is 0, a fixed address without the language code is
-                // used instead.
-                targetPath = string.Format(StringLookup.StringTable.zZJ3KV6DU5(4482), languageCode);
+                // The link takes serverUrl through the format string. When
+                // MultiLingual.Default.Type is 0, a fixed address without it is used instead.
+                targetPath = string.Format(StringLookup.StringTable.zZJ3KV6DU5(4482), serverUrl);
                 if (MultiLingual.Default.Type == 0)
                     targetPath = StringLookup.StringTable.zZJ3KV6DU5(4502);
                 backgroundTask = new Task(OpenDocumentItem);
@@ -257,13 +256,13 @@ namespace NorviTra
         /// Action 用于重启
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void PromptLanguageRestart(string e)
+        private void PromptLanguageRestart(string language)
         {
             // Picking the language already in use does nothing: no write and no prompt.
-            if (!currentLanguage.Equals(e))
+            if (!currentLanguage.Equals(language))
             {
-                MultiLingual.Default.WriteDefaultLanguage(e);
-                if (MessageBoxEx.Show((System.Windows.Forms.IWin32Window)this, MultiLingual.PublicLanguage._Restart, MultiLingual.PublicLanguage._Prompt, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                MultiLingual.Default.WriteDefaultLanguage(language);
+                if (MessageBoxEx.Show(this, MultiLingual.PublicLanguage._Restart, MultiLingual.PublicLanguage._Prompt, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
                     // Application.Exit returns after the forms close, and then a new process of
                     // the same executable is started. The new instance reads the saved default
@@ -362,11 +361,11 @@ namespace NorviTra
         /// 对话框使用
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OnToolSelected(string e)
+        private void OnToolSelected(string tool)
         {
             try
             {
-                if (!string.IsNullOrEmpty(e))
+                if (!string.IsNullOrEmpty(tool))
                 {
                     // Without an open document the user is asked to create one first. Any failure
                     // while setting the tool shows the same message.
@@ -375,7 +374,7 @@ namespace NorviTra
                         MessageBox.Show(MultiLingual.PublicLanguage._CreateTheTaskFirst);
                         return;
                     }
-                    GetActiveDocument()?.SetActiveTool(e);
+                    GetActiveDocument()?.SetActiveTool(tool);
                 }
             }
             catch
@@ -391,49 +390,49 @@ namespace NorviTra
         private void ShowButtonTooltip(object sender, EventArgs e)
         {
             var pair = toolTips.FirstOrDefault(ii => ii.Key == (sender as System.Windows.Forms.Control).Name);
-            ToolTip Mtooltip;
+            ToolTip toolTip;
             // A missing key yields a default pair with a null Key, which is how an unseen control
             // is detected.
             if (string.IsNullOrEmpty(pair.Key))
             {
-                Mtooltip = new ToolTip()
+                toolTip = new ToolTip()
                 {
                     AutoPopDelay = 5000,
                     InitialDelay = 500,
                     ReshowDelay = 500,
                     ShowAlways = true
                 };
-                toolTips.AddOrReplace((sender as System.Windows.Forms.Control).Name, Mtooltip);
+                toolTips.AddOrReplace((sender as System.Windows.Forms.Control).Name, toolTip);
             }
             else
             {
-                Mtooltip = pair.Value;
+                toolTip = pair.Value;
             }
-            Mtooltip.Active = true;
+            toolTip.Active = true;
             // This switches on the control's Name, while the click handler uses Tag. The tip is
             // set on a fixed button, not on the sender.
             switch ((sender as System.Windows.Forms.Control).Name)
             {
                 case "cc5f325bac5a4ad9ab6fc107b295bb88":
-                    Mtooltip.SetToolTip(alignLeftButton, MultiLingual.PublicLanguage._WinText);
+                    toolTip.SetToolTip(textToolButton, MultiLingual.PublicLanguage._WinText);
                     break;
                 case "25e494b9350b4b70855fd1efa1cb7f66":
-                    Mtooltip.SetToolTip(alignRightButton, MultiLingual.PublicLanguage._Barcode);
+                    toolTip.SetToolTip(barcodeToolButton, MultiLingual.PublicLanguage._Barcode);
                     break;
                 case "52e99a2848c94e958e757d2f78da14ca":
-                    Mtooltip.SetToolTip(alignBottomButton, MultiLingual.PublicLanguage._QRCode);
+                    toolTip.SetToolTip(qrCodeToolButton, MultiLingual.PublicLanguage._QRCode);
                     break;
                 case "dc6c28fb074f4086b2ed72fab3968f3f":
-                    Mtooltip.SetToolTip(alignTopButton, MultiLingual.PublicLanguage._Image);
+                    toolTip.SetToolTip(imageToolButton, MultiLingual.PublicLanguage._Image);
                     break;
                 case "9f21cdbfa87b4714aca5758dc1d5f819":
-                    Mtooltip.SetToolTip(printButton, MultiLingual.PublicLanguage._Table);
+                    toolTip.SetToolTip(tableToolButton, MultiLingual.PublicLanguage._Table);
                     break;
                 case "f04908745e3b4d50b8bd0dc1bec61b37":
-                    Mtooltip.SetToolTip(arrangeButton, MultiLingual.PublicLanguage._Line);
+                    toolTip.SetToolTip(lineToolButton, MultiLingual.PublicLanguage._Line);
                     break;
                 case "a9d936e2f6674b3bac571ad9fc1702a7":
-                    Mtooltip.SetToolTip(groupButton, MultiLingual.PublicLanguage._Rectangle);
+                    toolTip.SetToolTip(rectangleToolButton, MultiLingual.PublicLanguage._Rectangle);
                     break;
                 default:
                     break;
@@ -444,7 +443,7 @@ namespace NorviTra
         /// 保存图片
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ExportLabelDocument(object e, EventArgs m)
+        private void ExportLabelDocument(object sender, EventArgs e)
         {
             try
             {
@@ -452,7 +451,7 @@ namespace NorviTra
                 // not end up in this conversion.
                 Directory.CreateDirectory(AppDomain.CurrentDomain.BaseDirectory + "Temp\\");
                 NorviTra.Hepler.Preview.ClearDir(AppDomain.CurrentDomain.BaseDirectory + "Temp\\");
-                // SaveDocumen below writes the label into the scratch folder first.
+                // SaveDocumentWithSuffix below writes the label into the scratch folder first.
                 Directory.CreateDirectory(AppDomain.CurrentDomain.BaseDirectory + Common.Globals.ScratchFolder);
                 // The cast throws if the active document is not a LabelDoc or is missing. The
                 // catch then shows the export failure message.
@@ -460,16 +459,16 @@ namespace NorviTra
                 string save = frmdoc.FileName;
                 // save is passed by ref and comes back as the path chosen by the user. The false
                 // result, returned when cancelled, skips conversion.
-                bool labelImages = docManager.SaveDocumen(SaveType.SaveNew, ref save, frmdoc.OpentFilePath, ".png");
-                if (labelImages)
+                bool saved = docManager.SaveDocumentWithSuffix(SaveType.SaveNew, ref save, frmdoc.OpentFilePath, ".png");
+                if (saved)
                 {
                     ReportConverter.ConvertLayoutFile(save);
-                    MessageBoxEx.Show((System.Windows.Forms.IWin32Window)this, MultiLingual.PublicLanguage._Exportsuccessful);
+                    MessageBoxEx.Show(this, MultiLingual.PublicLanguage._Exportsuccessful);
                 }
             }
             catch
             {
-                MessageBoxEx.Show((System.Windows.Forms.IWin32Window)this, MultiLingual.PublicLanguage._EFPCANTP);
+                MessageBoxEx.Show(this, MultiLingual.PublicLanguage._EFPCANTP);
             }
         }
 
@@ -477,7 +476,7 @@ namespace NorviTra
         /// 用户登录
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void LoginToCloud(object e, EventArgs m)
+        private void LoginToCloud(object sender, EventArgs e)
         {
             string dls = string.Empty;
             string usernames = string.Empty;
@@ -498,7 +497,7 @@ namespace NorviTra
 
                     if (string.IsNullOrEmpty(avatarUrl))
                     {
-                        closeButton.BackgroundImage = NorviTra.Properties.Resources.CH8pfhnh9Y();
+                        avatarButton.BackgroundImage = NorviTra.Properties.Resources.CH8pfhnh9Y();
                     }
                     else
                     {
@@ -521,7 +520,7 @@ namespace NorviTra
                             // which releases the file lock on portrait.jpg for the next download.
                             System.Drawing.Image ImgPhoto = Image.FromFile(FileName);
                             Image img = new Bitmap(ImgPhoto);
-                            closeButton.BackgroundImage = img;
+                            avatarButton.BackgroundImage = img;
                             ImgPhoto.Dispose();
                         }
                     }
@@ -537,7 +536,7 @@ namespace NorviTra
         /// 云模板
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OnCloudToolClick(object e, EventArgs m)
+        private void OnCloudToolClick(object sender, EventArgs e)
         {
             //登录操作
             if (PublicTool.HeplerClass.Post.CloudUserid == string.Empty)
@@ -547,7 +546,7 @@ namespace NorviTra
 
             // The ToolStripButton Tag selects the dialog, so the Chinese tag texts must match the
             // designer values.
-            switch (((System.Windows.Forms.ToolStripButton)e).Tag.ToString())
+            switch (((System.Windows.Forms.ToolStripButton)sender).Tag.ToString())
             {
                 case "共享模板":
                     // Every dialog is disposed by using after it closes. The chosen file opens
@@ -595,7 +594,7 @@ namespace NorviTra
         /// 检查更新
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ShowUpdateDialog(object e, EventArgs m)
+        private void ShowUpdateDialog(object sender, EventArgs e)
         {
             // The update dialog takes the two-letter language code. It has nothing to do after OK.
             using (var frm = new PublicTool.Forms.UpdateDialog(currentLanguage.Substring(0, 2)))
@@ -610,7 +609,7 @@ namespace NorviTra
         /// 分享标签
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void StartBackgroundSync(object e, EventArgs m)
+        private void OnUploadClick(object sender, EventArgs e)
         {
             //登录操作
             if (PublicTool.HeplerClass.Post.CloudUserid == string.Empty)
@@ -619,14 +618,14 @@ namespace NorviTra
             if (PublicTool.HeplerClass.Post.CloudUserid == string.Empty || GetActiveDocument() == null)
                 return;
 
-            Task task = new Task(RunPendingAction);
+            Task task = new Task(RunUpload);
             task.Start();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void InvokeOnUiThread()
+        private void InvokeUploadOnUiThread()
         {
-            Action<string> action = UploadPreview;
+            Action<string> action = UploadLabel;
             this.Invoke(action, new object[] { "" });
         }
     }
