@@ -16,7 +16,7 @@ namespace SignInAdapter
         /// <summary>
         ///     登陆账户
         /// </summary>
-        /// <param name="language">界面语言</param>
+        /// <param name="languageName">界面语言</param>
         /// <param name="appKey">验证码</param>
         /// <param name="appId">应用id</param>
         /// <param name="backgroundColor">背景颜色</param>
