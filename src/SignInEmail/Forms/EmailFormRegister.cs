@@ -255,7 +255,7 @@ namespace SignInEmail.Forms
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void btn_sendVerificationCode_Click(object sender, EventArgs e)
         {
-            // The button's Tag works as the send lock. DownTime swaps it for entry 1376 while
+            // The button's Tag works as the send lock. CountDown swaps it for entry 1376 while
             // counting down and restores entry 1364 when done. Any other Tag makes a click do
             // nothing.
             if (!(btn_sendVerificationCode.Tag.ToString() == StringLookup.StringTable.zZJ3KV6DU5(1364)))
@@ -265,7 +265,7 @@ namespace SignInEmail.Forms
 
             try
             {
-                string s = "";
+                string reply = "";
                 SignInHelper.Json.RegistrationReturn registrationReturn;
                 if (Public.IsEmail(txt_Account.Text.Replace(StringLookup.StringTable.zZJ3KV6DU5(1426), "")))
                 {
@@ -313,7 +313,7 @@ namespace SignInEmail.Forms
                     }
 
                     byte[] bytes = webClient.UploadValues(Public.GeturlRegister, StringLookup.StringTable.zZJ3KV6DU5(216), nameValueCollection);
-                    s = Encoding.UTF8.GetString(bytes);
+                    reply = Encoding.UTF8.GetString(bytes);
                 }
                 else
                 {
@@ -353,17 +353,17 @@ namespace SignInEmail.Forms
                     }
 
                     byte[] bytes = webClient.UploadValues(Public.GeturlRegister, StringLookup.StringTable.zZJ3KV6DU5(216), nameValueCollection);
-                    s = Encoding.UTF8.GetString(bytes);
+                    reply = Encoding.UTF8.GetString(bytes);
                 }
 
-                // Both branches leave the reply in s. The early return for an invalid account
+                // Both branches leave the reply text in reply. The early return for an invalid account
                 // skips this parse.
-                registrationReturn = JsonConvert.DeserializeObject<SignInHelper.Json.RegistrationReturn>(s);
+                registrationReturn = JsonConvert.DeserializeObject<SignInHelper.Json.RegistrationReturn>(reply);
                 if (registrationReturn.Success.ToLower() == StringLookup.StringTable.zZJ3KV6DU5(1364))
                 {
                     // The countdown runs on a worker thread so the UI stays responsive. It starts
                     // only after the server reports success.
-                    Thread thread = new Thread(DownTime);
+                    Thread thread = new Thread(CountDown);
                     thread.Start(60);
                 }
                 else
@@ -383,17 +383,17 @@ namespace SignInEmail.Forms
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void DownTime(object obj)
+        private void CountDown(object overTime)
         {
             try
             {
-                int i = (int)obj;
+                int i = (int)overTime;
                 // This Tag is set from the worker thread. Text changes go through Invoke.
                 btn_sendVerificationCode.Tag = StringLookup.StringTable.zZJ3KV6DU5(1376);
                 while (i > 0)
                 {
                     i--;
-                    // This is true whenever DownTime runs on its own thread, as it does from
+                    // This is true whenever CountDown runs on its own thread, as it does from
                     // btn_sendVerificationCode_Click.
                     if (btn_sendVerificationCode.InvokeRequired)
                     {
