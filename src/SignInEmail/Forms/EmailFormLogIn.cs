@@ -286,7 +286,7 @@ namespace SignInEmail.Forms
                     MessageBox.Show(MultiLingual.PublicLanguage._Petca);
                 }
             }
-            catch (Exception ei)
+            catch (Exception ex)
             {
                 //更换http和https的请求发送
                 if (!Public.IShttp)
@@ -294,7 +294,7 @@ namespace SignInEmail.Forms
                     Public.IShttp = true;
                     Login_Click(null, null);
                 }
-                SimpleLog.Log("错误", ei.Message);
+                SimpleLog.Log("错误", ex.Message);
             }
         }
         #endregion
