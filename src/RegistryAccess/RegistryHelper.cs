@@ -284,12 +284,12 @@ namespace RegistryAccess
                 // Only public instance properties are written, since GetProperties has no binding
                 // flags; an indexed property makes GetValue throw because no index is passed.
                 Type objType = Val.GetType();                                       // 用于确定对象类型
-                PropertyInfo[] p = objType.GetProperties();                         // 取得Object中的所有属性
+                PropertyInfo[] properties = objType.GetProperties();                // 取得Object中的所有属性
 
                 string strPropertyName;
                 object objPropertyValue;
                 // 依次写入Object中的每一个字段
-                foreach (PropertyInfo propertyInfo in p)
+                foreach (PropertyInfo propertyInfo in properties)
                 {
                     if (propertyInfo != null)
                     {
