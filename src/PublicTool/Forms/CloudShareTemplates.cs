@@ -54,9 +54,9 @@ namespace PublicTool.Forms
             list.Columns[2].Text = Zh ? "尺寸" : "Size";
             try
             {
-                foreach (JToken t in Load())
+                foreach (JToken template in Load())
                 {
-                    ListViewItem item = new ListViewItem(new[] { (string)t["name"], (string)t["folderName"] ?? (string)t["user"], t["width"] + " x " + t["height"] }) { Tag = t };
+                    ListViewItem item = new ListViewItem(new[] { (string)template["name"], (string)template["folderName"] ?? (string)template["user"], template["width"] + " x " + template["height"] }) { Tag = template };
                     list.Items.Add(item);
                 }
                 status.Text = list.Items.Count == 0 ? (Zh ? "没有模板" : "No templates") : "";

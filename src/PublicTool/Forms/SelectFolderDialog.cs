@@ -48,10 +48,10 @@ namespace PublicTool.Forms
             try
             {
                 folders.Items.Clear();
-                foreach (JToken f in (JArray)CloudRequest.Send("api/cloud/folders", new NameValueCollection { { "UserID", userId } })["data"])
+                foreach (JToken folder in (JArray)CloudRequest.Send("api/cloud/folders", new NameValueCollection { { "UserID", userId } })["data"])
                 {
-                    int i = folders.Items.Add(new ListViewItem((string)f["name"]) { Tag = (string)f["id"] });
-                    if ((string)f["id"] == select)
+                    int i = folders.Items.Add(new ListViewItem((string)folder["name"]) { Tag = (string)folder["id"] });
+                    if ((string)folder["id"] == select)
                         folders.SelectedIndex = i;
                 }
                 status.Text = folders.Items.Count == 0 ? (zh ? "请先新建文件夹" : "Add a folder first") : "";

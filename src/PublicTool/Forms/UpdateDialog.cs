@@ -34,10 +34,10 @@ namespace PublicTool.Forms
             Version latest = null;
             foreach (SignInHelper.Json.printerModel model in SignInHelper.Json.data ?? new System.Collections.Generic.List<SignInHelper.Json.printerModel>())
             {
-                foreach (SignInHelper.Json.HistoricalVersion v in model.data ?? new System.Collections.Generic.List<SignInHelper.Json.HistoricalVersion>())
+                foreach (SignInHelper.Json.HistoricalVersion version in model.data ?? new System.Collections.Generic.List<SignInHelper.Json.HistoricalVersion>())
                 {
                     Version parsed;
-                    if (Version.TryParse(v.name.TrimStart('v', 'V'), out parsed) && (latest == null || parsed > latest))
+                    if (Version.TryParse(version.name.TrimStart('v', 'V'), out parsed) && (latest == null || parsed > latest))
                         latest = parsed;
                 }
             }
