@@ -56,7 +56,7 @@ namespace NorviTra.SplashScreen
             this.Exit.Text = "×";
             this.Exit.Click += new System.EventHandler(this.Exit_Click);
             this.Exit.MouseLeave += new System.EventHandler(this.Exit_MouseLeave);
-            this.Exit.MouseHover += new System.EventHandler(this.Exit_MouseEnter);
+            this.Exit.MouseHover += new System.EventHandler(this.Exit_MouseHover);
             // 
             // Minimized
             // 
@@ -71,7 +71,7 @@ namespace NorviTra.SplashScreen
             this.Minimized.Text = "-";
             this.Minimized.Click += new System.EventHandler(this.Minimized_Click);
             this.Minimized.MouseLeave += new System.EventHandler(this.Minimized_MouseLeave);
-            this.Minimized.MouseHover += new System.EventHandler(this.Minimized_MouseEnter);
+            this.Minimized.MouseHover += new System.EventHandler(this.Minimized_MouseHover);
             // 
             // metroProgressBar1
             // 
@@ -84,7 +84,7 @@ namespace NorviTra.SplashScreen
             // MaxTimer
             // 
             this.MaxTimer.Interval = 1600;
-            this.MaxTimer.Tick += new System.EventHandler(this.frmStart_Click);
+            this.MaxTimer.Tick += new System.EventHandler(this.MaxTimer_Tick);
             // 
             // SplashFrm
             // 
@@ -103,8 +103,8 @@ namespace NorviTra.SplashScreen
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "SplashScreen";
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.SplashFrm_FormClosed);
-            this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.frmStart_MouseDown);
-            this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.frmStart_MouseMove);
+            this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.SplashFrm_MouseDown);
+            this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.SplashFrm_MouseMove);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

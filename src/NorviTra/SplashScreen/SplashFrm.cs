@@ -47,7 +47,7 @@ namespace NorviTra.SplashScreen
             Isminimized = true;
         }
 
-        private void Exit_MouseEnter(Object sender, EventArgs e)
+        private void Exit_MouseHover(Object sender, EventArgs e)
         {
             Exit.ForeColor = System.Drawing.Color.Silver;
         }
@@ -57,7 +57,7 @@ namespace NorviTra.SplashScreen
             Exit.ForeColor = System.Drawing.Color.White;
         }
 
-        private void Minimized_MouseEnter(Object sender, EventArgs e)
+        private void Minimized_MouseHover(Object sender, EventArgs e)
         {
             Minimized.ForeColor = System.Drawing.Color.Silver;
         }
@@ -91,12 +91,12 @@ namespace NorviTra.SplashScreen
         }
 
         /// <summary>
-        ///     点击窗体
+        ///     关闭窗体
         /// </summary>
-        private void frmStart_Click(Object sender, EventArgs e)
+        private void MaxTimer_Tick(Object sender, EventArgs e)
         {
-            // MaxTimer's Tick is also wired here, so a click or the 1600 ms tick both stop the
-            // timer before closing; otherwise it would tick again on a closed form.
+            // The 1600 ms tick stops the timer before closing; otherwise it would tick again on a
+            // closed form.
             MaxTimer.Stop();
             Close();
         }
@@ -107,11 +107,11 @@ namespace NorviTra.SplashScreen
         #endregion
 
         #region 拖动窗体移动图片事件
-        private void frmStart_MouseDown(Object sender, MouseEventArgs e)
+        private void SplashFrm_MouseDown(Object sender, MouseEventArgs e)
         {
         }
 
-        private void frmStart_MouseMove(Object sender, MouseEventArgs e)
+        private void SplashFrm_MouseMove(Object sender, MouseEventArgs e)
         {
         }
         #endregion
