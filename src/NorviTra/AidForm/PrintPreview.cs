@@ -332,7 +332,7 @@ namespace NorviTra.AidForm
                 // it.
                 allDatas = tmpallDatas;
                 Show_WorkOrder_Setting();
-                refresh(null, null);
+                ReYmax_Click(null, null);
                 Title = MultiLingual.PublicLanguage._Preview;
                 this.ForeColor = DefaultBackground;
 
@@ -543,7 +543,7 @@ namespace NorviTra.AidForm
         /// <summary>
         /// 发送到打印机
         /// </summary>
-        private void btnpaint_Click(object sender, EventArgs e)
+        private void btnClose_Click(object sender, EventArgs e)
         {
             // Called before and after Print so the form stays in front around the spooler's status
             // dialog.
@@ -841,7 +841,7 @@ namespace NorviTra.AidForm
         /// <summary>
         /// 调整显示比例显示
         /// </summary>
-        private void refresh(object sender, EventArgs e)
+        private void ReYmax_Click(object sender, EventArgs e)
         {
             // Resets to the scale worked out in the constructor, not to 1.
             _Scale = fitScale;
@@ -1039,7 +1039,7 @@ namespace NorviTra.AidForm
             this.btnClose.ForeColor = System.Drawing.Color.White;
             this.btnClose.Name = "btnClose";
             this.btnClose.UseVisualStyleBackColor = false;
-            this.btnClose.Click += new System.EventHandler(this.btnpaint_Click);
+            this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
             // 
             // label1
             // 
@@ -1060,7 +1060,7 @@ namespace NorviTra.AidForm
             this.ReYmax.Image = NorviTra.Properties.Resources.refresh;
             this.ReYmax.Name = "ReYmax";
             this.ReYmax.UseVisualStyleBackColor = true;
-            this.ReYmax.Click += new System.EventHandler(this.refresh);
+            this.ReYmax.Click += new System.EventHandler(this.ReYmax_Click);
             // 
             // minScale
             // 
