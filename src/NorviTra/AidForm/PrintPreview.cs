@@ -178,7 +178,7 @@ namespace NorviTra.AidForm
         /// </summary>
         private List<int> repeatCopies;
         private List<int> selectedRepeatCopies;
-        private List<int> tmpRepeatCopies;
+        private List<int> selectedPages;
 
         private Point MousePoint;
 
@@ -549,7 +549,7 @@ namespace NorviTra.AidForm
             // dialog.
             KeepInFront();
             // No page chosen (an empty or unreadable range): nothing to print.
-            if (tmpRepeatCopies == null || tmpRepeatCopies.Count == 0) return;
+            if (selectedPages == null || selectedPages.Count == 0) return;
             try
             {
                 using (PrintDocument prndoc = new PrintDocument())
@@ -565,7 +565,7 @@ namespace NorviTra.AidForm
                     // stored settings.
                     if (printerList.Text != "") prndoc.PrinterSettings.PrinterName = printerList.Text;
 
-                    // Resets the print progress. pagenum indexes tmpRepeatCopies, so Checked_Count
+                    // Resets the print progress. pagenum indexes selectedPages, so Checked_Count
                     // must already have filled that list.
                     printedCopies = 0;
                     pagenum = 0;
@@ -608,17 +608,17 @@ namespace NorviTra.AidForm
             int count = 0;
             if (choboxkind1.Checked)
             {
-                tmpRepeatCopies = new List<int>();
+                selectedPages = new List<int>();
                 for (int i = 1; i <= PageCount; i++)
                 {
 
-                    tmpRepeatCopies.Add(i);
+                    selectedPages.Add(i);
                 }
             }
             else if (choboxkind2.Checked)
             {
-                tmpRepeatCopies = new List<int>();
-                tmpRepeatCopies.Add(_CurrentPage);
+                selectedPages = new List<int>();
+                selectedPages.Add(_CurrentPage);
             }
             else
             {
@@ -627,11 +627,11 @@ namespace NorviTra.AidForm
                     if (td_pagewidth.Text.Length < 1)
                     {
                         // No pages: nothing to print, and the total says so.
-                        tmpRepeatCopies = new List<int>();
+                        selectedPages = new List<int>();
                         xinlineuo.Text = "0";
                         return;
                     }
-                    tmpRepeatCopies = new List<int>();
+                    selectedPages = new List<int>();
                     // Accepts a list like "1,3-5". A bad entry stops parsing at that point, and
                     // the pages read so far are kept.
                     string[] pages = td_pagewidth.Text.Split(',');
@@ -641,22 +641,22 @@ namespace NorviTra.AidForm
                         {
                             string[] range = pages[i].Split('-');
                             for (int j = int.Parse(range[0]); j <= Math.Min(int.Parse(range[1]), PageCount); j++)
-                            { tmpRepeatCopies.Add(j); }
+                            { selectedPages.Add(j); }
                         }
                         else
                         {
-                            tmpRepeatCopies.Add(int.Parse(pages[i]));
+                            selectedPages.Add(int.Parse(pages[i]));
                         }
                     }
                 }
                 catch { }
             }
-            for (int i = 0; i < tmpRepeatCopies.Count; i++)
+            for (int i = 0; i < selectedPages.Count; i++)
             {
                 // Page numbers outside 1..PageCount, such as typed ones beyond the last page, are
                 // dropped: they add nothing to the total and are not printed.
-                if (tmpRepeatCopies[i] < 1 || tmpRepeatCopies[i] > PageCount) { tmpRepeatCopies.RemoveAt(i--); continue; }
-                count += GetRepeatCopies()[tmpRepeatCopies[i] - 1];
+                if (selectedPages[i] < 1 || selectedPages[i] > PageCount) { selectedPages.RemoveAt(i--); continue; }
+                count += GetRepeatCopies()[selectedPages[i] - 1];
             }
 
             // Total labels shown = the sum of per-page repeats over the selected pages, times the
@@ -880,9 +880,9 @@ namespace NorviTra.AidForm
                     // Index of the label within the whole record set. Cells run left to right
                     // across a row of Columns... the loop uses Rows as the per-line count: with
                     // Rows=3, Columns=2 on page 2, cell (i=2, j=1) gives 3 + 1 + 6 = 10. The page
-                    // number comes from tmpRepeatCopies[pagenum], so the selected page list, not
+                    // number comes from selectedPages[pagenum], so the selected page list, not
                     // the preview page, decides what is printed.
-                    int p = (i - 1) * Rows + j + (tmpRepeatCopies[pagenum] - 1) * Columns * Rows;
+                    int p = (i - 1) * Rows + j + (selectedPages[pagenum] - 1) * Columns * Rows;
                     int left = (int)((_DrawAreaSize.Width + RowSpacing) * (j - 1) + this.LeftMargin);
                     int top = (int)((_DrawAreaSize.Height + ColumnSpacing) * (i - 1) + this.UpperMargin);
                     // Same fill rule as the preview: one record fills every cell, otherwise cells
@@ -899,7 +899,7 @@ namespace NorviTra.AidForm
             page.Dispose();
 
             //判断当前页每份打印份数是否达到设定的值
-            if (pagecopies == repeatCopies[tmpRepeatCopies[pagenum] - 1])
+            if (pagecopies == repeatCopies[selectedPages[pagenum] - 1])
             {
                 pagecopies = 0;
 
@@ -908,10 +908,10 @@ namespace NorviTra.AidForm
                 {
                     //判断是否全部打印完毕
 
-                    if (pagenum < tmpRepeatCopies.Count)
+                    if (pagenum < selectedPages.Count)
                     {
                         pagenum++;
-                        if (pagenum == tmpRepeatCopies.Count)
+                        if (pagenum == selectedPages.Count)
                         {
                             ++printedCopies;
                             pagenum = 0;
