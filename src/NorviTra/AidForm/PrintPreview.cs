@@ -154,7 +154,7 @@ namespace NorviTra.AidForm
 
         private PrintDialog printDialog1 = new PrintDialog();
 
-        private string appPath = AppDomain.CurrentDomain.BaseDirectory + "configuration.xml";
+        private string configPath = AppDomain.CurrentDomain.BaseDirectory + "configuration.xml";
         private int imgWidth;
         private int imgHeight;
 
@@ -365,7 +365,7 @@ namespace NorviTra.AidForm
 
                 //读取已保存的打印机设置
                 string nodes = "nodes" + printerList.Text.Replace(" ", "");
-                string printsetting = XmlHelper<object>.Read(appPath, nodes, "");
+                string printsetting = XmlHelper<object>.Read(configPath, nodes, "");
                 if (printsetting != "")
                 {
                     printDialog1.PrinterSettings = LabelPrinter.DeserializeSettings(printsetting);
@@ -379,9 +379,9 @@ namespace NorviTra.AidForm
 
                     //保存打印机设置
                     if (printsetting != "")
-                        XmlHelper<object>.Update(appPath, nodes, "", LabelPrinter.SerializeSettings(printDialog1.PrinterSettings));
+                        XmlHelper<object>.Update(configPath, nodes, "", LabelPrinter.SerializeSettings(printDialog1.PrinterSettings));
                     else
-                        XmlHelper<object>.Insert(appPath, "BarcodePrinter", nodes, "", LabelPrinter.SerializeSettings(printDialog1.PrinterSettings));
+                        XmlHelper<object>.Insert(configPath, "BarcodePrinter", nodes, "", LabelPrinter.SerializeSettings(printDialog1.PrinterSettings));
                 }
             }
         }
@@ -392,10 +392,10 @@ namespace NorviTra.AidForm
             {
                 // Remembers the selected printer, and PrintPreview_Load reselects it the next time
                 // the form opens.
-                XmlHelper<object>.Update(appPath, "PrinterSet", "", printerList.SelectedItem.ToString());
+                XmlHelper<object>.Update(configPath, "PrinterSet", "", printerList.SelectedItem.ToString());
                 //读取已保存的打印机设置
                 string nodes = "nodes" + printerList.Text.Replace(" ", "");
-                string printsetting = XmlHelper<object>.Read(appPath, nodes, "");
+                string printsetting = XmlHelper<object>.Read(configPath, nodes, "");
                 if (printsetting != "")
                 {
                     printDocument1.PrinterSettings = LabelPrinter.DeserializeSettings(printsetting);
