@@ -558,9 +558,7 @@ namespace NorviTra.AidForm
                     prndoc.PrinterSettings = printDocument1.PrinterSettings;
                     // PaperSize takes hundredths of an inch, so the pixel size of the image is
                     // passed in as those units.
-                    PaperSize customPaperSize = new PaperSize("Custom Size", imgWidth, imgHeight);
-
-                    prndoc.DefaultPageSettings.PaperSize = customPaperSize;
+                    prndoc.DefaultPageSettings.PaperSize = new PaperSize("Custom Size", imgWidth, imgHeight);
                     // The printer chosen in the list overrides the one carried over from the
                     // stored settings.
                     if (printerList.Text != "") prndoc.PrinterSettings.PrinterName = printerList.Text;
