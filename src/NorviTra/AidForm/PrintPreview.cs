@@ -779,11 +779,11 @@ namespace NorviTra.AidForm
 
                     checklist = selectData.CheckList;
                     string number = "";
-                    int k = 0;
+                    int runStart = 0;
                     // Collapses the checked records into ranges for the label. For example, checks
-                    // on 1,2,3,5 become "1-3,5". k holds the start of the current run and 0 means
-                    // no run is open. A run closed before an unchecked last item leaves a comma,
-                    // which is trimmed.
+                    // on 1,2,3,5 become "1-3,5". runStart holds the start of the current run and 0
+                    // means no run is open. A run closed before an unchecked last item leaves a
+                    // comma, which is trimmed.
                     for (int j = 1; j <= checklist.Length; j++)
                     {
                         if (j < checklist.Length)
@@ -791,20 +791,20 @@ namespace NorviTra.AidForm
                             if (checklist[j - 1])
                             {
                                 //记录起始点
-                                if (k == 0)
-                                    k = j;
+                                if (runStart == 0)
+                                    runStart = j;
 
                             }
                             else
                             {
                                 //将累计的选择项进行输出
-                                if (k != 0)
+                                if (runStart != 0)
                                 {
-                                    if (k == j - 1)
-                                        number += k + ",";
+                                    if (runStart == j - 1)
+                                        number += runStart + ",";
                                     else
-                                        number += string.Format("{0}-{1},", k, j - 1);
-                                    k = 0;
+                                        number += string.Format("{0}-{1},", runStart, j - 1);
+                                    runStart = 0;
                                 }
 
                             }
@@ -814,17 +814,17 @@ namespace NorviTra.AidForm
                             //判断最后一项选择框的check状态；
                             if (checklist[j - 1])
                             {
-                                if (k != 0)
-                                    number += string.Format("{0}-{1}", k, checklist.Length);
+                                if (runStart != 0)
+                                    number += string.Format("{0}-{1}", runStart, checklist.Length);
                                 else
                                     number += checklist.Length;
                             }
-                            else if (k != 0)
+                            else if (runStart != 0)
                             {
-                                if (k == j - 1)
-                                    number += k;
+                                if (runStart == j - 1)
+                                    number += runStart;
                                 else
-                                    number += string.Format("{0}-{1}", k, j - 1);
+                                    number += string.Format("{0}-{1}", runStart, j - 1);
                             }
                         }
                     }
