@@ -91,13 +91,13 @@ namespace NorviTra.Hepler
 
                         string retString = Encoding.UTF8.GetString(retBytes);
 
-                        var sRoot1 = JsonConvert.DeserializeObject<Post.CloudReply>(retString);
+                        var sReply = JsonConvert.DeserializeObject<Post.CloudReply>(retString);
 
                         // Code 200 means the template was added. Code 405 means the name already
                         // exists in the chosen folder.
-                        if (sRoot1 != null && sRoot1.code == 200)
+                        if (sReply != null && sReply.code == 200)
                             return true;
-                        else if (sRoot1 != null && sRoot1.code == 405)
+                        else if (sReply != null && sReply.code == 405)
                         {
                             // The overwrite is sent only on Yes. Answering No returns false with
                             // no further message.
@@ -110,15 +110,15 @@ namespace NorviTra.Hepler
 
                                 retString = Encoding.UTF8.GetString(retBytes);
 
-                                var sRoot2 = JsonConvert.DeserializeObject<Post.CloudReply>(retString);
-                                if (sRoot2 != null && sRoot2.code == 200)
+                                var sCoverReply = JsonConvert.DeserializeObject<Post.CloudReply>(retString);
+                                if (sCoverReply != null && sCoverReply.code == 200)
                                     return true;
                                 else
-                                    MessageBoxEx.Show(fm, sRoot2 == null ? PublicLanguage._UploadFailed : sRoot2.message);
+                                    MessageBoxEx.Show(fm, sCoverReply == null ? PublicLanguage._UploadFailed : sCoverReply.message);
                             }
                         }
                         else
-                            MessageBoxEx.Show(fm, sRoot1 == null ? PublicLanguage._UploadFailed : sRoot1.message);
+                            MessageBoxEx.Show(fm, sReply == null ? PublicLanguage._UploadFailed : sReply.message);
                     }
 
                 }
