@@ -154,7 +154,7 @@ namespace NorviTra.AidForm
 
         private PrintDialog printDialog1 = new PrintDialog();
 
-        private string appPath = AppDomain.CurrentDomain.BaseDirectory + "configuration.xml";
+        private string configPath = AppDomain.CurrentDomain.BaseDirectory + "configuration.xml";
         private int imgWidth;
         private int imgHeight;
 
@@ -178,7 +178,7 @@ namespace NorviTra.AidForm
         /// </summary>
         private List<int> repeatCopies;
         private List<int> selectedRepeatCopies;
-        private List<int> tmpRepeatCopies;
+        private List<int> selectedPages;
 
         private Point MousePoint;
 
@@ -332,7 +332,7 @@ namespace NorviTra.AidForm
                 // it.
                 allDatas = tmpallDatas;
                 Show_WorkOrder_Setting();
-                refresh(null, null);
+                ReYmax_Click(null, null);
                 Title = MultiLingual.PublicLanguage._Preview;
                 this.ForeColor = DefaultBackground;
 
@@ -365,7 +365,7 @@ namespace NorviTra.AidForm
 
                 //读取已保存的打印机设置
                 string nodes = "nodes" + printerList.Text.Replace(" ", "");
-                string printsetting = XmlHelper<object>.Read(appPath, nodes, "");
+                string printsetting = XmlHelper<object>.Read(configPath, nodes, "");
                 if (printsetting != "")
                 {
                     printDialog1.PrinterSettings = LabelPrinter.DeserializeSettings(printsetting);
@@ -379,9 +379,9 @@ namespace NorviTra.AidForm
 
                     //保存打印机设置
                     if (printsetting != "")
-                        XmlHelper<object>.Update(appPath, nodes, "", LabelPrinter.SerializeSettings(printDialog1.PrinterSettings));
+                        XmlHelper<object>.Update(configPath, nodes, "", LabelPrinter.SerializeSettings(printDialog1.PrinterSettings));
                     else
-                        XmlHelper<object>.Insert(appPath, "BarcodePrinter", nodes, "", LabelPrinter.SerializeSettings(printDialog1.PrinterSettings));
+                        XmlHelper<object>.Insert(configPath, "BarcodePrinter", nodes, "", LabelPrinter.SerializeSettings(printDialog1.PrinterSettings));
                 }
             }
         }
@@ -392,10 +392,10 @@ namespace NorviTra.AidForm
             {
                 // Remembers the selected printer, and PrintPreview_Load reselects it the next time
                 // the form opens.
-                XmlHelper<object>.Update(appPath, "PrinterSet", "", printerList.SelectedItem.ToString());
+                XmlHelper<object>.Update(configPath, "PrinterSet", "", printerList.SelectedItem.ToString());
                 //读取已保存的打印机设置
                 string nodes = "nodes" + printerList.Text.Replace(" ", "");
-                string printsetting = XmlHelper<object>.Read(appPath, nodes, "");
+                string printsetting = XmlHelper<object>.Read(configPath, nodes, "");
                 if (printsetting != "")
                 {
                     printDocument1.PrinterSettings = LabelPrinter.DeserializeSettings(printsetting);
@@ -543,13 +543,13 @@ namespace NorviTra.AidForm
         /// <summary>
         /// 发送到打印机
         /// </summary>
-        private void btnpaint_Click(object sender, EventArgs e)
+        private void btnClose_Click(object sender, EventArgs e)
         {
             // Called before and after Print so the form stays in front around the spooler's status
             // dialog.
             KeepInFront();
             // No page chosen (an empty or unreadable range): nothing to print.
-            if (tmpRepeatCopies == null || tmpRepeatCopies.Count == 0) return;
+            if (selectedPages == null || selectedPages.Count == 0) return;
             try
             {
                 using (PrintDocument prndoc = new PrintDocument())
@@ -558,14 +558,12 @@ namespace NorviTra.AidForm
                     prndoc.PrinterSettings = printDocument1.PrinterSettings;
                     // PaperSize takes hundredths of an inch, so the pixel size of the image is
                     // passed in as those units.
-                    PaperSize customPaperSize = new PaperSize("Custom Size", imgWidth, imgHeight);
-
-                    prndoc.DefaultPageSettings.PaperSize = customPaperSize;
+                    prndoc.DefaultPageSettings.PaperSize = new PaperSize("Custom Size", imgWidth, imgHeight);
                     // The printer chosen in the list overrides the one carried over from the
                     // stored settings.
                     if (printerList.Text != "") prndoc.PrinterSettings.PrinterName = printerList.Text;
 
-                    // Resets the print progress. pagenum indexes tmpRepeatCopies, so Checked_Count
+                    // Resets the print progress. pagenum indexes selectedPages, so Checked_Count
                     // must already have filled that list.
                     printedCopies = 0;
                     pagenum = 0;
@@ -608,17 +606,17 @@ namespace NorviTra.AidForm
             int count = 0;
             if (choboxkind1.Checked)
             {
-                tmpRepeatCopies = new List<int>();
+                selectedPages = new List<int>();
                 for (int i = 1; i <= PageCount; i++)
                 {
 
-                    tmpRepeatCopies.Add(i);
+                    selectedPages.Add(i);
                 }
             }
             else if (choboxkind2.Checked)
             {
-                tmpRepeatCopies = new List<int>();
-                tmpRepeatCopies.Add(_CurrentPage);
+                selectedPages = new List<int>();
+                selectedPages.Add(_CurrentPage);
             }
             else
             {
@@ -627,11 +625,11 @@ namespace NorviTra.AidForm
                     if (td_pagewidth.Text.Length < 1)
                     {
                         // No pages: nothing to print, and the total says so.
-                        tmpRepeatCopies = new List<int>();
+                        selectedPages = new List<int>();
                         xinlineuo.Text = "0";
                         return;
                     }
-                    tmpRepeatCopies = new List<int>();
+                    selectedPages = new List<int>();
                     // Accepts a list like "1,3-5". A bad entry stops parsing at that point, and
                     // the pages read so far are kept.
                     string[] pages = td_pagewidth.Text.Split(',');
@@ -641,22 +639,22 @@ namespace NorviTra.AidForm
                         {
                             string[] range = pages[i].Split('-');
                             for (int j = int.Parse(range[0]); j <= Math.Min(int.Parse(range[1]), PageCount); j++)
-                            { tmpRepeatCopies.Add(j); }
+                            { selectedPages.Add(j); }
                         }
                         else
                         {
-                            tmpRepeatCopies.Add(int.Parse(pages[i]));
+                            selectedPages.Add(int.Parse(pages[i]));
                         }
                     }
                 }
                 catch { }
             }
-            for (int i = 0; i < tmpRepeatCopies.Count; i++)
+            for (int i = 0; i < selectedPages.Count; i++)
             {
                 // Page numbers outside 1..PageCount, such as typed ones beyond the last page, are
                 // dropped: they add nothing to the total and are not printed.
-                if (tmpRepeatCopies[i] < 1 || tmpRepeatCopies[i] > PageCount) { tmpRepeatCopies.RemoveAt(i--); continue; }
-                count += GetRepeatCopies()[tmpRepeatCopies[i] - 1];
+                if (selectedPages[i] < 1 || selectedPages[i] > PageCount) { selectedPages.RemoveAt(i--); continue; }
+                count += GetRepeatCopies()[selectedPages[i] - 1];
             }
 
             // Total labels shown = the sum of per-page repeats over the selected pages, times the
@@ -781,11 +779,11 @@ namespace NorviTra.AidForm
 
                     checklist = selectData.CheckList;
                     string number = "";
-                    int k = 0;
+                    int runStart = 0;
                     // Collapses the checked records into ranges for the label. For example, checks
-                    // on 1,2,3,5 become "1-3,5". k holds the start of the current run and 0 means
-                    // no run is open. A run closed before an unchecked last item leaves a comma,
-                    // which is trimmed.
+                    // on 1,2,3,5 become "1-3,5". runStart holds the start of the current run and 0
+                    // means no run is open. A run closed before an unchecked last item leaves a
+                    // comma, which is trimmed.
                     for (int j = 1; j <= checklist.Length; j++)
                     {
                         if (j < checklist.Length)
@@ -793,20 +791,20 @@ namespace NorviTra.AidForm
                             if (checklist[j - 1])
                             {
                                 //记录起始点
-                                if (k == 0)
-                                    k = j;
+                                if (runStart == 0)
+                                    runStart = j;
 
                             }
                             else
                             {
                                 //将累计的选择项进行输出
-                                if (k != 0)
+                                if (runStart != 0)
                                 {
-                                    if (k == j - 1)
-                                        number += k + ",";
+                                    if (runStart == j - 1)
+                                        number += runStart + ",";
                                     else
-                                        number += string.Format("{0}-{1},", k, j - 1);
-                                    k = 0;
+                                        number += string.Format("{0}-{1},", runStart, j - 1);
+                                    runStart = 0;
                                 }
 
                             }
@@ -816,17 +814,17 @@ namespace NorviTra.AidForm
                             //判断最后一项选择框的check状态；
                             if (checklist[j - 1])
                             {
-                                if (k != 0)
-                                    number += string.Format("{0}-{1}", k, checklist.Length);
+                                if (runStart != 0)
+                                    number += string.Format("{0}-{1}", runStart, checklist.Length);
                                 else
                                     number += checklist.Length;
                             }
-                            else if (k != 0)
+                            else if (runStart != 0)
                             {
-                                if (k == j - 1)
-                                    number += k;
+                                if (runStart == j - 1)
+                                    number += runStart;
                                 else
-                                    number += string.Format("{0}-{1}", k, j - 1);
+                                    number += string.Format("{0}-{1}", runStart, j - 1);
                             }
                         }
                     }
@@ -841,7 +839,7 @@ namespace NorviTra.AidForm
         /// <summary>
         /// 调整显示比例显示
         /// </summary>
-        private void refresh(object sender, EventArgs e)
+        private void ReYmax_Click(object sender, EventArgs e)
         {
             // Resets to the scale worked out in the constructor, not to 1.
             _Scale = fitScale;
@@ -880,9 +878,9 @@ namespace NorviTra.AidForm
                     // Index of the label within the whole record set. Cells run left to right
                     // across a row of Columns... the loop uses Rows as the per-line count: with
                     // Rows=3, Columns=2 on page 2, cell (i=2, j=1) gives 3 + 1 + 6 = 10. The page
-                    // number comes from tmpRepeatCopies[pagenum], so the selected page list, not
+                    // number comes from selectedPages[pagenum], so the selected page list, not
                     // the preview page, decides what is printed.
-                    int p = (i - 1) * Rows + j + (tmpRepeatCopies[pagenum] - 1) * Columns * Rows;
+                    int p = (i - 1) * Rows + j + (selectedPages[pagenum] - 1) * Columns * Rows;
                     int left = (int)((_DrawAreaSize.Width + RowSpacing) * (j - 1) + this.LeftMargin);
                     int top = (int)((_DrawAreaSize.Height + ColumnSpacing) * (i - 1) + this.UpperMargin);
                     // Same fill rule as the preview: one record fills every cell, otherwise cells
@@ -899,7 +897,7 @@ namespace NorviTra.AidForm
             page.Dispose();
 
             //判断当前页每份打印份数是否达到设定的值
-            if (pagecopies == repeatCopies[tmpRepeatCopies[pagenum] - 1])
+            if (pagecopies == repeatCopies[selectedPages[pagenum] - 1])
             {
                 pagecopies = 0;
 
@@ -908,10 +906,10 @@ namespace NorviTra.AidForm
                 {
                     //判断是否全部打印完毕
 
-                    if (pagenum < tmpRepeatCopies.Count)
+                    if (pagenum < selectedPages.Count)
                     {
                         pagenum++;
-                        if (pagenum == tmpRepeatCopies.Count)
+                        if (pagenum == selectedPages.Count)
                         {
                             ++printedCopies;
                             pagenum = 0;
@@ -1039,7 +1037,7 @@ namespace NorviTra.AidForm
             this.btnClose.ForeColor = System.Drawing.Color.White;
             this.btnClose.Name = "btnClose";
             this.btnClose.UseVisualStyleBackColor = false;
-            this.btnClose.Click += new System.EventHandler(this.btnpaint_Click);
+            this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
             // 
             // label1
             // 
@@ -1060,7 +1058,7 @@ namespace NorviTra.AidForm
             this.ReYmax.Image = NorviTra.Properties.Resources.refresh;
             this.ReYmax.Name = "ReYmax";
             this.ReYmax.UseVisualStyleBackColor = true;
-            this.ReYmax.Click += new System.EventHandler(this.refresh);
+            this.ReYmax.Click += new System.EventHandler(this.ReYmax_Click);
             // 
             // minScale
             // 
