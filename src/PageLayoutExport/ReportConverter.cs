@@ -121,7 +121,7 @@ namespace PageLayoutExport
                 textFont = XmlDocumentHelper.ReadFont2Xml(entityNode, StringLookup.StringTable.zZJ3KV6DU5(13002));
                 // Convert.ToBoolean accepts only "True" or "False", in any letter case. Anything
                 // else throws a FormatException.
-                autoSizeFlag = Convert.ToInt16(Convert.ToBoolean(XmlDocumentHelper.ReadXmlElement(entityNode, StringLookup.StringTable.zZJ3KV6DU5(13042))));
+                showText = Convert.ToInt16(Convert.ToBoolean(XmlDocumentHelper.ReadXmlElement(entityNode, StringLookup.StringTable.zZJ3KV6DU5(13042))));
                 // A rotation that is not a whole number throws a FormatException here.
                 rotation = Int32.Parse(XmlDocumentHelper.ReadXmlElement(entityNode, StringLookup.StringTable.zZJ3KV6DU5(13062)));
                 content = XmlDocumentHelper.ReadXmlElement(entityNode, StringLookup.StringTable.zZJ3KV6DU5(13014));
@@ -129,26 +129,26 @@ namespace PageLayoutExport
                 content = typeNameClassify == "" ? content : typeNameClassify;
                 // Convert.ToInt16 throws on non-numeric text and on values outside the Int16
                 // range.
-                itemHeight = Convert.ToInt16(XmlDocumentHelper.ReadXmlElement(entityNode, StringLookup.StringTable.zZJ3KV6DU5(13086)));
-                printerFont = MapFontName(XmlDocumentHelper.ReadXmlElement(entityNode, StringLookup.StringTable.zZJ3KV6DU5(13098)));
+                moduleSize = Convert.ToInt16(XmlDocumentHelper.ReadXmlElement(entityNode, StringLookup.StringTable.zZJ3KV6DU5(13086)));
+                codeType = MapBarcodeType(XmlDocumentHelper.ReadXmlElement(entityNode, StringLookup.StringTable.zZJ3KV6DU5(13098)));
                 // Integer division treats every rotation from -89 to 89 as unrotated. For example,
                 // 45 / 90 is 0 and takes this branch, while 90 / 90 is 1 and takes the other.
                 if ((rotation / 90) == 0)
                 {
-                    if (autoSizeFlag == 1)
+                    if (showText == 1)
                     {
                         // The font size is truncated after dividing by 12. For example, 30 / 12 =
                         // 2.5 is written as 2.
                         writer.WriteLine(StringLookup.StringTable.zZJ3KV6DU5(13124), (Int32)(textFont.Size / 12));
                     }
-                    // The height is converted as Ceiling((itemHeight - 4) / 3). For example, 20
-                    // gives 16 / 3 = 5.33, which becomes 6. A height of 4 gives 0.
-                    writer.WriteLine(StringLookup.StringTable.zZJ3KV6DU5(13168), printerFont, Math.Ceiling((itemHeight - 4) / 3.0), 20, heightText, posX, posY, content);
+                    // The module size is converted as Ceiling((moduleSize - 4) / 3). For example,
+                    // 20 gives 16 / 3 = 5.33, which becomes 6. A size of 4 gives 0.
+                    writer.WriteLine(StringLookup.StringTable.zZJ3KV6DU5(13168), codeType, Math.Ceiling((moduleSize - 4) / 3.0), 20, heightText, posX, posY, content);
                 }
                 else
                 {
-                    // Rotated text receives the raw item height, with no conversion.
-                    writer.WriteLine(StringLookup.StringTable.zZJ3KV6DU5(13242), printerFont, itemHeight, 20, heightText, posX, posY, content);
+                    // A rotated barcode receives the raw module size, with no conversion.
+                    writer.WriteLine(StringLookup.StringTable.zZJ3KV6DU5(13242), codeType, moduleSize, 20, heightText, posX, posY, content);
                 }
             }
             else if (entityType == StringLookup.StringTable.zZJ3KV6DU5(4630))
@@ -156,9 +156,9 @@ namespace PageLayoutExport
                 posX = XmlDocumentHelper.ReadXmlElement(entityNode, StringLookup.StringTable.zZJ3KV6DU5(12970));
                 posY = XmlDocumentHelper.ReadXmlElement(entityNode, StringLookup.StringTable.zZJ3KV6DU5(12986));
                 content = XmlDocumentHelper.ReadXmlElement(entityNode, StringLookup.StringTable.zZJ3KV6DU5(13014));
-                // As with text, a non-empty classify value replaces the barcode content.
+                // As above, a non-empty classify value replaces the item's own content.
                 content = typeNameClassify == "" ? content : typeNameClassify;
-                itemHeight = Convert.ToInt16(XmlDocumentHelper.ReadXmlElement(entityNode, StringLookup.StringTable.zZJ3KV6DU5(13086)));
+                moduleSize = Convert.ToInt16(XmlDocumentHelper.ReadXmlElement(entityNode, StringLookup.StringTable.zZJ3KV6DU5(13086)));
                 barcodeType = XmlDocumentHelper.ReadXmlElement(entityNode, StringLookup.StringTable.zZJ3KV6DU5(13318));
                 if (barcodeType == StringLookup.StringTable.zZJ3KV6DU5(8286))
                 {
@@ -176,9 +176,9 @@ namespace PageLayoutExport
                 {
                     barcodeType = StringLookup.StringTable.zZJ3KV6DU5(13368);
                 }
-                // The bar height is Ceiling(itemHeight / 3). For example, 50 gives 16.67, which
-                // becomes 17.
-                writer.WriteLine(StringLookup.StringTable.zZJ3KV6DU5(13374), StringLookup.StringTable.zZJ3KV6DU5(13478), posX, posY, barcodeType, 2, StringLookup.StringTable.zZJ3KV6DU5(13486), Math.Ceiling(itemHeight / 3.0), content);
+                // The module size is passed as Ceiling(moduleSize / 3). For example, 50 gives 16.67,
+                // which becomes 17.
+                writer.WriteLine(StringLookup.StringTable.zZJ3KV6DU5(13374), StringLookup.StringTable.zZJ3KV6DU5(13478), posX, posY, barcodeType, 2, StringLookup.StringTable.zZJ3KV6DU5(13486), Math.Ceiling(moduleSize / 3.0), content);
             }
             else if (entityType == StringLookup.StringTable.zZJ3KV6DU5(7994))
             {
@@ -225,46 +225,46 @@ namespace PageLayoutExport
         }
 
         /// <summary>
-        /// Maps a layout font key to a printer font name. The first key maps to a different name,
-        /// and each of the other keys maps to itself. An unknown or null key returns an empty
-        /// string.
+        /// Maps a layout barcode type key to the printer's barcode type name. The first key maps to
+        /// a different name, and each of the other keys maps to itself. An unknown or null key
+        /// returns an empty string.
         /// </summary>
-        static string MapFontName(string fontKey)
+        static string MapBarcodeType(string typeKey)
         {
-            string fontName = "";
-            if (fontKey == StringLookup.StringTable.zZJ3KV6DU5(13652))
+            string typeName = "";
+            if (typeKey == StringLookup.StringTable.zZJ3KV6DU5(13652))
             {
-                fontName = StringLookup.StringTable.zZJ3KV6DU5(13764);
+                typeName = StringLookup.StringTable.zZJ3KV6DU5(13764);
             }
-            else if (fontKey == StringLookup.StringTable.zZJ3KV6DU5(13670))
+            else if (typeKey == StringLookup.StringTable.zZJ3KV6DU5(13670))
             {
-                fontName = StringLookup.StringTable.zZJ3KV6DU5(13670);
+                typeName = StringLookup.StringTable.zZJ3KV6DU5(13670);
             }
-            else if (fontKey == StringLookup.StringTable.zZJ3KV6DU5(13688))
+            else if (typeKey == StringLookup.StringTable.zZJ3KV6DU5(13688))
             {
-                fontName = StringLookup.StringTable.zZJ3KV6DU5(13688);
+                typeName = StringLookup.StringTable.zZJ3KV6DU5(13688);
             }
-            else if (fontKey == StringLookup.StringTable.zZJ3KV6DU5(13706))
+            else if (typeKey == StringLookup.StringTable.zZJ3KV6DU5(13706))
             {
-                fontName = StringLookup.StringTable.zZJ3KV6DU5(13706);
+                typeName = StringLookup.StringTable.zZJ3KV6DU5(13706);
             }
-            else if (fontKey == StringLookup.StringTable.zZJ3KV6DU5(13722))
+            else if (typeKey == StringLookup.StringTable.zZJ3KV6DU5(13722))
             {
-                fontName = StringLookup.StringTable.zZJ3KV6DU5(13722);
+                typeName = StringLookup.StringTable.zZJ3KV6DU5(13722);
             }
-            else if (fontKey == StringLookup.StringTable.zZJ3KV6DU5(13736))
+            else if (typeKey == StringLookup.StringTable.zZJ3KV6DU5(13736))
             {
-                fontName = StringLookup.StringTable.zZJ3KV6DU5(13736);
+                typeName = StringLookup.StringTable.zZJ3KV6DU5(13736);
             }
-            else if (fontKey == StringLookup.StringTable.zZJ3KV6DU5(13750))
+            else if (typeKey == StringLookup.StringTable.zZJ3KV6DU5(13750))
             {
-                fontName = StringLookup.StringTable.zZJ3KV6DU5(13750);
+                typeName = StringLookup.StringTable.zZJ3KV6DU5(13750);
             }
-            return fontName;
+            return typeName;
         }
 
-        private static int autoSizeFlag, rotation, itemHeight;
-        private static string posX, posY, endX, endY, unusedText, content, printerFont, widthText, heightText, unusedValue, lineWidth, barcodeType;
+        private static int showText, rotation, moduleSize;
+        private static string posX, posY, endX, endY, unusedText, content, codeType, widthText, heightText, unusedValue, lineWidth, barcodeType;
         private static System.Drawing.Font textFont;
         private static Byte[] imageData;
         private static System.Drawing.Rectangle imageBounds;
