@@ -24,9 +24,9 @@ namespace PageLayoutExport2
         private static int Y_SIZE;
         private static int X_SIZE;
         /// <summary>
-        /// Rotation in degrees passed to ConvertLayoutFile; only 90 and 270 change coordinates.
+        /// Page rotation in degrees passed to ConvertLayoutFile; only 90 and 270 change coordinates.
         /// </summary>
-        private static int ROTATION;
+        private static int PAGE_ROTATION;
         /// <summary>
         /// Last bold state written to the output. It is never reset between conversions, so a
         /// second file starts from whatever the previous one left.
@@ -82,7 +82,7 @@ namespace PageLayoutExport2
                 // Every item type needs integer X and Y. A missing or non-numeric value throws and
                 // the item returns false.
                 int x = int.Parse(XmlDocumentHelper.ReadXmlElement(itemNode, StringTable.zZJ3KV6DU5(12970))), y = int.Parse(XmlDocumentHelper.ReadXmlElement(itemNode, StringTable.zZJ3KV6DU5(12986)));
-                Point point = TransformPoint(x, y, ROTATION);
+                Point point = TransformPoint(x, y, PAGE_ROTATION);
                 switch (itemType)
                 {
                     case string _ when itemType == StringTable.zZJ3KV6DU5(3964):
@@ -133,7 +133,7 @@ namespace PageLayoutExport2
                                 }
                                 // Each line's offset goes into Y before the transform, so rotated
                                 // pages shift every line alike.
-                                point = TransformPoint(x, y + lineOffset, ROTATION);
+                                point = TransformPoint(x, y + lineOffset, PAGE_ROTATION);
                                 // SetBold writes only on a change, so repeating it per line adds
                                 // no output.
                                 SetBold(writer, font.Bold);
@@ -218,14 +218,14 @@ namespace PageLayoutExport2
                         // and the start is the smaller end. This keeps output the same whichever
                         // way the segment was drawn.
                         string vLength = Math.Abs(endY - y).ToString();
-                        if (endY > y) point = TransformPoint(x, y, ROTATION); else point = TransformPoint(x, endY, ROTATION);
+                        if (endY > y) point = TransformPoint(x, y, PAGE_ROTATION); else point = TransformPoint(x, endY, PAGE_ROTATION);
                         writer.WriteLine(StringTable.zZJ3KV6DU5(14384), new object[] { point.X, point.Y, vThickness, vLength });
                         break;
                     case string _ when itemType == StringTable.zZJ3KV6DU5(12938):
                         int endX = int.Parse(XmlDocumentHelper.ReadXmlElement(itemNode, StringTable.zZJ3KV6DU5(13492)));
                         string hLength = Math.Abs(endX - x).ToString();
                         string hThickness = XmlDocumentHelper.ReadXmlElement(itemNode, StringTable.zZJ3KV6DU5(13516));
-                        if (endX > x) point = TransformPoint(x, y, ROTATION); else point = TransformPoint(endX, y, ROTATION);
+                        if (endX > x) point = TransformPoint(x, y, PAGE_ROTATION); else point = TransformPoint(endX, y, PAGE_ROTATION);
                         writer.WriteLine(StringTable.zZJ3KV6DU5(14384), new object[] { point.X, point.Y, hLength, hThickness });
                         break;
                     case string _ when itemType == StringTable.zZJ3KV6DU5(3994):
@@ -236,7 +236,7 @@ namespace PageLayoutExport2
                         // through TransformPoint.
                         int farX = x + width, farY = y + height;
                         string boxLineWidth = XmlDocumentHelper.ReadXmlElement(itemNode, StringTable.zZJ3KV6DU5(13516));
-                        Point farCorner = TransformPoint(farX, farY, ROTATION);
+                        Point farCorner = TransformPoint(farX, farY, PAGE_ROTATION);
                         writer.WriteLine(StringTable.zZJ3KV6DU5(14426), new object[] { point.X, point.Y, farCorner.X, farCorner.Y, boxLineWidth });
 
                         break;
@@ -388,7 +388,7 @@ namespace PageLayoutExport2
             try
             {
                 // Stored before any item is written, since every TransformPoint call reads it.
-                ROTATION = rotation;
+                PAGE_ROTATION = rotation;
                 // The source layout sits in the startup folder with its extension swapped for the
                 // language suffix. The output keeps only the given file name and goes to the same
                 // folder.
