@@ -31,10 +31,10 @@ namespace LabelPrinting
         /// <summary>
         /// 直接发送字符串信息到打印机
         /// </summary>
-        /// <param name="szPrintString">发送到打印机的内容</param>
+        /// <param name="printData">发送到打印机的内容</param>
         /// <param name="PrinterName">打印机名称</param>
         /// <returns></returns>
-        public bool SendToPrinter(byte[] szPrintString, string PrinterName)
+        public bool SendToPrinter(byte[] printData, string PrinterName)
         {
             try
             {
@@ -44,14 +44,14 @@ namespace LabelPrinting
                 byte[] bHead = new byte[2];
                 // Only the low 16 bits of the length fit in the prefix, so payloads longer than
                 // 65535 bytes carry a wrapped length.
-                bHead[1] = (byte)((szPrintString.Length >> 8) & 0xff);
-                bHead[0] = (byte)((szPrintString.Length) & 0xff);
-                byte[] sendhex = new byte[szPrintString.Length + 2];
-                bHead.CopyTo(sendhex, 0);
-                szPrintString.CopyTo(sendhex, 2);
+                bHead[1] = (byte)((printData.Length >> 8) & 0xff);
+                bHead[0] = (byte)((printData.Length) & 0xff);
+                byte[] sendBytes = new byte[printData.Length + 2];
+                bHead.CopyTo(sendBytes, 0);
+                printData.CopyTo(sendBytes, 2);
 
                 // A negative value from the call is a failed write.
-                int written = WindowsAPI.WriteDataToPrinter(PrinterName, sendhex, sendhex.Length);
+                int written = WindowsAPI.WriteDataToPrinter(PrinterName, sendBytes, sendBytes.Length);
                 return written >= 0;
             }
             catch
