@@ -78,7 +78,7 @@ namespace LabelPrinting
         public byte[] BuildCopiesCommand(int PrintCounter)
         {
 
-            string CmdStringS = "" +
+            string CmdString = "" +
   "DATE 2,SIMPLIFIED CHINESE.SZP\r\n" +
   "CGTABLE GBK\r\n" +
   "GAP 0 MM, 0 MM\r\n" +
@@ -86,7 +86,7 @@ namespace LabelPrinting
   "CHINESE TRUETYPE Simplified Chinese '{0}' {1} 0 '{2} {3}' 200,10\r\n" +
   "PRINT {4}";
 
-            CmdStringS = string.Format(CmdStringS, 2,
+            CmdString = string.Format(CmdString, 2,
             "N",
             "R",
             "2",
@@ -95,7 +95,7 @@ namespace LabelPrinting
             0,
             0,
             "2");
-            return System.Text.Encoding.ASCII.GetBytes(CmdStringS);
+            return System.Text.Encoding.ASCII.GetBytes(CmdString);
         }
 
         /// <summary>
@@ -136,9 +136,9 @@ namespace LabelPrinting
 
         public byte[] BuildPrintCommand(LabelTextOptions options)
         {
-            string tmCmdString = "PRINT {0},{1}";
-            tmCmdString = string.Format(tmCmdString, options.Quantity, options.Copies);
-            return System.Text.Encoding.ASCII.GetBytes(tmCmdString);
+            string CmdString = "PRINT {0},{1}";
+            CmdString = string.Format(CmdString, options.Quantity, options.Copies);
+            return System.Text.Encoding.ASCII.GetBytes(CmdString);
         }
 
         public byte[] BuildDirectionCommand(string PrinterDir, string CutterDir)
