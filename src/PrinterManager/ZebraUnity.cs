@@ -16,12 +16,12 @@ namespace PrinterManager.ZPL
             StringBuilder sb = new StringBuilder(width * height * 2);
             for (int y = 0; y < height; y++)
             {
-                for (int b = 0; b < width; b++)
+                for (int byteIndex = 0; byteIndex < width; byteIndex++)
                 {
                     int value = 0;
                     for (int bit = 0; bit < 8; bit++)
                     {
-                        int x = b * 8 + bit;
+                        int x = byteIndex * 8 + bit;
                         if (x >= bitmap.Width) continue;
                         Color c = bitmap.GetPixel(x, y);
                         // A dark, not transparent pixel prints as a dot.
