@@ -31,10 +31,10 @@ namespace LabelPrinting
         /// <summary>
         /// 直接发送字符串信息到打印机
         /// </summary>
-        /// <param name="szPrintString">发送到打印机的内容</param>
+        /// <param name="printData">发送到打印机的内容</param>
         /// <param name="PrinterName">打印机名称</param>
         /// <returns></returns>
-        public bool SendToPrinter(byte[] szPrintString, string PrinterName)
+        public bool SendToPrinter(byte[] printData, string PrinterName)
         {
             try
             {
@@ -44,14 +44,14 @@ namespace LabelPrinting
                 byte[] bHead = new byte[2];
                 // Only the low 16 bits of the length fit in the prefix, so payloads longer than
                 // 65535 bytes carry a wrapped length.
-                bHead[1] = (byte)((szPrintString.Length >> 8) & 0xff);
-                bHead[0] = (byte)((szPrintString.Length) & 0xff);
-                byte[] sendhex = new byte[szPrintString.Length + 2];
-                bHead.CopyTo(sendhex, 0);
-                szPrintString.CopyTo(sendhex, 2);
+                bHead[1] = (byte)((printData.Length >> 8) & 0xff);
+                bHead[0] = (byte)((printData.Length) & 0xff);
+                byte[] sendBytes = new byte[printData.Length + 2];
+                bHead.CopyTo(sendBytes, 0);
+                printData.CopyTo(sendBytes, 2);
 
                 // A negative value from the call is a failed write.
-                int written = WindowsAPI.WriteDataToPrinter(PrinterName, sendhex, sendhex.Length);
+                int written = WindowsAPI.WriteDataToPrinter(PrinterName, sendBytes, sendBytes.Length);
                 return written >= 0;
             }
             catch
@@ -78,7 +78,7 @@ namespace LabelPrinting
         public byte[] BuildCopiesCommand(int PrintCounter)
         {
 
-            string CmdStringS = "" +
+            string CmdString = "" +
   "DATE 2,SIMPLIFIED CHINESE.SZP\r\n" +
   "CGTABLE GBK\r\n" +
   "GAP 0 MM, 0 MM\r\n" +
@@ -86,7 +86,7 @@ namespace LabelPrinting
   "CHINESE TRUETYPE Simplified Chinese '{0}' {1} 0 '{2} {3}' 200,10\r\n" +
   "PRINT {4}";
 
-            CmdStringS = string.Format(CmdStringS, 2,
+            CmdString = string.Format(CmdString, 2,
             "N",
             "R",
             "2",
@@ -95,7 +95,7 @@ namespace LabelPrinting
             0,
             0,
             "2");
-            return System.Text.Encoding.ASCII.GetBytes(CmdStringS);
+            return System.Text.Encoding.ASCII.GetBytes(CmdString);
         }
 
         /// <summary>
@@ -136,9 +136,9 @@ namespace LabelPrinting
 
         public byte[] BuildPrintCommand(LabelTextOptions options)
         {
-            string tmCmdString = "PRINT {0},{1}";
-            tmCmdString = string.Format(tmCmdString, options.Quantity, options.Copies);
-            return System.Text.Encoding.ASCII.GetBytes(tmCmdString);
+            string CmdString = "PRINT {0},{1}";
+            CmdString = string.Format(CmdString, options.Quantity, options.Copies);
+            return System.Text.Encoding.ASCII.GetBytes(CmdString);
         }
 
         public byte[] BuildDirectionCommand(string PrinterDir, string CutterDir)
