@@ -75,7 +75,7 @@ namespace NorviTra
         /// <param name="e"></param>
         private void OnSaveAsClick(object sender, EventArgs e)
         {
-            // Clears the list folder first, so the record file copied below is the one this save
+            // Clears the scratch folder first, so the record file copied below is the one this save
             // writes and not one left by an earlier save.
             string path = AppDomain.CurrentDomain.BaseDirectory + Common.Globals.ScratchFolder;
             Directory.CreateDirectory(path);
@@ -95,7 +95,7 @@ namespace NorviTra
                 // already at the chosen path is removed first.
                 if (File.Exists(fileName))
                     File.Delete(fileName);
-                // Moves the record file from the list folder to the chosen name. The copy must
+                // Moves the record file from the scratch folder to the chosen name. The copy must
                 // come before the delete, or the content is lost.
                 File.Copy(path + DocManager.RecordFileName + MultiLingual.Default.Suffix, fileName);
                 File.Delete(path + DocManager.RecordFileName + MultiLingual.Default.Suffix);
