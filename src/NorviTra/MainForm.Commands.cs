@@ -218,7 +218,7 @@ namespace NorviTra
                         break;
 
                     case Keys.P:
-                        this.FileMenuItem_PrintView_Click(null, null);
+                        this.OnPrintClick(null, null);
                         break;
                 }
             }
@@ -704,7 +704,7 @@ namespace NorviTra
             }
         }
 
-        protected void FileMenuItem_PrintView_Click(object sender, EventArgs e)
+        protected void OnPrintClick(object sender, EventArgs e)
         {
             try
             {

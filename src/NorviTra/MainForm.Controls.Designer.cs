@@ -303,7 +303,7 @@ namespace NorviTra
             this.printButton.ForeColor = System.Drawing.Color.FromArgb(83, 93, 108);
             this.printButton.Image = global::NorviTra.Properties.Resources.PrintPreview;
             this.printButton.Name = "tbtnPrintView";
-            this.printButton.Click += new System.EventHandler(this.FileMenuItem_PrintView_Click);
+            this.printButton.Click += new System.EventHandler(this.OnPrintClick);
             // 
             // labelSetupButton
             // 
