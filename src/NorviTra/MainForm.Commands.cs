@@ -158,7 +158,7 @@ namespace NorviTra
             }
         }
 
-        private void OnCanvasMouseEvent(object sender, MouseEventArgs e)
+        private void OnFormMouseWheel(object sender, MouseEventArgs e)
         {
         }
 

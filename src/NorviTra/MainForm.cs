@@ -206,7 +206,7 @@ namespace NorviTra
             startupFilePath = path;
             SplashScreen.Splasher.Status = MultiLingual.PublicLanguage._UserRegister;
             SetCurrentPrinter(PrinterManager.PrinterSet.GetSavePrinter());
-            this.MouseWheel += OnCanvasMouseEvent;
+            this.MouseWheel += OnFormMouseWheel;
 
             InitializeDockWindows();
             this.RefreshLanguage();
