@@ -224,7 +224,7 @@ namespace NorviTra
             StartVisitorRegistration();
         }
 
-        void OnFormLoad(object sedner, System.EventArgs e)
+        void OnFormLoad(object sender, System.EventArgs e)
         {          
 
             this.InitializeManagers();
