@@ -33,11 +33,11 @@ namespace NorviTra
 
     public partial class MainForm : Form
     {
-        private void ApplyPropertyChange(string s_toolname, object indata)
+        private void ApplyPropertyChange(string toolName, object data)
         {
             try
             {
-                this.drawArea.ApplyProperties(s_toolname, indata);
+                this.drawArea.ApplyProperties(toolName, data);
             }
             catch (Exception e)
             {
@@ -51,7 +51,7 @@ namespace NorviTra
             }
             // Only edits to the selection change what the explorer lists, so other property
             // changes skip the refresh.
-            if (s_toolname.Equals("EditSelection"))
+            if (toolName.Equals("EditSelection"))
             {
                 this.labelExplorer.RefreshExplorer(this.GetActiveDocument().Name, this.drawArea);
             }
