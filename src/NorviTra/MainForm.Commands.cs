@@ -436,8 +436,8 @@ namespace NorviTra
                 string openfilepath = doc.OpentFilePath;
                 // The dialog gives back the chosen path through filename. Writing the content
                 // itself goes through the scratch folder as a record file.
-                bool issave = this.docManager.SaveDocumentWithSuffix(SaveType.SaveNew, ref filename, "", DocManager.SuffixPrt);
-                if (issave)
+                bool saved = this.docManager.SaveDocumentWithSuffix(SaveType.SaveNew, ref filename, "", DocManager.SuffixPrt);
+                if (saved)
                 {
                     doc.UpdateFileName(filename);
                     this.RefreshExplorer();
@@ -477,8 +477,8 @@ namespace NorviTra
                 LabelDoc doc = (LabelDoc)this.dockPanel.ActiveDocument;
                 string filename = doc.FileName;
                 string openfilepath = doc.OpentFilePath;
-                bool issave = this.docManager.SaveDocumentWithSuffix(SaveType.SaveNew, ref filename, "", DocManager.SuffixBox);
-                if (issave)
+                bool saved = this.docManager.SaveDocumentWithSuffix(SaveType.SaveNew, ref filename, "", DocManager.SuffixBox);
+                if (saved)
                 {
                     // Converts the layout, using the picture area rotation, and writes a .box
                     // record file in the scratch folder. That file is then copied to the chosen
@@ -819,12 +819,12 @@ namespace NorviTra
                 {
                     // Only the active document, when changed, is offered for saving. The returned
                     // string decides the outcome: "cancel" keeps the window open, "yes" saves first.
-                    string str = this.docManager.AskSaveBeforeExit(this.GetActiveDocument(), this.GetActiveDocument().IsNewDoc ? SaveType.SaveNew : SaveType.SaveCurrent, this.GetActiveDocument().FileName);
-                    if ("cancel".Equals(str))
+                    string answer = this.docManager.AskSaveBeforeExit(this.GetActiveDocument(), this.GetActiveDocument().IsNewDoc ? SaveType.SaveNew : SaveType.SaveCurrent, this.GetActiveDocument().FileName);
+                    if ("cancel".Equals(answer))
                     {
                         e.Cancel = true;
                     }
-                    if ("yes".Equals(str))
+                    if ("yes".Equals(answer))
                     {
                         this.OnSaveAsClick(sender, e);
                         // A cancelled save keeps the window open.
@@ -852,12 +852,12 @@ namespace NorviTra
                 // Clean documents, and closes not started by the user, skip the prompt.
                 if (doc.Dirty)
                 {
-                    string str = this.docManager.AskSaveBeforeTabClose(doc, doc.IsNewDoc ? SaveType.SaveNew : SaveType.SaveCurrent, doc.FileName);
-                    if ("cancel".Equals(str))
+                    string answer = this.docManager.AskSaveBeforeTabClose(doc, doc.IsNewDoc ? SaveType.SaveNew : SaveType.SaveCurrent, doc.FileName);
+                    if ("cancel".Equals(answer))
                     {
                         e.Cancel = true;
                     }
-                    else if ("yes".Equals(str))
+                    else if ("yes".Equals(answer))
                     {
                         // A "Yes" answer saves through Save As before the close goes ahead; a
                         // cancelled save keeps the tab open.
