@@ -80,16 +80,16 @@ namespace NorviTra
             string path = AppDomain.CurrentDomain.BaseDirectory + Common.Globals.ScratchFolder;
             Directory.CreateDirectory(path);
             NorviTra.Hepler.Preview.ClearDir(path);
-            LabelDoc ld = (LabelDoc)dockPanel.ActiveDocument;
-            string fileName = ld.FileName;
-            string opentFilePath = ld.OpentFilePath;
+            LabelDoc doc = (LabelDoc)dockPanel.ActiveDocument;
+            string fileName = doc.FileName;
+            string opentFilePath = doc.OpentFilePath;
             // fileName is passed by ref and comes back as the path the user chose. A false result
             // means the save did not happen, and the method returns before anything is copied or
             // saved.
-            bool resultValue = docManager.SaveDocument(SaveType.SaveNew, ref fileName);
-            if (resultValue)
+            bool saved = docManager.SaveDocument(SaveType.SaveNew, ref fileName);
+            if (saved)
             {
-                ld.UpdateFileName(fileName);//刷新选项卡的文件名
+                doc.UpdateFileName(fileName);//刷新选项卡的文件名
                 RefreshExplorer();
                 // File.Copy without the overwrite flag throws if the target exists, so any file
                 // already at the chosen path is removed first.
@@ -301,8 +301,8 @@ namespace NorviTra
             uploadButton.Enabled = false;
             LabelDoc labelDoc = (LabelDoc)dockPanel.ActiveDocument;
             // Saves the document first. Nothing is rendered or uploaded unless that save succeeds.
-            bool isresult = NorviTra.Hepler.Preview.Save(docManager, labelDoc.FileName, labelDoc.OpentFilePath, labelDoc);
-            if (isresult)
+            bool saved = NorviTra.Hepler.Preview.Save(docManager, labelDoc.FileName, labelDoc.OpentFilePath, labelDoc);
+            if (saved)
             {
                 Bitmap bitmap = new Bitmap(drawArea.PictureArea.AreaSize.Width, drawArea.PictureArea.AreaSize.Height);
                 Graphics graphics = Graphics.FromImage(bitmap);
@@ -319,10 +319,10 @@ namespace NorviTra
                 // × 8 ÷ Note ÷ Dpi. For example, 800 px × 8 ÷ 8 ÷ 100 = 8. Convert.ToInt32 rounds
                 // the decimal to the nearest integer, with halves going to even. A Note or Dpi of
                 // zero throws DivideByZeroException.
-                Size _size = new Size(Convert.ToInt32((decimal)(drawArea.PictureArea.AreaSize.Width * 8) / drawArea.PictureArea.PageSetting.Note / XmlDocumentHelper.Dpi),
+                Size labelSize = new Size(Convert.ToInt32((decimal)(drawArea.PictureArea.AreaSize.Width * 8) / drawArea.PictureArea.PageSetting.Note / XmlDocumentHelper.Dpi),
                                     Convert.ToInt32((decimal)(drawArea.PictureArea.AreaSize.Height * 8) / drawArea.PictureArea.PageSetting.Note / XmlDocumentHelper.Dpi));
                 //上传模板
-                if (UploadTemplate.Upload(this, currentLanguage, Post.CloudUserid, labelDoc.FileName, _size))
+                if (UploadTemplate.Upload(this, currentLanguage, Post.CloudUserid, labelDoc.FileName, labelSize))
                     MessageBoxEx.Show(this, MultiLingual.PublicLanguage._UploadSucceeded);
             }
             // Re-enables the button on both the success and failure paths of the save.
