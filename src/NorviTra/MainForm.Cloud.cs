@@ -100,18 +100,18 @@ namespace NorviTra
                         // The menu is shown first and moved afterwards, beside its button like
                         // the other popups.
                         cmsystemSettings.Show();
-                        var p_system = this.PointToScreen(textToolButton.Location);
-                        cmsystemSettings.Location = new Point(p_system.X + 82, p_system.Y + 133);
+                        var textButtonAt = this.PointToScreen(textToolButton.Location);
+                        cmsystemSettings.Location = new Point(textButtonAt.X + 82, textButtonAt.Y + 133);
                         break;
                     case "f04908745e3b4d50b8bd0dc1bec61b37"://帮助
                         lineToolMenu.Show();
-                        var p_Help = this.PointToScreen(lineToolButton.Location);
-                        lineToolMenu.Location = new Point(p_Help.X + 82, p_Help.Y + 402);
+                        var lineButtonAt = this.PointToScreen(lineToolButton.Location);
+                        lineToolMenu.Location = new Point(lineButtonAt.X + 82, lineButtonAt.Y + 402);
                         break;
                     case "a9d936e2f6674b3bac571ad9fc1702a7"://工具箱
                         rectangleToolMenu.Show();
-                        var p_ToolBox = this.PointToScreen(rectangleToolButton.Location);
-                        rectangleToolMenu.Location = new Point(p_ToolBox.X + 82, p_ToolBox.Y + 471);
+                        var rectangleButtonAt = this.PointToScreen(rectangleToolButton.Location);
+                        rectangleToolMenu.Location = new Point(rectangleButtonAt.X + 82, rectangleButtonAt.Y + 471);
                         break;
                     case "25e494b9350b4b70855fd1efa1cb7f66"://扫描
                         // The tool picker is recreated on every open. Closing the old one makes
@@ -121,11 +121,11 @@ namespace NorviTra
                             iconSet.Close();
                         if (iconSet == null || (iconSet != null && iconSet.IsDisposed))
                         {
-                            var p_scanning = this.PointToScreen(imageToolButton.Location);
+                            var imageButtonAt = this.PointToScreen(imageToolButton.Location);
                             iconSet = new PublicTool.Forms.FCommonIconsII
                             {
                                 StartPosition = FormStartPosition.Manual,
-                                Location = new Point(p_scanning.X + 82, p_scanning.Y + 334),
+                                Location = new Point(imageButtonAt.X + 82, imageButtonAt.Y + 334),
                                 TopLevel = true
                             };//扫描对话框使用
                             // Substring(0, 2) requires currentLanguage to be at least two
