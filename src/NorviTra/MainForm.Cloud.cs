@@ -455,14 +455,14 @@ namespace NorviTra
                 Directory.CreateDirectory(AppDomain.CurrentDomain.BaseDirectory + Common.Globals.ScratchFolder);
                 // The cast throws if the active document is not a LabelDoc or is missing. The
                 // catch then shows the export failure message.
-                var frmdoc = (LabelDoc)this.dockPanel.ActiveDocument;
-                string save = frmdoc.FileName;
-                // save is passed by ref and comes back as the path chosen by the user. The false
+                var doc = (LabelDoc)this.dockPanel.ActiveDocument;
+                string fileName = doc.FileName;
+                // fileName is passed by ref and comes back as the path chosen by the user. The false
                 // result, returned when cancelled, skips conversion.
-                bool saved = docManager.SaveDocumentWithSuffix(SaveType.SaveNew, ref save, frmdoc.OpentFilePath, ".png");
+                bool saved = docManager.SaveDocumentWithSuffix(SaveType.SaveNew, ref fileName, doc.OpentFilePath, ".png");
                 if (saved)
                 {
-                    ReportConverter.ConvertLayoutFile(save);
+                    ReportConverter.ConvertLayoutFile(fileName);
                     MessageBoxEx.Show(this, MultiLingual.PublicLanguage._Exportsuccessful);
                 }
             }
