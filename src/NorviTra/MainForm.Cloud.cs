@@ -478,19 +478,19 @@ namespace NorviTra
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoginToCloud(object sender, EventArgs e)
         {
-            string dls = string.Empty;
-            string usernames = string.Empty;
+            string accountNumber = string.Empty;
+            string userId = string.Empty;
             if (string.IsNullOrEmpty(PublicTool.HeplerClass.Post.CloudUserid))
             {
                 if (EmailSignIn.SignInWithEmail(currentLanguage, StringLookup.StringTable.zZJ3KV6DU5(4674), StringLookup.StringTable.zZJ3KV6DU5(4750),
-                    Color.FromArgb(0, 53, 145), out dls, out usernames,
+                    Color.FromArgb(0, 53, 145), out accountNumber, out userId,
                     out avatarUrl, out printerName,
                     out helpUrl, out shareDescription, out accountName))
                 {
                     // The id is also copied to cloudUserIdBackup so it can be recovered later.
-                    PublicTool.HeplerClass.Post.CloudUserid = cloudUserIdBackup = usernames;
+                    PublicTool.HeplerClass.Post.CloudUserid = cloudUserIdBackup = userId;
 
-                    // A successful dialog can still return an empty user name. In that case
+                    // A successful dialog can still return an empty user id. In that case
                     // nothing more is done.
                     if (string.IsNullOrEmpty(PublicTool.HeplerClass.Post.CloudUserid))
                         return;
