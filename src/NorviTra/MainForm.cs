@@ -649,13 +649,13 @@ namespace NorviTra
         /// </summary>
         public void ExplorerNodeClickEvent(object sender, System.Windows.Forms.TreeViewEventArgs e)
         {
-            Control _temp = (Control)sender;
+            Control treeView = (Control)sender;
             int _index = 0;
-            if (_temp.Tag == null)
+            if (treeView.Tag == null)
                 return;
             // The selection index comes from the sender's Tag, not the tree event. A Tag that does
             // not parse as an int is silently ignored.
-            if (int.TryParse(_temp.Tag.ToString(), out _index))
+            if (int.TryParse(treeView.Tag.ToString(), out _index))
                 if (drawArea != null)
                     drawArea.ChangeSelection(_index);
         }
@@ -664,11 +664,11 @@ namespace NorviTra
         /// </summary>
         public void ExplorerNodeMoveEvent(object sender, DockForms.NodeMoveEventArgs e)
         {
-            Control _temp = (Control)sender;
+            Control treeView = (Control)sender;
             int _index = 0;
-            if (_temp.Tag == null)
+            if (treeView.Tag == null)
                 return;
-            if (int.TryParse(_temp.Tag.ToString(), out _index))
+            if (int.TryParse(treeView.Tag.ToString(), out _index))
                 if (drawArea != null)
                     drawArea.ZmoveObject(e.SourceIndex, e.DestIndex);
         }
