@@ -325,15 +325,15 @@ namespace NorviTra
             }
         }
 
-        public void SetCurrentPrinter(Printer cprinter)
+        public void SetCurrentPrinter(Printer printer)
         {
-            if (cprinter == null)
+            if (printer == null)
             {
                 // A null printer is replaced with a default Printer, so CurrentPrinter is never
                 // null after this call.
-                cprinter = new Printer();
+                printer = new Printer();
             }
-            this.CurrentPrinter = cprinter;
+            this.CurrentPrinter = printer;
             if (drawArea != null) drawArea.CurrentPrinter = CurrentPrinter;
         }
 
