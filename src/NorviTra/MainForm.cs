@@ -414,31 +414,31 @@ namespace NorviTra
             DockForms.LabelDoc doc = CreateNewLabelDoc();
             drawArea = doc.GetDrawArea();
             Size size = new Size(drawArea.PictureArea.Width, drawArea.PictureArea.Height);
-            using (DrawToolLib.NorviTraPageDialog dig = new DrawToolLib.NorviTraPageDialog(size, doc.FileName))
+            using (DrawToolLib.NorviTraPageDialog pageDialog = new DrawToolLib.NorviTraPageDialog(size, doc.FileName))
             {
-                dig.StartPosition = FormStartPosition.CenterParent;
-                DialogResult dr = dig.ShowDialog();
+                pageDialog.StartPosition = FormStartPosition.CenterParent;
+                DialogResult dr = pageDialog.ShowDialog();
                 if (dr == DialogResult.OK)
                 {
                     drawArea.CurrentPrinter = CurrentPrinter;
-                    if (dig.LabelPage.Unit == PublicLanguage._inch)
+                    if (pageDialog.LabelPage.Unit == PublicLanguage._inch)
                     {
-                        dig.LabelPage.Note = dig.inch;
+                        pageDialog.LabelPage.Note = pageDialog.inch;
                     }
                     else
                     {
-                        dig.LabelPage.Note = 1;
+                        pageDialog.LabelPage.Note = 1;
                     }
                     // Page size in pixels is Dpi × label size × Note / 8, with Note equal to the
                     // dialog's inch factor for inch pages and 1 otherwise. For example, a Dpi of
                     // 96 with a 40 × 30 label and Note 1 gives 480 × 360; the int cast truncates
                     // any fraction.
-                    size.Width = (int)(XmlDocumentHelper.Dpi * dig.LabelPage.LabelWidth * dig.LabelPage.Note / 8);//换算成单位厘米
-                    size.Height = (int)(XmlDocumentHelper.Dpi * dig.LabelPage.LabelHeight * dig.LabelPage.Note / 8);
+                    size.Width = (int)(XmlDocumentHelper.Dpi * pageDialog.LabelPage.LabelWidth * pageDialog.LabelPage.Note / 8);//换算成单位厘米
+                    size.Height = (int)(XmlDocumentHelper.Dpi * pageDialog.LabelPage.LabelHeight * pageDialog.LabelPage.Note / 8);
                     drawArea.PictureArea.AreaSize = size;
-                    drawArea.PictureArea.PageSetting = dig.LabelPage;
-                    drawArea.RulerUnit(dig.LabelPage.Unit);
-                    doc.Initialize(dig._LabelName, eventManager, true);
+                    drawArea.PictureArea.PageSetting = pageDialog.LabelPage;
+                    drawArea.RulerUnit(pageDialog.LabelPage.Unit);
+                    doc.Initialize(pageDialog._LabelName, eventManager, true);
                     // The zoom control is set to the same 1.4 factor the document is given after
                     // it is shown, so the two agree.
                     zoomControl.Setvalue(1.4F);
