@@ -546,13 +546,13 @@ namespace NorviTra
             DockForms.LabelDoc doc = (DockForms.LabelDoc)dockPanel.ActiveDocument;
             if (doc.Dirty)
             {
-                string file_name = doc.FileName;
+                string fileName = doc.FileName;
                 // New documents go through the New save path and existing ones through the Exist
-                // path; file_name comes back by ref holding the path that was actually written.
-                bool is_save = docManager.SaveDocument(doc.IsNewDoc ? SaveType.New : SaveType.Exist, ref file_name);
-                if (is_save)
+                // path; fileName comes back by ref holding the path that was actually written.
+                bool saved = docManager.SaveDocument(doc.IsNewDoc ? SaveType.New : SaveType.Exist, ref fileName);
+                if (saved)
                 {
-                    doc.UpdateFileName(file_name);
+                    doc.UpdateFileName(fileName);
                     RefreshExplorer();
                 }
             }
