@@ -504,21 +504,21 @@ namespace NorviTra
                         // The avatar is always re-downloaded to portrait.jpg in the program
                         // folder. An old file is removed first so a failed download cannot show a
                         // stale picture.
-                        string FileName = AppDomain.CurrentDomain.BaseDirectory + "portrait.jpg";
-                        if (System.IO.File.Exists(FileName))
+                        string portraitPath = AppDomain.CurrentDomain.BaseDirectory + "portrait.jpg";
+                        if (System.IO.File.Exists(portraitPath))
                         {
-                            System.IO.File.Delete(FileName);
+                            System.IO.File.Delete(portraitPath);
                         }
-                        bool success = HttpDown.HttpDownload(avatarUrl, FileName);
+                        bool success = HttpDown.HttpDownload(avatarUrl, portraitPath);
                         if (!success)
                         {
-                            System.IO.File.Delete(FileName);
+                            System.IO.File.Delete(portraitPath);
                         }
                         if (success)
                         {
                             // The image is copied into a new Bitmap and the original is disposed,
                             // which releases the file lock on portrait.jpg for the next download.
-                            System.Drawing.Image ImgPhoto = Image.FromFile(FileName);
+                            System.Drawing.Image ImgPhoto = Image.FromFile(portraitPath);
                             Image img = new Bitmap(ImgPhoto);
                             avatarButton.BackgroundImage = img;
                             ImgPhoto.Dispose();
