@@ -100,18 +100,18 @@ namespace NorviTra
                         // The menu is shown first and moved afterwards, beside its button like
                         // the other popups.
                         cmsystemSettings.Show();
-                        var p_system = this.PointToScreen(textToolButton.Location);
-                        cmsystemSettings.Location = new Point(p_system.X + 82, p_system.Y + 133);
+                        var textButtonAt = this.PointToScreen(textToolButton.Location);
+                        cmsystemSettings.Location = new Point(textButtonAt.X + 82, textButtonAt.Y + 133);
                         break;
                     case "f04908745e3b4d50b8bd0dc1bec61b37"://帮助
                         lineToolMenu.Show();
-                        var p_Help = this.PointToScreen(lineToolButton.Location);
-                        lineToolMenu.Location = new Point(p_Help.X + 82, p_Help.Y + 402);
+                        var lineButtonAt = this.PointToScreen(lineToolButton.Location);
+                        lineToolMenu.Location = new Point(lineButtonAt.X + 82, lineButtonAt.Y + 402);
                         break;
                     case "a9d936e2f6674b3bac571ad9fc1702a7"://工具箱
                         rectangleToolMenu.Show();
-                        var p_ToolBox = this.PointToScreen(rectangleToolButton.Location);
-                        rectangleToolMenu.Location = new Point(p_ToolBox.X + 82, p_ToolBox.Y + 471);
+                        var rectangleButtonAt = this.PointToScreen(rectangleToolButton.Location);
+                        rectangleToolMenu.Location = new Point(rectangleButtonAt.X + 82, rectangleButtonAt.Y + 471);
                         break;
                     case "25e494b9350b4b70855fd1efa1cb7f66"://扫描
                         // The tool picker is recreated on every open. Closing the old one makes
@@ -121,11 +121,11 @@ namespace NorviTra
                             iconSet.Close();
                         if (iconSet == null || (iconSet != null && iconSet.IsDisposed))
                         {
-                            var p_scanning = this.PointToScreen(imageToolButton.Location);
+                            var imageButtonAt = this.PointToScreen(imageToolButton.Location);
                             iconSet = new PublicTool.Forms.FCommonIconsII
                             {
                                 StartPosition = FormStartPosition.Manual,
-                                Location = new Point(p_scanning.X + 82, p_scanning.Y + 334),
+                                Location = new Point(imageButtonAt.X + 82, imageButtonAt.Y + 334),
                                 TopLevel = true
                             };//扫描对话框使用
                             // Substring(0, 2) requires currentLanguage to be at least two
@@ -455,14 +455,14 @@ namespace NorviTra
                 Directory.CreateDirectory(AppDomain.CurrentDomain.BaseDirectory + Common.Globals.ScratchFolder);
                 // The cast throws if the active document is not a LabelDoc or is missing. The
                 // catch then shows the export failure message.
-                var frmdoc = (LabelDoc)this.dockPanel.ActiveDocument;
-                string save = frmdoc.FileName;
-                // save is passed by ref and comes back as the path chosen by the user. The false
+                var doc = (LabelDoc)this.dockPanel.ActiveDocument;
+                string fileName = doc.FileName;
+                // fileName is passed by ref and comes back as the path chosen by the user. The false
                 // result, returned when cancelled, skips conversion.
-                bool saved = docManager.SaveDocumentWithSuffix(SaveType.SaveNew, ref save, frmdoc.OpentFilePath, ".png");
+                bool saved = docManager.SaveDocumentWithSuffix(SaveType.SaveNew, ref fileName, doc.OpentFilePath, ".png");
                 if (saved)
                 {
-                    ReportConverter.ConvertLayoutFile(save);
+                    ReportConverter.ConvertLayoutFile(fileName);
                     MessageBoxEx.Show(this, MultiLingual.PublicLanguage._Exportsuccessful);
                 }
             }
@@ -478,19 +478,19 @@ namespace NorviTra
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoginToCloud(object sender, EventArgs e)
         {
-            string dls = string.Empty;
-            string usernames = string.Empty;
+            string accountNumber = string.Empty;
+            string userId = string.Empty;
             if (string.IsNullOrEmpty(PublicTool.HeplerClass.Post.CloudUserid))
             {
                 if (EmailSignIn.SignInWithEmail(currentLanguage, StringLookup.StringTable.zZJ3KV6DU5(4674), StringLookup.StringTable.zZJ3KV6DU5(4750),
-                    Color.FromArgb(0, 53, 145), out dls, out usernames,
+                    Color.FromArgb(0, 53, 145), out accountNumber, out userId,
                     out avatarUrl, out printerName,
                     out helpUrl, out shareDescription, out accountName))
                 {
                     // The id is also copied to cloudUserIdBackup so it can be recovered later.
-                    PublicTool.HeplerClass.Post.CloudUserid = cloudUserIdBackup = usernames;
+                    PublicTool.HeplerClass.Post.CloudUserid = cloudUserIdBackup = userId;
 
-                    // A successful dialog can still return an empty user name. In that case
+                    // A successful dialog can still return an empty user id. In that case
                     // nothing more is done.
                     if (string.IsNullOrEmpty(PublicTool.HeplerClass.Post.CloudUserid))
                         return;
@@ -504,21 +504,21 @@ namespace NorviTra
                         // The avatar is always re-downloaded to portrait.jpg in the program
                         // folder. An old file is removed first so a failed download cannot show a
                         // stale picture.
-                        string FileName = AppDomain.CurrentDomain.BaseDirectory + "portrait.jpg";
-                        if (System.IO.File.Exists(FileName))
+                        string portraitPath = AppDomain.CurrentDomain.BaseDirectory + "portrait.jpg";
+                        if (System.IO.File.Exists(portraitPath))
                         {
-                            System.IO.File.Delete(FileName);
+                            System.IO.File.Delete(portraitPath);
                         }
-                        bool success = HttpDown.HttpDownload(avatarUrl, FileName);
+                        bool success = HttpDown.HttpDownload(avatarUrl, portraitPath);
                         if (!success)
                         {
-                            System.IO.File.Delete(FileName);
+                            System.IO.File.Delete(portraitPath);
                         }
                         if (success)
                         {
                             // The image is copied into a new Bitmap and the original is disposed,
                             // which releases the file lock on portrait.jpg for the next download.
-                            System.Drawing.Image ImgPhoto = Image.FromFile(FileName);
+                            System.Drawing.Image ImgPhoto = Image.FromFile(portraitPath);
                             Image img = new Bitmap(ImgPhoto);
                             avatarButton.BackgroundImage = img;
                             ImgPhoto.Dispose();

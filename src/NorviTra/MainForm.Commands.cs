@@ -33,11 +33,11 @@ namespace NorviTra
 
     public partial class MainForm : Form
     {
-        private void ApplyPropertyChange(string s_toolname, object indata)
+        private void ApplyPropertyChange(string toolName, object data)
         {
             try
             {
-                this.drawArea.ApplyProperties(s_toolname, indata);
+                this.drawArea.ApplyProperties(toolName, data);
             }
             catch (Exception e)
             {
@@ -51,7 +51,7 @@ namespace NorviTra
             }
             // Only edits to the selection change what the explorer lists, so other property
             // changes skip the refresh.
-            if (s_toolname.Equals("EditSelection"))
+            if (toolName.Equals("EditSelection"))
             {
                 this.labelExplorer.RefreshExplorer(this.GetActiveDocument().Name, this.drawArea);
             }
@@ -158,7 +158,7 @@ namespace NorviTra
             }
         }
 
-        private void OnCanvasMouseEvent(object sender, MouseEventArgs e)
+        private void OnFormMouseWheel(object sender, MouseEventArgs e)
         {
         }
 
@@ -218,7 +218,7 @@ namespace NorviTra
                         break;
 
                     case Keys.P:
-                        this.FileMenuItem_PrintView_Click(null, null);
+                        this.OnPrintClick(null, null);
                         break;
                 }
             }
@@ -325,15 +325,15 @@ namespace NorviTra
             }
         }
 
-        public void SetCurrentPrinter(Printer cprinter)
+        public void SetCurrentPrinter(Printer printer)
         {
-            if (cprinter == null)
+            if (printer == null)
             {
                 // A null printer is replaced with a default Printer, so CurrentPrinter is never
                 // null after this call.
-                cprinter = new Printer();
+                printer = new Printer();
             }
-            this.CurrentPrinter = cprinter;
+            this.CurrentPrinter = printer;
             if (drawArea != null) drawArea.CurrentPrinter = CurrentPrinter;
         }
 
@@ -436,8 +436,8 @@ namespace NorviTra
                 string openfilepath = doc.OpentFilePath;
                 // The dialog gives back the chosen path through filename. Writing the content
                 // itself goes through the scratch folder as a record file.
-                bool issave = this.docManager.SaveDocumentWithSuffix(SaveType.SaveNew, ref filename, "", DocManager.SuffixPrt);
-                if (issave)
+                bool saved = this.docManager.SaveDocumentWithSuffix(SaveType.SaveNew, ref filename, "", DocManager.SuffixPrt);
+                if (saved)
                 {
                     doc.UpdateFileName(filename);
                     this.RefreshExplorer();
@@ -477,8 +477,8 @@ namespace NorviTra
                 LabelDoc doc = (LabelDoc)this.dockPanel.ActiveDocument;
                 string filename = doc.FileName;
                 string openfilepath = doc.OpentFilePath;
-                bool issave = this.docManager.SaveDocumentWithSuffix(SaveType.SaveNew, ref filename, "", DocManager.SuffixBox);
-                if (issave)
+                bool saved = this.docManager.SaveDocumentWithSuffix(SaveType.SaveNew, ref filename, "", DocManager.SuffixBox);
+                if (saved)
                 {
                     // Converts the layout, using the picture area rotation, and writes a .box
                     // record file in the scratch folder. That file is then copied to the chosen
@@ -704,7 +704,7 @@ namespace NorviTra
             }
         }
 
-        protected void FileMenuItem_PrintView_Click(object sender, EventArgs e)
+        protected void OnPrintClick(object sender, EventArgs e)
         {
             try
             {
@@ -819,12 +819,12 @@ namespace NorviTra
                 {
                     // Only the active document, when changed, is offered for saving. The returned
                     // string decides the outcome: "cancel" keeps the window open, "yes" saves first.
-                    string str = this.docManager.AskSaveBeforeExit(this.GetActiveDocument(), this.GetActiveDocument().IsNewDoc ? SaveType.SaveNew : SaveType.SaveCurrent, this.GetActiveDocument().FileName);
-                    if ("cancel".Equals(str))
+                    string answer = this.docManager.AskSaveBeforeExit(this.GetActiveDocument(), this.GetActiveDocument().IsNewDoc ? SaveType.SaveNew : SaveType.SaveCurrent, this.GetActiveDocument().FileName);
+                    if ("cancel".Equals(answer))
                     {
                         e.Cancel = true;
                     }
-                    if ("yes".Equals(str))
+                    if ("yes".Equals(answer))
                     {
                         this.OnSaveAsClick(sender, e);
                         // A cancelled save keeps the window open.
@@ -852,12 +852,12 @@ namespace NorviTra
                 // Clean documents, and closes not started by the user, skip the prompt.
                 if (doc.Dirty)
                 {
-                    string str = this.docManager.AskSaveBeforeTabClose(doc, doc.IsNewDoc ? SaveType.SaveNew : SaveType.SaveCurrent, doc.FileName);
-                    if ("cancel".Equals(str))
+                    string answer = this.docManager.AskSaveBeforeTabClose(doc, doc.IsNewDoc ? SaveType.SaveNew : SaveType.SaveCurrent, doc.FileName);
+                    if ("cancel".Equals(answer))
                     {
                         e.Cancel = true;
                     }
-                    else if ("yes".Equals(str))
+                    else if ("yes".Equals(answer))
                     {
                         // A "Yes" answer saves through Save As before the close goes ahead; a
                         // cancelled save keeps the tab open.
