@@ -167,7 +167,7 @@ namespace NorviTra
                     // The shared fields targetPath and searchText are written before the task
                     // starts. Two actions in quick succession can overwrite them while an earlier
                     // task is still reading.
-                    targetPath = string.Format(StringLookup.StringTable.zZJ3KV6DU5(4298), serverUrl, searchText, shareDescription, PublicTool.HeplerClass.Post.CloudUserid, printerName, helpUrl, accountName);
+                    targetPath = string.Format(StringLookup.StringTable.zZJ3KV6DU5(4298), serverUrl, searchText, appToken, PublicTool.HeplerClass.Post.CloudUserid, accountType, email, accountName);
                     backgroundTask = new Task(OpenDocumentLink);
                     backgroundTask.Start();
                 }
@@ -206,7 +206,7 @@ namespace NorviTra
                 if (!string.IsNullOrEmpty(PublicTool.HeplerClass.Post.CloudUserid))
                 {
                     searchText = StringLookup.StringTable.zZJ3KV6DU5(4452);
-                    targetPath = string.Format(StringLookup.StringTable.zZJ3KV6DU5(4298), serverUrl, searchText, shareDescription, PublicTool.HeplerClass.Post.CloudUserid, printerName, helpUrl, accountName);
+                    targetPath = string.Format(StringLookup.StringTable.zZJ3KV6DU5(4298), serverUrl, searchText, appToken, PublicTool.HeplerClass.Post.CloudUserid, accountType, email, accountName);
                     backgroundTask = new Task(OpenDocumentFolder);
                     backgroundTask.Start();
                 }
@@ -222,7 +222,7 @@ namespace NorviTra
             else if (e == StringLookup.StringTable.zZJ3KV6DU5(4220))
             {
                 searchText = StringLookup.StringTable.zZJ3KV6DU5(4466);
-                targetPath = string.Format(StringLookup.StringTable.zZJ3KV6DU5(4298), serverUrl, searchText, shareDescription, PublicTool.HeplerClass.Post.CloudUserid, printerName, helpUrl, accountName);
+                targetPath = string.Format(StringLookup.StringTable.zZJ3KV6DU5(4298), serverUrl, searchText, appToken, PublicTool.HeplerClass.Post.CloudUserid, accountType, email, accountName);
                 backgroundTask = new Task(OpenDocumentFile);
                 backgroundTask.Start();
             }
@@ -231,7 +231,7 @@ namespace NorviTra
                 if (!string.IsNullOrEmpty(PublicTool.HeplerClass.Post.CloudUserid))
                 {
                     searchText = StringLookup.StringTable.zZJ3KV6DU5(4466);
-                    targetPath = string.Format(StringLookup.StringTable.zZJ3KV6DU5(4298), serverUrl, searchText, shareDescription, PublicTool.HeplerClass.Post.CloudUserid, printerName, helpUrl, accountName);
+                    targetPath = string.Format(StringLookup.StringTable.zZJ3KV6DU5(4298), serverUrl, searchText, appToken, PublicTool.HeplerClass.Post.CloudUserid, accountType, email, accountName);
                     backgroundTask = new Task(OpenDocumentTarget);
                     backgroundTask.Start();
                 }
@@ -484,8 +484,8 @@ namespace NorviTra
             {
                 if (EmailSignIn.SignInWithEmail(currentLanguage, StringLookup.StringTable.zZJ3KV6DU5(4674), StringLookup.StringTable.zZJ3KV6DU5(4750),
                     Color.FromArgb(0, 53, 145), out accountNumber, out userId,
-                    out avatarUrl, out printerName,
-                    out helpUrl, out shareDescription, out accountName))
+                    out avatarUrl, out accountType,
+                    out email, out appToken, out accountName))
                 {
                     // The id is also copied to cloudUserIdBackup so it can be recovered later.
                     PublicTool.HeplerClass.Post.CloudUserid = cloudUserIdBackup = userId;

@@ -81,9 +81,9 @@ namespace NorviTra
 
         string startupFilePath = "";
         string accountName = "";
-        string printerName = "";
-        string helpUrl = "";
-        string shareDescription = "";
+        string accountType = "";
+        string email = "";
+        string appToken = "";
         PublicTool.HeplerClass.Post.PostStruct postData;
         string avatarUrl = "";
         bool isMember = false;
