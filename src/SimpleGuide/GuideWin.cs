@@ -51,14 +51,14 @@ namespace SimpleGuide
         }
 
         /// <summary>The area of a step in screen pixels.</summary>
-        static System.Drawing.Rectangle TargetBounds(GuideObject g, System.Windows.Forms.Form owner)
+        static System.Drawing.Rectangle TargetBounds(GuideObject step, System.Windows.Forms.Form owner)
         {
-            var strip = g.GuideControl as System.Windows.Forms.ToolStrip;
-            if (strip != null && g.GuideButtonIndex >= 0 && g.GuideButtonIndex < strip.Items.Count)
-                return strip.RectangleToScreen(strip.Items[g.GuideButtonIndex].Bounds);
-            if (g.GuideControl != null)
-                return g.GuideControl.RectangleToScreen(g.GuideControl.ClientRectangle);
-            return new System.Drawing.Rectangle(owner.Left + g.GuideLocation.X, owner.Top + g.GuideLocation.Y, g.GuideSize.Width, g.GuideSize.Height);
+            var strip = step.GuideControl as System.Windows.Forms.ToolStrip;
+            if (strip != null && step.GuideButtonIndex >= 0 && step.GuideButtonIndex < strip.Items.Count)
+                return strip.RectangleToScreen(strip.Items[step.GuideButtonIndex].Bounds);
+            if (step.GuideControl != null)
+                return step.GuideControl.RectangleToScreen(step.GuideControl.ClientRectangle);
+            return new System.Drawing.Rectangle(owner.Left + step.GuideLocation.X, owner.Top + step.GuideLocation.Y, step.GuideSize.Width, step.GuideSize.Height);
         }
 
         void ShowStep()
@@ -68,13 +68,13 @@ namespace SimpleGuide
                 Close();
                 return;
             }
-            GuideObject g = steps[index];
-            double scale = g.GuideScale > 0 ? g.GuideScale : 1;
+            GuideObject step = steps[index];
+            double scale = step.GuideScale > 0 ? step.GuideScale : 1;
             Left = owner.Left / scale;
             Top = owner.Top / scale;
             Width = owner.Width / scale;
             Height = owner.Height / scale;
-            System.Drawing.Rectangle r = TargetBounds(g, owner);
+            System.Drawing.Rectangle r = TargetBounds(step, owner);
             double x = (r.Left - owner.Left) / scale, y = (r.Top - owner.Top) / scale;
             double w = r.Width / scale, h = r.Height / scale;
 
@@ -87,11 +87,11 @@ namespace SimpleGuide
             var next = new Button { Content = (index + 1) + "/" + steps.Count + " >", Margin = new Thickness(0, 8, 0, 0), HorizontalAlignment = HorizontalAlignment.Right };
             next.Click += (s, e) => { index++; ShowStep(); };
             var text = new StackPanel { Width = 260 };
-            text.Children.Add(new TextBlock { Text = g.GuideTitle, FontWeight = FontWeights.Bold, FontSize = 16, Foreground = Brushes.White });
-            text.Children.Add(new TextBlock { Text = g.GuideContent, TextWrapping = TextWrapping.Wrap, Foreground = Brushes.White });
+            text.Children.Add(new TextBlock { Text = step.GuideTitle, FontWeight = FontWeights.Bold, FontSize = 16, Foreground = Brushes.White });
+            text.Children.Add(new TextBlock { Text = step.GuideContent, TextWrapping = TextWrapping.Wrap, Foreground = Brushes.White });
             text.Children.Add(next);
-            double tx = g.GuidePosition == 1 ? x + w + 10 : g.GuidePosition == 2 ? x - 270 : x;
-            double ty = g.GuidePosition == 0 ? y + h + 10 : y;
+            double tx = step.GuidePosition == 1 ? x + w + 10 : step.GuidePosition == 2 ? x - 270 : x;
+            double ty = step.GuidePosition == 0 ? y + h + 10 : y;
             Canvas.SetLeft(text, Math.Max(0, Math.Min(tx, Width - 270)));
             Canvas.SetTop(text, Math.Max(0, Math.Min(ty, Height - 120)));
             canvas.Children.Add(text);
