@@ -82,7 +82,7 @@ namespace DockForms
         }
 
         // A value the object refuses (its setter throws) never gets here: the grid keeps the old value.
-        void OnPropertyValueChanged(object s, PropertyValueChangedEventArgs e)
+        void OnPropertyValueChanged(object sender, PropertyValueChangedEventArgs e)
         {
             if (PropertyChangeEvent != null && propertyGrid.SelectedObject != null)
                 PropertyChangeEvent("EditSelection", propertyGrid.SelectedObject);
