@@ -57,9 +57,9 @@ namespace MultiLingual
         /// </summary>
         public static string GetText(string language, string key)
         {
-            Dictionary<string, string> t = texts ?? Read(language);
+            Dictionary<string, string> languageTexts = texts ?? Read(language);
             string text;
-            return t != null && t.TryGetValue(key, out text) ? text : key;
+            return languageTexts != null && languageTexts.TryGetValue(key, out text) ? text : key;
         }
 
         public static void RefreshFormLanguage(Control form)
