@@ -279,7 +279,7 @@ public class DrawToolLibTests
     [Fact]
     public void PageGridAndZoomAreDrawn()
     {
-        Area area = new Area { Size = new Size(900, 700), Zoom = 0.5f, GridsVisible = 16 };
+        Area area = new Area { Size = new Size(900, 700), Zoom = 0.5f, GridSpacing = 16 };
         ((DrawRectangle)area.Make("Rectangle", 100, 100, 200, 200)).LineWidth = 6;
         area.ClearSelection();
         Bitmap bmp = new Bitmap(900, 700);

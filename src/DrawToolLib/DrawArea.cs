@@ -86,7 +86,7 @@ namespace DrawToolLib
         /// <summary>
         /// Grid spacing in page pixels; null hides the grid.
         /// </summary>
-        public int? GridsVisible
+        public int? GridSpacing
         {
             get { return gridSpacing; }
             set { gridSpacing = value; Invalidate(); }

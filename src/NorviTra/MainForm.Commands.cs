@@ -80,7 +80,7 @@ namespace NorviTra
                 // The grid setting belongs to the window, not the document. It is pushed again
                 // into each document as it becomes active, so every document shows the same grid
                 // state. A null value hides the grid.
-                drawArea.GridsVisible = this.gridVisible ? new int?(this.gridSize) : null;
+                drawArea.GridSpacing = this.gridVisible ? new int?(this.gridSize) : null;
                 this.UpdateWindowTitle(activeDocument);
             }
             else
@@ -125,7 +125,7 @@ namespace NorviTra
             this.UpdateGridButtonImage(this.gridVisible = !this.gridVisible);
             if (this.drawArea != null)
             {
-                this.drawArea.GridsVisible = this.gridVisible ? new int?(gridSize) : null;
+                this.drawArea.GridSpacing = this.gridVisible ? new int?(gridSize) : null;
             }
         }
 
